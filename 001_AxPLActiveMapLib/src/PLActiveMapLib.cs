@@ -36,6 +36,106 @@ namespace AxPLActiveMapLib
             this.id = id;
         }
     }
+
+    public class _DPLActiveMapEvents_MapLButtonDownEvent
+    {
+        public double x;
+        public double y;
+        public int shiftPressed;
+        
+        public _DPLActiveMapEvents_MapLButtonDownEvent(double x, double y, int shiftPressed)
+        {
+            this.x = x;
+            this.y = y;
+            this.shiftPressed = shiftPressed;
+        }
+    }
+
+    public class _DPLActiveMapEvents_MapLObjectClickEvent
+    {
+        public int id;
+        public int nFlags;
+        
+        public _DPLActiveMapEvents_MapLObjectClickEvent(int id, int nFlags)
+        {
+            this.id = id;
+            this.nFlags = nFlags;
+        }
+    }
+
+    public class _DPLActiveMapEvents_MapZoomChangeEvent
+    {
+        public int mapId;
+        public int zoomId;
+        
+        public _DPLActiveMapEvents_MapZoomChangeEvent(int mapId, int zoomId)
+        {
+            this.mapId = mapId;
+            this.zoomId = zoomId;
+        }
+    }
+
+    public class _DPLActiveMapEvents_MapLButtonDblClickEvent
+    {
+        public double x;
+        public double y;
+        public int shiftPressed;
+        
+        public _DPLActiveMapEvents_MapLButtonDblClickEvent(double x, double y, int shiftPressed)
+        {
+            this.x = x;
+            this.y = y;
+            this.shiftPressed = shiftPressed;
+        }
+    }
+
+    public class _DPLActiveMapEvents_ContextMenuItemClickedEvent
+    {
+        public double x;
+        public double y;
+        public int id;
+        
+        public _DPLActiveMapEvents_ContextMenuItemClickedEvent(double x, double y, int id)
+        {
+            this.x = x;
+            this.y = y;
+            this.id = id;
+        }
+    }
+
+    public class _DPLActiveMapEvents_ContextMenuShowEvent
+    {
+        public double x;
+        public double y;
+        public int screenx;
+        public int screeny;
+        
+        public _DPLActiveMapEvents_ContextMenuShowEvent(double x, double y, int screenx, int screeny)
+        {
+            this.x = x;
+            this.y = y;
+            this.screenx = screenx;
+            this.screeny = screeny;
+        }
+    }
+
+    public delegate void _DPLActiveMapEvents_MapLButtonDownEventHandler(object sender, _DPLActiveMapEvents_MapLButtonDownEvent e);
+
+    public delegate void _DPLActiveMapEvents_MapLObjectClickEventHandler(object sender, _DPLActiveMapEvents_MapLObjectClickEvent e);
+
+    public delegate void _DPLActiveMapEvents_MapRObjectClickEventHandler(object sender, _DPLActiveMapEvents_MapRObjectClickEvent e);
+
+    public delegate void _DPLActiveMapEvents_MapObjectMouseOverEventHandler(object sender, _DPLActiveMapEvents_MapObjectMouseOverEvent e);
+
+    public delegate void _DPLActiveMapEvents_MapZoomChangeEventHandler(object sender, _DPLActiveMapEvents_MapZoomChangeEvent e);
+
+    public delegate void _DPLActiveMapEvents_MapObjectMouseOutEventHandler(object sender, _DPLActiveMapEvents_MapObjectMouseOutEvent e);
+
+    public delegate void _DPLActiveMapEvents_MapLButtonDblClickEventHandler(object sender, _DPLActiveMapEvents_MapLButtonDblClickEvent e);
+
+    public delegate void _DPLActiveMapEvents_ContextMenuItemClickedEventHandler(object sender, _DPLActiveMapEvents_ContextMenuItemClickedEvent e);
+
+    public delegate void _DPLActiveMapEvents_ContextMenuShowEventHandler(object sender, _DPLActiveMapEvents_ContextMenuShowEvent e);
     
     /// <summary>
     /// ClassInterfaceType.None keeps COM from generating a class interface, so COM clients see this

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Specialized;
 
-using Execution;
 
 namespace SOLNOVO{
 	//FormFiller_ControlEvents

@@ -346,6 +346,51 @@ namespace SOLNOVO
             set { action = value; }
         }
     }
+
+	public class BoolValueChangedEventArgs : EventArgs
+	{
+		bool value;
+
+		public BoolValueChangedEventArgs(bool value)
+		{
+			this.value = value;
+		}
+        public bool Value
+        {
+            get { return value; }
+        }
+    }
+
+	public class DataGridFormatCellEventArgs : EventArgs
+	{
+	}
+
+	/// <summary>
+	/// Validation of the text typed into an InputBox: setting Cancel keeps the box open and shows
+	/// Message.
+	/// </summary>
+	public class InputBoxValidatingArgs : EventArgs
+	{
+		string text;
+		string message;
+		bool cancel;
+
+        public string Text
+        {
+            get { return text; }
+            set { text = value; }
+        }
+        public string Message
+        {
+            get { return message; }
+            set { message = value; }
+        }
+        public bool Cancel
+        {
+            get { return cancel; }
+            set { cancel = value; }
+        }
+    }
 	#endregion
 
 	#region mms from Warning

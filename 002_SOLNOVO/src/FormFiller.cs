@@ -8,7 +8,7 @@ using System.Xml.XPath;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 
-using Execution;
+using static SOLNOVO.Execution;
 using FlatControls;
 
 namespace SOLNOVO{

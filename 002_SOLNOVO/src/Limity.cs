@@ -4,9 +4,8 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.XPath;
 using SL2005.Security.Cryptography;
-using Xheo.Org;
 using Registry;
-using Execution;
+using static SOLNOVO.Execution;
 using System.Net.NetworkInformation;
 using XmlServer.Providers;
 

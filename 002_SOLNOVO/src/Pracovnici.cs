@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 
-using Execution;
+using static SOLNOVO.Execution;
 using System.Xml.XPath;
 using System.Xml.Schema;
 using System.Xml.Serialization;

@@ -4,6 +4,9 @@ namespace SOLNOVO
 {
 	#region Public enum
 
+	// FDMain.cs holds the enums the build uses; these copies stay out of it.
+#if DUPLICATE_ENUMS
+
 	/// <summary>
 	/// Yes is 0, so an uninitialised ReportPanel reads as Yes.
 	/// </summary>
@@ -28,6 +31,8 @@ namespace SOLNOVO
 		Step5,
 		Step6
 	}
+
+#endif
 
 	#endregion
 

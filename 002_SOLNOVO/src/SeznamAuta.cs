@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using FlatControls;
-using Execution;
+using static SOLNOVO.Execution;
 using SG2005;
 using FDN2005;
 

@@ -5,10 +5,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.IO;
 using System.Threading;
-using PmpXP.Controls;
-using FDN2005.XP.Common;
 using SOLNOVO;
-using WD2020;
 using XmlServer.Providers;
 
 namespace SOLNOVO

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Execution;
 using System.Xml.XPath;
 using XD = FDN2005.XmlDataGrid;
 using SOLNOVO.Grids;

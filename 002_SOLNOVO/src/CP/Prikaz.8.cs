@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using SG2005;
-using Execution;
+using static SOLNOVO.Execution;
 using System.Data.SqlClient;
 
 namespace SOLNOVO.CP

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using FlatControls;
-using Execution;
+using static SOLNOVO.Execution;
 
 namespace SOLNOVO.CP
 {

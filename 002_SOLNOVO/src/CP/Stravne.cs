@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Execution;
+using static SOLNOVO.Execution;
 using FlatControls;
 
 namespace SOLNOVO.CP

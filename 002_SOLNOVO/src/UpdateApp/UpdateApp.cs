@@ -1,7 +1,6 @@
 namespace SOLNOVO.UpdateApp
 {
 	using System;
-	using Execution;
 	using System.Xml;
 	using System.Xml.XPath;
 	using System.IO;
