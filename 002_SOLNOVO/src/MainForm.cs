@@ -189,6 +189,12 @@ namespace SOLNOVO
 				BeginInvoke(new MethodInvoker(Close));
 				return;
 			}
+			// a number counts only once Verify has stored its second part; until then it is TRIAL
+			if (!number.Equals("TRIAL") && _limity.Number2.Equals(""))
+			{
+				_limity = new Limity();
+				_limity.SetUp(user, organization, "TRIAL");
+			}
 			_limity.JizdyEnabled = _limity.Jizdy;
 			_limity.PrikazyEnabled = _limity.Prikazy;
 
