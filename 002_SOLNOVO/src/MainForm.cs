@@ -54,6 +54,7 @@ namespace SOLNOVO
 
 		private System.Windows.Forms.MainMenu mainMenu;
 		private System.Windows.Forms.MenuItem menuSoubor;
+		private System.Windows.Forms.MenuItem menuPripojeni;
 		private System.Windows.Forms.MenuItem menuKonec;
 		private System.Windows.Forms.MenuItem menuKnihaJizd;
 		private System.Windows.Forms.MenuItem menuPrikazy;
@@ -85,6 +86,7 @@ namespace SOLNOVO
 		{
 			this.mainMenu = new System.Windows.Forms.MainMenu();
 			this.menuSoubor = new System.Windows.Forms.MenuItem();
+			this.menuPripojeni = new System.Windows.Forms.MenuItem();
 			this.menuKonec = new System.Windows.Forms.MenuItem();
 			this.menuKnihaJizd = new System.Windows.Forms.MenuItem();
 			this.menuPrikazy = new System.Windows.Forms.MenuItem();
@@ -108,27 +110,37 @@ namespace SOLNOVO
 			// 
 			this.menuSoubor.Index = 0;
 			this.menuSoubor.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuPripojeni,
 				this.menuKonec});
 			this.menuSoubor.Text = "&Soubor";
 			// 
+			// menuPripojeni
+			// 
+			this.menuPripojeni.Index = 0;
+			this.menuPripojeni.Text = "&Připojení k databázi...";
+			this.menuPripojeni.Click += new System.EventHandler(this.menuPripojeni_Click);
+			// 
 			// menuKonec
 			// 
-			this.menuKonec.Index = 0;
+			this.menuKonec.Index = 1;
 			this.menuKonec.Text = "&Konec";
 			this.menuKonec.Click += new System.EventHandler(this.menuKonec_Click);
 			// 
 			// menuKnihaJizd
 			// 
+			this.menuKnihaJizd.Enabled = false;
 			this.menuKnihaJizd.Index = 1;
 			this.menuKnihaJizd.Text = "&Kniha jízd";
 			// 
 			// menuPrikazy
 			// 
+			this.menuPrikazy.Enabled = false;
 			this.menuPrikazy.Index = 2;
 			this.menuPrikazy.Text = "&Cestovní příkazy";
 			// 
 			// menuMapy
 			// 
+			this.menuMapy.Enabled = false;
 			this.menuMapy.Index = 3;
 			this.menuMapy.Text = "&Mapy";
 			// 
@@ -199,6 +211,11 @@ namespace SOLNOVO
 			_limity.PrikazyEnabled = _limity.Prikazy;
 
 			new frmInicializace().ShowDialog(this);
+			if (!OverDatabazi())
+			{
+				BeginInvoke(new MethodInvoker(Close));
+				return;
+			}
 
 			menuKnihaJizd.Enabled = _limity.JizdyEnabled;
 			menuPrikazy.Enabled = _limity.PrikazyEnabled;
@@ -226,6 +243,47 @@ namespace SOLNOVO
 						if (reg.GetValue("Organization") != null) organization = reg.GetValue("Organization").ToString();
 						if (reg.GetValue("Number") != null && reg.GetValue("Number").ToString() != "") number = reg.GetValue("Number").ToString();
 					}
+		}
+
+		/// <summary>
+		/// Checks the default connection, the tables and the upgrade scripts; while that fails it
+		/// says why and lets the user connect to another database. False when the user gives up.
+		/// </summary>
+		private bool OverDatabazi()
+		{
+			DatabaseManager manager = new DatabaseManager();
+			while (manager.TestConnection())
+			{
+				MessageBox.Show(manager.LastError, "Databáze", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				if (!NovePripojeni(manager))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Asks for a server and database; the connection becomes the default and is saved.
+		/// </summary>
+		private bool NovePripojeni(DatabaseManager manager)
+		{
+			string[] pripojeni = new SQLUtility.DatabaseConnect().ShowForm();
+			if (pripojeni[0].Equals(string.Empty))
+			{
+				return false;
+			}
+			manager.AddConnection(pripojeni[0], pripojeni[1]);
+			manager.SaveConfigFile();
+			return true;
+		}
+
+		private void menuPripojeni_Click(object sender, System.EventArgs e)
+		{
+			if (NovePripojeni(new DatabaseManager()) && !OverDatabazi())
+			{
+				Close();
+			}
 		}
 
 		private void menuKonec_Click(object sender, System.EventArgs e)
