@@ -1045,6 +1045,8 @@ namespace SOLNOVO{
 			list.DataSource = items;
 			list.ValueMember = "Value";
 			list.DisplayMember = "Name";
+			// Mono leaves a freshly bound ListBox unselected, where .NET selects its first item.
+			if (list.SelectedIndex == -1) list.SelectedIndex = 0;
 			FillingControl(controlName, false);
 			
 			// OnChange is called once by hand after binding, so the change actions run a single

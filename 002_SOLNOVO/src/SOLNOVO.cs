@@ -21,11 +21,9 @@ using SG2005.Cells;
 using SG2005.Cells.Real;
 using SG2005.BehaviorModels;
 using SG2005.DataModels;
-using SG2005.DataModels.Validator;
 using SG2005.VisualModels;
 
 using WF2005;
-using WF2005.Classes;
 
 using XmlServer;
 using XmlServer.Providers;

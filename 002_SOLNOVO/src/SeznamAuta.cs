@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using FlatControls;
 using static SOLNOVO.Execution;
 using SG2005;
-using FDN2005;
 
 namespace SOLNOVO
 {

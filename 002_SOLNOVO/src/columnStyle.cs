@@ -3,11 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using SG2005;
-using SG2005.Common;
 using SG2005.Cells;
 using SG2005.Cells.Real;
 using SG2005.VisualModels;
-using SG2005.VisualModels.List;
+using VisualModels = SG2005.VisualModels;
 using SG2005.DataModels;
 using SG2005.BehaviorModels;
 using SL2005.ComponentModel;
@@ -15,8 +14,6 @@ using SL2005.ComponentModel.Validator;
 using SL2005.ComponentModel.Converter;
 using SL2005.Drawing;
 using SL2005.Windows.Forms;
-using FDN2005;
-using FDN2005.Collections;
 
 namespace SOLNOVO
 {

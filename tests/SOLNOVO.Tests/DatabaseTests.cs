@@ -179,7 +179,7 @@ namespace SOLNOVO.Tests
 	}
 
 	/// <summary>
-	/// Answers the modal windows a job opens: message boxes get OK and their text is kept; each
+	/// Answers the modal windows a job opens: message boxes get Yes or OK and their text is kept; each
 	/// dialog of the given type is handed to the test's steps once.
 	/// </summary>
 	internal sealed class Dialogs
@@ -210,7 +210,8 @@ namespace SOLNOVO.Tests
 				if (form.GetType().Name == "MessageBoxForm" && form.Visible && form.DialogResult == DialogResult.None)
 				{
 					Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-					form.DialogResult = DialogResult.OK;
+					MessageBoxButtons buttons = (MessageBoxButtons)form.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+					form.DialogResult = buttons == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
 					return;
 				}
 			}
