@@ -1138,11 +1138,11 @@ namespace SqlServerStandIn
             return rs;
         }
 
-        /// <summary>DATABASE name ... DISK = 'path' of BACKUP/RESTORE: the name and the evaluated path.</summary>
+        /// <summary>DATABASE name ... DISK = 'path' of BACKUP/RESTORE: the name (or the variable holding it) and the evaluated path.</summary>
         void DiskClause(Batch b, List<Tok> t, out string db, out string path)
         {
             if (t.Count < 3 || !t[1].Is("DATABASE")) throw new SqlError(50000, "Only BACKUP/RESTORE DATABASE is supported by the stand-in.");
-            db = t[2].Text;
+            db = t[2].Text.StartsWith("@") ? Convert.ToString(Eval(b, new List<Tok> { t[2] }), CultureInfo.InvariantCulture) : t[2].Text;
             int disk = t.FindIndex(x => x.Is("DISK"));
             if (disk < 0 || disk + 2 >= t.Count || !t[disk + 1].IsOp("=")) throw new SqlError(102, "Incorrect syntax near '" + t[0].Text + "'.", 15);
             path = Convert.ToString(Eval(b, new List<Tok> { t[disk + 2] }), CultureInfo.InvariantCulture);
