@@ -980,8 +980,8 @@ namespace SOLNOVO{
 					}
 					break;
 				case ActionType.Delete:
-					// Delete picks the row above the previous one. Deleting row 0 gives -1, and
-					// the param is cleared.
+					// Delete picks the row above the previous one. After deleting row 0 the param
+					// follows the row the binding selected, and is cleared when the list is empty.
 					index = control.SelectedIndex - 1;
 					FillList(control, items, controlName);
 					if (index >= 0)	{
@@ -989,13 +989,16 @@ namespace SOLNOVO{
 						Param(controlName, control.SelectedValue);
 					}
 					else	{
-						Param(controlName, null);
+						Param(controlName, control.SelectedIndex != -1 ? control.SelectedValue : null);
 					}
 					break;
 				case ActionType.Insert:
+					// The param is read before the fill, whose change actions set it to the first
+					// row.
+					value = Param(controlName);
 					FillList(control, items, controlName);
-					if (Param(controlName) != null)	{
-						control.SelectedValue = Param(controlName);
+					if (value != null)	{
+						control.SelectedValue = value;
 					}
 					else {
 						if(control.SelectedIndex != -1){

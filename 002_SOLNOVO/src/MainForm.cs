@@ -55,6 +55,7 @@ namespace SOLNOVO
 		private System.Windows.Forms.MainMenu mainMenu;
 		private System.Windows.Forms.MenuItem menuSoubor;
 		private System.Windows.Forms.MenuItem menuPripojeni;
+		private System.Windows.Forms.MenuItem menuFirmy;
 		private System.Windows.Forms.MenuItem menuKonec;
 		private System.Windows.Forms.MenuItem menuKnihaJizd;
 		private System.Windows.Forms.MenuItem menuPrikazy;
@@ -87,6 +88,7 @@ namespace SOLNOVO
 			this.mainMenu = new System.Windows.Forms.MainMenu();
 			this.menuSoubor = new System.Windows.Forms.MenuItem();
 			this.menuPripojeni = new System.Windows.Forms.MenuItem();
+			this.menuFirmy = new System.Windows.Forms.MenuItem();
 			this.menuKonec = new System.Windows.Forms.MenuItem();
 			this.menuKnihaJizd = new System.Windows.Forms.MenuItem();
 			this.menuPrikazy = new System.Windows.Forms.MenuItem();
@@ -111,6 +113,7 @@ namespace SOLNOVO
 			this.menuSoubor.Index = 0;
 			this.menuSoubor.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.menuPripojeni,
+				this.menuFirmy,
 				this.menuKonec});
 			this.menuSoubor.Text = "&Soubor";
 			// 
@@ -120,9 +123,15 @@ namespace SOLNOVO
 			this.menuPripojeni.Text = "&Připojení k databázi...";
 			this.menuPripojeni.Click += new System.EventHandler(this.menuPripojeni_Click);
 			// 
+			// menuFirmy
+			// 
+			this.menuFirmy.Index = 1;
+			this.menuFirmy.Text = "Seznam &firem...";
+			this.menuFirmy.Click += new System.EventHandler(this.menuFirmy_Click);
+			// 
 			// menuKonec
 			// 
-			this.menuKonec.Index = 1;
+			this.menuKonec.Index = 2;
 			this.menuKonec.Text = "&Konec";
 			this.menuKonec.Click += new System.EventHandler(this.menuKonec_Click);
 			// 
@@ -283,6 +292,14 @@ namespace SOLNOVO
 			if (NovePripojeni(new DatabaseManager()) && !OverDatabazi())
 			{
 				Close();
+			}
+		}
+
+		private void menuFirmy_Click(object sender, System.EventArgs e)
+		{
+			using (SeznamFirmy firmy = new SeznamFirmy(0))
+			{
+				firmy.ShowDialog(this);
 			}
 		}
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using FlatControls;
-using XmlServer.Cards;
 using Microsoft.SqlServer.Server;
 
 
@@ -473,12 +472,12 @@ namespace SOLNOVO
 		{
 			// Only OK writes the company fields back. Storno closes without saving them.
 			_filler.Update("firma");
-			Dispose();
+			Close();
 		}
 
 		private void fcmdStorno_Click(object sender, System.EventArgs e)
 		{
-			Dispose();
+			Close();
 		}
 
 		private void SeznamFirmy_Load(object sender, System.EventArgs e)

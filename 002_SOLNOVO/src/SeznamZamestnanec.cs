@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using FDBaseWinApp;
 using System.Data.SqlClient;
 
 namespace SOLNOVO
@@ -669,16 +668,14 @@ namespace SOLNOVO
 			// The record is written before the form closes. No DialogResult is set, so the caller
 			// cannot tell OK from Storno by it.
 			_filler.Update("kontakt");
+			// Close ends ShowDialog; disposing the modal form here would keep Mono's dialog loop
+			// waiting.
 			this.Close();
-			// Close does not dispose a form shown modally, so the form is disposed explicitly
-			// here.
-			this.Dispose();
 		}
 
 		private void fcmdStorno_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
-			this.Dispose();
 		}
 
 		private void titul_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

@@ -179,12 +179,14 @@ namespace SOLNOVO.Tests
 	}
 
 	/// <summary>
-	/// Answers the modal windows a job opens: message boxes get Yes or OK and their text is kept; each
-	/// dialog of the given type is handed to the test's steps once.
+	/// Answers the modal windows a job opens: message boxes get OK, or the next of Answers (else Yes)
+	/// when they ask Yes or No, and their text is kept; each dialog of the given type is handed to
+	/// the test's steps once, when it is the topmost window.
 	/// </summary>
 	internal sealed class Dialogs
 	{
 		public readonly List<string> Messages = new List<string>();
+		public readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
 		public Exception Failure;
 		private readonly Type _dialog;
 		private readonly Action<Form> _steps;
@@ -211,23 +213,23 @@ namespace SOLNOVO.Tests
 				{
 					Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
 					MessageBoxButtons buttons = (MessageBoxButtons)form.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-					form.DialogResult = buttons == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
+					form.DialogResult = buttons != MessageBoxButtons.YesNo ? DialogResult.OK : Answers.Count > 0 ? Answers.Dequeue() : DialogResult.Yes;
 					return;
 				}
 			}
+			// only the topmost window is worked in, as a user does; a form under a dialog waits
+			Form top = null;
 			foreach (Form form in Application.OpenForms)
+				if (form.Visible) top = form;
+			if (top != null && _dialog.IsInstanceOfType(top) && !_handled.Contains(top))
 			{
-				if (form.GetType() == _dialog && form.Visible && !_handled.Contains(form))
+				_handled.Add(top);
+				// outside the tick, so that the message boxes the steps open get answered
+				top.BeginInvoke(new MethodInvoker(() =>
 				{
-					_handled.Add(form);
-					// outside the tick, so that the message boxes the steps open get answered
-					form.BeginInvoke(new MethodInvoker(() =>
-					{
-						try { _steps(form); }
-						catch (Exception exc) { Failure = exc; form.Close(); }
-					}));
-					return;
-				}
+					try { _steps(top); }
+					catch (Exception exc) { Failure = exc; top.Close(); }
+				}));
 			}
 		}
 	}

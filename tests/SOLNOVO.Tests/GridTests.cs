@@ -187,7 +187,7 @@ INSERT INTO zkouska (skupina, nazev, datum, km, druh, aktivni) VALUES (2, N'Plze
 		/// Clicks the cell, opens its editor with F2, enters the text (or picks the combo item)
 		/// and confirms with Enter, as a user does.
 		/// </summary>
-		private static void Edit(Grid grid, int row, int column, object input)
+		internal static void Edit(Grid grid, int row, int column, object input)
 		{
 			Click(grid, row, column);
 			Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.F2));
@@ -203,7 +203,7 @@ INSERT INTO zkouska (skupina, nazev, datum, km, druh, aktivni) VALUES (2, N'Plze
 			Application.DoEvents();
 		}
 
-		private static void Click(Grid grid, int row, int column)
+		internal static void Click(Grid grid, int row, int column)
 		{
 			int x = 0, y = 0;
 			for (int c = 0; c < column; c++) x += grid.Columns[c].Width;
