@@ -269,11 +269,7 @@ namespace SOLNOVO.Tests
 
 		private static void Sql(string sql)
 		{
-			using (SqlConnection conn = Execution.Sql.Connection())
-			{
-				conn.Open();
-				new SqlCommand(sql, conn).ExecuteNonQuery();
-			}
+			GridTests.Sql(sql, Execution.Sql.Connection().ConnectionString);
 		}
 
 		private static string Rows(string sql)

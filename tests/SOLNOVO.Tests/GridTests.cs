@@ -174,7 +174,7 @@ INSERT INTO zkouska (skupina, nazev, datum, km, druh, aktivni) VALUES (2, N'Plze
 			return string.Join(";", rows.ToArray());
 		}
 
-		private static void Sql(string sql, string connection)
+		internal static void Sql(string sql, string connection)
 		{
 			using (SqlConnection conn = new SqlConnection(connection))
 			{
