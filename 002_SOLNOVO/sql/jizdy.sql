@@ -40,8 +40,180 @@ GO
 CREATE TABLE [dbo].[auta] (
 	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[firma] int NULL,
-	[divize] int NULL
+	[divize] int NULL,
+	[znacka] nvarchar(50) NULL,
+	[spz] nvarchar(20) NULL,
+	[druh] int NULL DEFAULT 1,
+	[typ] int NOT NULL DEFAULT 1,
+	[ridic] int NULL,
+	[typosoby] int NULL,
+	[vicefirem] bit NOT NULL DEFAULT 0,
+	[uzaverka] datetime NULL,
+	[datumod] datetime NULL,
+	[datumdo] datetime NULL,
+	[normy] int NOT NULL DEFAULT 0,
+	[spotreba1] float NULL,
+	[spotreba2] float NULL,
+	[spotreba3] float NULL,
+	[spotreba4] float NULL,
+	[spotreba5] float NULL,
+	[spotreba] float NULL,
+	[letnizimni] bit NOT NULL DEFAULT 0,
+	[palivo] int NOT NULL DEFAULT 3,
+	[lpg] bit NOT NULL DEFAULT 0,
+	[cenyphm] int NOT NULL DEFAULT 0,
+	[cenalitr] float NULL,
+	[cenalpg] float NULL,
+	[lpgjizda] int NOT NULL DEFAULT 1,
+	[lpgkm] float NULL,
+	[nadrz] float NULL,
+	[sledovani] int NOT NULL DEFAULT 1,
+	[tachotyp] int NOT NULL DEFAULT 0,
+	[pojistka] nvarchar(50) NULL,
+	[privesne] bit NOT NULL DEFAULT 0,
+	[modifikace] bit NOT NULL DEFAULT 0,
+	[automat] bit NOT NULL DEFAULT 0,
+	[prestavky] bit NOT NULL DEFAULT 0,
+	[casvyjezdu] datetime NULL,
+	[casprestavky] datetime NULL,
+	[limity] int NULL,
+	[objem] int NULL,
+	[napravy] int NULL,
+	[hmotnost] int NULL,
+	[pred1989] bit NOT NULL DEFAULT 0,
+	[registrace] datetime NULL,
+	[po] bit NOT NULL DEFAULT 0,
+	[ut] bit NOT NULL DEFAULT 0,
+	[st] bit NOT NULL DEFAULT 0,
+	[ct] bit NOT NULL DEFAULT 0,
+	[pa] bit NOT NULL DEFAULT 0,
+	[so] bit NOT NULL DEFAULT 0,
+	[ne] bit NOT NULL DEFAULT 0
 )
+GO
+-- the other companies a car drives for
+CREATE TABLE [dbo].[auta_firmy] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[auto] int NOT NULL,
+	[firma] int NOT NULL
+)
+GO
+-- odometer (or engine-hour) and tank states of a car at a date
+CREATE TABLE [dbo].[auta_tacho] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[auto] int NOT NULL,
+	[datum] datetime NULL,
+	[stav] float NULL,
+	[poznamka] nvarchar(100) NULL
+)
+GO
+CREATE TABLE [dbo].[auta_nadrz] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[auto] int NOT NULL,
+	[datum] datetime NULL,
+	[stav] float NULL,
+	[poznamka] nvarchar(100) NULL
+)
+GO
+-- periods in which the car may not be driven, and in which it is not in use
+CREATE TABLE [dbo].[auta_zakazy] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[auto] int NOT NULL,
+	[datumod] datetime NULL,
+	[datumdo] datetime NULL,
+	[duvod] nvarchar(100) NULL
+)
+GO
+CREATE TABLE [dbo].[auta_vyluky] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[auto] int NOT NULL,
+	[datumod] datetime NULL,
+	[datumdo] datetime NULL,
+	[poznamka] nvarchar(100) NULL
+)
+GO
+CREATE TABLE [dbo].[auta_naklady] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[auto] int NOT NULL,
+	[datum] datetime NULL,
+	[popis] nvarchar(100) NULL,
+	[castka] money NULL,
+	[opakdatum] datetime NULL
+)
+GO
+CREATE TABLE [dbo].[auta_upozorneni] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[auto] int NOT NULL,
+	[datum] datetime NULL,
+	[popis] nvarchar(200) NULL
+)
+GO
+-- consumption norms: typ 0 for driving (l/100 km), 1 for engine hours (l/mth)
+CREATE TABLE [dbo].[auta_normy] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[auto] int NOT NULL,
+	[typ] int NOT NULL DEFAULT 0,
+	[nazev] nvarchar(50) NULL,
+	[letni] float NULL,
+	[zimni] float NULL
+)
+GO
+-- the dates of the switch to the summer and the winter norms in a year
+CREATE TABLE [dbo].[auta_zima] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[auto] int NOT NULL,
+	[rok] int NULL,
+	[datumjaro] datetime NULL,
+	[datumpodzim] datetime NULL
+)
+GO
+CREATE TABLE [dbo].[auta_dokumenty] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[auto] int NOT NULL,
+	[nazev] nvarchar(255) NULL,
+	[cesta] nvarchar(255) NULL,
+	[popis] nvarchar(100) NULL
+)
+GO
+-- fuel cards; the imports of a card provider's files (provider CCS) bring them
+CREATE TABLE [dbo].[karty] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[provider] nvarchar(10) NULL,
+	[cislo] nvarchar(22) NULL,
+	[auto] int NULL,
+	[platnost] datetime NULL,
+	[poznamka] nvarchar(100) NULL
+)
+GO
+-- the fuel-card grid of a car edits a card with all its values and deletes it with its id alone
+CREATE PROCEDURE [dbo].[auto_karty] @id int, @cislo nvarchar(22) = NULL, @platnost datetime = NULL, @poznamka nvarchar(100) = NULL
+AS
+if @cislo is null
+  delete from karty where id = @id
+else
+  update karty set platnost = @platnost, poznamka = @poznamka where id = @id
+GO
+CREATE TABLE [dbo].[druhy_vozidel] (
+	[id] int NOT NULL PRIMARY KEY,
+	[nazev] nvarchar(50) NOT NULL
+)
+GO
+INSERT INTO [dbo].[druhy_vozidel] ([id], [nazev]) VALUES (1, N'Osobní automobil')
+INSERT INTO [dbo].[druhy_vozidel] ([id], [nazev]) VALUES (2, N'Nákladní automobil')
+INSERT INTO [dbo].[druhy_vozidel] ([id], [nazev]) VALUES (3, N'Návěs')
+INSERT INTO [dbo].[druhy_vozidel] ([id], [nazev]) VALUES (4, N'Přívěs')
+INSERT INTO [dbo].[druhy_vozidel] ([id], [nazev]) VALUES (5, N'Autobus')
+GO
+CREATE TABLE [dbo].[limity_euro] (
+	[id] int NOT NULL PRIMARY KEY,
+	[nazev] nvarchar(50) NOT NULL
+)
+GO
+INSERT INTO [dbo].[limity_euro] ([id], [nazev]) VALUES (1, N'splňuje limity EURO 1')
+INSERT INTO [dbo].[limity_euro] ([id], [nazev]) VALUES (2, N'splňuje limity EURO 2')
+INSERT INTO [dbo].[limity_euro] ([id], [nazev]) VALUES (3, N'splňuje limity EURO 3')
+INSERT INTO [dbo].[limity_euro] ([id], [nazev]) VALUES (4, N'splňuje limity EURO 4')
+INSERT INTO [dbo].[limity_euro] ([id], [nazev]) VALUES (5, N'splňuje limity EURO 5')
 GO
 CREATE TABLE [dbo].[jizdy] (
 	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,

@@ -26,8 +26,8 @@ namespace SOLNOVO
 		}
 
 		/// <summary>
-		/// Blocks until the dialog closes. With OK, each item whose text is not empty gets it as
-		/// its Name and is marked Changed; Storno leaves the items as they came.
+		/// Blocks until the dialog closes. With OK, each item gets its text as its Name, and an
+		/// item whose text is not empty is marked Changed; Storno leaves the items as they came.
 		/// </summary>
 		public NewItem[] Setup(string title, NewItem[] items)
 		{
@@ -114,11 +114,8 @@ namespace SOLNOVO
 		{
 			for (int i = 0; i < _items.Length; i++)
 			{
-				if (_texts[i].Text.Trim() != string.Empty)
-				{
-					_items[i].Name = _texts[i].Text.Trim();
-					_items[i].Changed = true;
-				}
+				_items[i].Name = _texts[i].Text.Trim();
+				_items[i].Changed = _items[i].Name != string.Empty;
 			}
 			this.DialogResult = DialogResult.OK;
 		}

@@ -56,6 +56,7 @@ namespace SOLNOVO
 		private System.Windows.Forms.MenuItem menuSoubor;
 		private System.Windows.Forms.MenuItem menuPripojeni;
 		private System.Windows.Forms.MenuItem menuFirmy;
+		private System.Windows.Forms.MenuItem menuAuta;
 		private System.Windows.Forms.MenuItem menuKonec;
 		private System.Windows.Forms.MenuItem menuKnihaJizd;
 		private System.Windows.Forms.MenuItem menuPrikazy;
@@ -89,6 +90,7 @@ namespace SOLNOVO
 			this.menuSoubor = new System.Windows.Forms.MenuItem();
 			this.menuPripojeni = new System.Windows.Forms.MenuItem();
 			this.menuFirmy = new System.Windows.Forms.MenuItem();
+			this.menuAuta = new System.Windows.Forms.MenuItem();
 			this.menuKonec = new System.Windows.Forms.MenuItem();
 			this.menuKnihaJizd = new System.Windows.Forms.MenuItem();
 			this.menuPrikazy = new System.Windows.Forms.MenuItem();
@@ -114,6 +116,7 @@ namespace SOLNOVO
 			this.menuSoubor.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.menuPripojeni,
 				this.menuFirmy,
+				this.menuAuta,
 				this.menuKonec});
 			this.menuSoubor.Text = "&Soubor";
 			// 
@@ -129,9 +132,15 @@ namespace SOLNOVO
 			this.menuFirmy.Text = "Seznam &firem...";
 			this.menuFirmy.Click += new System.EventHandler(this.menuFirmy_Click);
 			// 
+			// menuAuta
+			// 
+			this.menuAuta.Index = 2;
+			this.menuAuta.Text = "Seznam &aut...";
+			this.menuAuta.Click += new System.EventHandler(this.menuAuta_Click);
+			// 
 			// menuKonec
 			// 
-			this.menuKonec.Index = 2;
+			this.menuKonec.Index = 3;
 			this.menuKonec.Text = "&Konec";
 			this.menuKonec.Click += new System.EventHandler(this.menuKonec_Click);
 			// 
@@ -300,6 +309,14 @@ namespace SOLNOVO
 			using (SeznamFirmy firmy = new SeznamFirmy(0))
 			{
 				firmy.ShowDialog(this);
+			}
+		}
+
+		private void menuAuta_Click(object sender, System.EventArgs e)
+		{
+			using (SeznamAuta auta = new SeznamAuta(0))
+			{
+				auta.ShowDialog(this);
 			}
 		}
 

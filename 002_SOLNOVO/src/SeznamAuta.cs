@@ -2139,14 +2139,15 @@ namespace SOLNOVO
 
 		private void fcmdStorno_Click(object sender, System.EventArgs e)
 		{
-			this.Dispose();
+			// Close ends ShowDialog; disposing the modal form would keep Mono's dialog loop waiting.
+			this.Close();
 		}
 
 		private void fcmdOK_Click(object sender, System.EventArgs e)
 		{
 			// Saves the "auto" group before closing; Storno closes without this call.
 			_filler.Update("auto");
-            this.Dispose();
+            this.Close();
         }
 
         private void fbuttSmazatAuto_Click(object sender, System.EventArgs e)
@@ -2631,9 +2632,9 @@ namespace SOLNOVO
 		
 		public void CheckDruh()
 		{
-			// Kinds "1" and "10" show the engine volume field; every other kind shows axle count
-			// and weight instead.
-			if (fcmbDruh.SelectedValue.ToString().Equals("1") || fcmbDruh.SelectedValue.ToString().Equals("10"))
+			// Kinds "1" and "10" show the engine volume field; every other kind, and no kind, shows
+			// axle count and weight instead.
+			if (Convert.ToString(fcmbDruh.SelectedValue).Equals("1") || Convert.ToString(fcmbDruh.SelectedValue).Equals("10"))
 			{
 				labelNapravy.Visible = false;
 				labelHmotnost.Visible = false;

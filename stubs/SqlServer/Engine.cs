@@ -2,7 +2,9 @@
 // <dataFolder>/<name>.db; a session holds one SQLite connection. Batches are parsed and translated
 // by TSql.cs and run statement by statement here (variables, IF/WHILE, transactions), results are
 // typed as SQL Server types, FOR XML is built here, and the system procedures the program calls
-// (sp_helpdb, xp_fixeddrives, xp_subdirs, xp_cmdshell dir, BACKUP/RESTORE) work on the data folder.
+// (sp_helpdb, xp_fixeddrives, xp_subdirs, xp_cmdshell dir, BACKUP/RESTORE) work on the data folder;
+// user procedures (CREATE PROCEDURE) are kept as text in a table of their database and run as batches
+// of their own, with their parameters as variables.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -40,6 +42,18 @@ namespace SqlServerStandIn
             public ColumnType Type;
             public object Value;
         }
+
+        /// <summary>A declared parameter of a user procedure.</summary>
+        sealed class ProcParam
+        {
+            public string Name;
+            public string Type;
+            public List<Tok> Default;   // null: none
+            public bool Output;
+        }
+
+        /// <summary>The table of each database that holds its user procedures (name → CREATE text).</summary>
+        const string ProcTable = "stand_in_procedures";
 
         enum Flow { Next, Break, Continue, Return }
 
@@ -100,7 +114,8 @@ namespace SqlServerStandIn
             Exec(c, "PRAGMA foreign_keys = ON");
             Exec(c, "CREATE TEMP VIEW sysobjects AS SELECT rowid AS id, CAST(name AS TEXT) AS name, "
                 + "CASE type WHEN 'table' THEN 'U' ELSE 'V' END AS xtype, CASE type WHEN 'table' THEN 'U' ELSE 'V' END AS type, "
-                + "1 AS uid, 0 AS parent_obj FROM main.sqlite_master WHERE type IN ('table', 'view') AND substr(name, 1, 7) <> 'sqlite_'");
+                + "1 AS uid, 0 AS parent_obj FROM main.sqlite_master WHERE type IN ('table', 'view') AND substr(name, 1, 7) <> 'sqlite_' "
+                + "AND name <> '" + ProcTable + "'");
             Exec(c, "CREATE TEMP TABLE sysfiles (fileid smallint, groupid smallint, size int, name nvarchar(128), filename nvarchar(260))");
             Exec(c, "INSERT INTO temp.sysfiles VALUES (1, 1, " + pages + ", '" + db.Replace("'", "''") + "_Data', '" + file.Replace("'", "''") + "'), "
                 + "(2, 0, 0, '" + db.Replace("'", "''") + "_Log', '" + Path.ChangeExtension(file, null).Replace("'", "''") + "_log.ldf')");
@@ -369,6 +384,15 @@ namespace SqlServerStandIn
                         if (on > 0) x = x.GetRange(0, on);
                         else if (x.Count >= 5 && x[3].IsOp(".")) x.RemoveRange(2, 2);
                         NonQuery(b, x, false);
+                        return Flow.Next;
+                    }
+                    if (second != null && (second.Is("PROCEDURE") || second.Is("PROC")))
+                    {
+                        List<Tok> x = TSql.StripSchemas(t);
+                        string name = x.Count > 2 ? x[2].Text : "";
+                        if (ProcedureText(b, name) == null)
+                            throw new SqlError(3701, "Cannot drop the procedure '" + name + "', because it does not exist or you do not have permission.", 11);
+                        Scalar(b, "DELETE FROM " + ProcTable + " WHERE name = $name", name);
                         return Flow.Next;
                     }
                     if (second != null && second.Is("DATABASE")) throw new SqlError(3701, "DROP DATABASE is not supported by the stand-in.");
@@ -742,6 +766,11 @@ namespace SqlServerStandIn
                 NonQuery(b, t, false);
                 return;
             }
+            if (what.Is("PROCEDURE") || what.Is("PROC"))
+            {
+                CreateProcedure(b, t);
+                return;
+            }
             int idx = t.FindIndex(x => x.Is("INDEX"));
             if (idx > 0 && idx <= 3)
             {
@@ -1025,7 +1054,137 @@ namespace SqlServerStandIn
                 case "xp_cmdshell": b.Items.Add(CmdShell(Arg(ps, 0, "command") ?? "")); return;
                 case "sp_configure": return;
             }
+            string text = ProcedureText(b, parts[parts.Length - 1].Trim('[', ']'));
+            if (text != null)
+            {
+                RunProcedure(b, text, ps);
+                return;
+            }
             throw new SqlError(2812, "Could not find stored procedure '" + fullName + "'.");
+        }
+
+        /// <summary>A scalar of a statement with one argument $name (null for no row or NULL).</summary>
+        object Scalar(Batch b, string sql, string name)
+        {
+            using (SqliteCommand cmd = b.State.Conn.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                cmd.Parameters.AddWithValue("$name", name);
+                object r = Guard(b, () => cmd.ExecuteScalar());
+                return r is DBNull ? null : r;
+            }
+        }
+
+        /// <summary>The CREATE PROCEDURE text of a user procedure of the current database, or null.</summary>
+        string ProcedureText(Batch b, string name)
+        {
+            if (Scalar(b, "SELECT 1 FROM sqlite_master WHERE type = 'table' AND name = $name", ProcTable) == null) return null;
+            return (string)Scalar(b, "SELECT definition FROM " + ProcTable + " WHERE name = $name", name);
+        }
+
+        /// <summary>CREATE PROC[EDURE] name [(] @p type[(n[,m])] [= default] [OUTPUT|OUT], ... [)] AS body:
+        /// the declared parameters, the name and where the body starts.</summary>
+        static List<ProcParam> ParseProcedure(List<Tok> t, out string name, out int body)
+        {
+            int k = 2;
+            Func<SqlError> near = () => new SqlError(102, "Incorrect syntax near '" + (k < t.Count ? t[k].Text : t[t.Count - 1].Text) + "'.", 15);
+            if (k >= t.Count || t[k].Name == null) throw near();
+            name = t[k++].Text;
+            while (k + 1 < t.Count && t[k].IsOp(".") && t[k + 1].Name != null) { name = t[k + 1].Text; k += 2; }
+            bool paren = k < t.Count && t[k].IsOp("(");
+            if (paren) k++;
+            List<ProcParam> ps = new List<ProcParam>();
+            while (k < t.Count && t[k].Kind == TokKind.Var)
+            {
+                ProcParam p = new ProcParam { Name = t[k++].Text };
+                if (k >= t.Count || t[k].Name == null) throw near();
+                p.Type = t[k++].Text;
+                if (k < t.Count && t[k].IsOp("(")) { while (k < t.Count && !t[k].IsOp(")")) k++; k++; }
+                if (k < t.Count && t[k].IsOp("="))
+                {
+                    k++;
+                    p.Default = new List<Tok>();
+                    if (k < t.Count && t[k].IsOp("-")) p.Default.Add(t[k++]);
+                    if (k < t.Count && (t[k].Kind == TokKind.Number || t[k].Kind == TokKind.String || t[k].Is("NULL"))) p.Default.Add(t[k++]);
+                    else throw near();
+                }
+                if (k < t.Count && (t[k].Is("OUTPUT") || t[k].Is("OUT"))) { p.Output = true; k++; }
+                ps.Add(p);
+                if (k < t.Count && t[k].IsOp(",")) k++;
+                else break;
+            }
+            if (paren)
+            {
+                if (k >= t.Count || !t[k].IsOp(")")) throw near();
+                k++;
+            }
+            if (k >= t.Count || !t[k].Is("AS")) throw near();
+            body = k + 1;
+            return ps;
+        }
+
+        void CreateProcedure(Batch b, List<Tok> t)
+        {
+            string name;
+            int body;
+            ParseProcedure(t, out name, out body);
+            if (ProcedureText(b, name) != null
+                || Scalar(b, "SELECT 1 FROM sqlite_master WHERE type IN ('table', 'view') AND name = $name COLLATE NOCASE", name) != null)
+                throw new SqlError(2714, "There is already an object named '" + name + "' in the database.");
+            Scalar(b, "CREATE TABLE IF NOT EXISTS " + ProcTable + " (name TEXT PRIMARY KEY COLLATE NOCASE, definition TEXT NOT NULL)", name);
+            // the tokens again as text (variables keep their case, for the messages)
+            string text = string.Join(" ", t.Select(x => x.Kind == TokKind.Var ? x.Text : TSql.Emit(x)));
+            using (SqliteCommand cmd = b.State.Conn.CreateCommand())
+            {
+                cmd.CommandText = "INSERT INTO " + ProcTable + " (name, definition) VALUES ($name, $text)";
+                cmd.Parameters.AddWithValue("$name", name);
+                cmd.Parameters.AddWithValue("$text", text);
+                Guard(b, () => cmd.ExecuteNonQuery());
+            }
+        }
+
+        /// <summary>Runs a user procedure's body with its parameters as the variables of a batch of its own;
+        /// arguments go by name (or by position when unnamed), the others take their defaults.</summary>
+        void RunProcedure(Batch b, string text, IList<Parameter> ps)
+        {
+            List<Tok> t = TSql.Tokenize(text);
+            string name;
+            int body;
+            List<ProcParam> decl = ParseProcedure(t, out name, out body);
+            Parameter[] given = new Parameter[decl.Count];
+            for (int i = 0; i < ps.Count; i++)
+            {
+                Parameter p = ps[i];
+                string pn = p.Name == null ? null : p.Name.StartsWith("@") ? p.Name : "@" + p.Name;
+                int at = pn == null ? i : decl.FindIndex(d => d.Name.Equals(pn, StringComparison.OrdinalIgnoreCase));
+                if (pn == null && at >= decl.Count)
+                    throw new SqlError(8144, "Procedure or function " + name + " has too many arguments specified.");
+                if (at < 0) throw new SqlError(8145, pn + " is not a parameter for procedure " + name + ".");
+                given[at] = p;
+            }
+            Batch pb = new Batch { Session = b.Session, State = b.State, Items = b.Items };
+            for (int i = 0; i < decl.Count; i++)
+            {
+                ColumnType type = TypeOf(decl[i].Type) ?? ColumnType.NVarChar;
+                object v;
+                if (given[i] != null) v = ToDb(given[i].Value);
+                else if (decl[i].Default != null) v = Eval(pb, decl[i].Default);
+                else throw new SqlError(201, "Procedure or function '" + name + "' expects parameter '" + decl[i].Name + "', which was not supplied.");
+                pb.Vars[decl[i].Name] = new Var { Type = type, Value = ToClr(v, type) };
+            }
+            // SET options set in the body last until its end
+            bool noCount = b.State.NoCount;
+            try
+            {
+                foreach (Stmt s in new TSql.Parser(t.GetRange(body, t.Count - body)).ParseAll())
+                    if (Run(pb, s) == Flow.Return) break;
+            }
+            finally { b.State.NoCount = noCount; }
+            for (int i = 0; i < decl.Count; i++)
+            {
+                if (given[i] == null || !given[i].Output || !decl[i].Output) continue;
+                try { given[i].Value = ToClr(ToDb(pb.Vars[decl[i].Name].Value), given[i].Type); } catch (SqlError) { given[i].Value = null; }
+            }
         }
 
         ResultSet HelpDb(string only)

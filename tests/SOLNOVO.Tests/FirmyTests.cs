@@ -238,6 +238,14 @@ namespace SOLNOVO.Tests
 				else if (form is SeznamFirmy)
 					steps(form);
 			});
+			return Soubor(1, dialogs, answers);
+		}
+
+		/// <summary>
+		/// Clicks the item of the Soubor menu in the main window while the dialogs are answered.
+		/// </summary>
+		internal static Dialogs Soubor(int item, Dialogs dialogs, DialogResult[] answers)
+		{
 			foreach (DialogResult answer in answers)
 				dialogs.Answers.Enqueue(answer);
 			Ui.Run(() =>
@@ -247,7 +255,7 @@ namespace SOLNOVO.Tests
 				{
 					main.Show();
 					Application.DoEvents();
-					main.Menu.MenuItems[0].MenuItems[1].PerformClick();
+					main.Menu.MenuItems[0].MenuItems[item].PerformClick();
 					main.Close();
 				}
 				dialogs.Stop();
@@ -256,23 +264,23 @@ namespace SOLNOVO.Tests
 			return dialogs;
 		}
 
-		private static T Find<T>(Form form, string name) where T : Control
+		internal static T Find<T>(Form form, string name) where T : Control
 		{
 			return (T)form.Controls.Find(name, true)[0];
 		}
 
-		private static void Click(Form form, string button)
+		internal static void Click(Form form, string button)
 		{
 			Find<Button>(form, button).PerformClick();
 			Application.DoEvents();
 		}
 
-		private static void Sql(string sql)
+		internal static void Sql(string sql)
 		{
 			GridTests.Sql(sql, Execution.Sql.Connection().ConnectionString);
 		}
 
-		private static string Rows(string sql)
+		internal static string Rows(string sql)
 		{
 			List<string> rows = new List<string>();
 			using (SqlConnection conn = Execution.Sql.Connection())
