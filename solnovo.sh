@@ -11,25 +11,38 @@ fi
 dotnet build SOLNOVO.sln -nologo -v:q
 # the code builds paths with \ and parses Czech numbers and dates
 export MONO_IOMAP=all LANG=cs_CZ.UTF-8
+# Starts a stand-in in the background with its log in folder $1 and waits until it listens; all
+# stand-ins started are killed at exit.
+pids=""
+trap 'kill $pids 2>/dev/null || true' EXIT
+standin() {
+  dir=$1; shift
+  mkdir -p "$dir"
+  dotnet "$@" >"$dir/server.log" 2>&1 &
+  pids="$pids $!"
+  for i in $(seq 300); do
+    grep -q listening "$dir/server.log" && return
+    kill -0 $! 2>/dev/null || { cat "$dir/server.log"; exit 1; }
+    sleep 0.1
+  done
+}
 # The stand-in for SQL Server on this machine's port 1433 (mssqlprovider.xml points there), with
 # its databases in folder $1; the application database is created from the schema when missing.
 sqlserver() {
-  mkdir -p "$1"
-  dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --port 1433 --data "$1" --login solnovo:solnovo \
-    --init jizdy=002_SOLNOVO/sql/jizdy.sql >"$1/server.log" 2>&1 &
-  sqlpid=$!
-  trap 'kill $sqlpid 2>/dev/null || true' EXIT
-  for i in $(seq 300); do
-    grep -q listening "$1/server.log" && return
-    kill -0 $sqlpid 2>/dev/null || { cat "$1/server.log"; exit 1; }
-    sleep 0.1
-  done
+  standin "$1" stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --port 1433 --data "$1" --login solnovo:solnovo \
+    --init jizdy=002_SOLNOVO/sql/jizdy.sql
+}
+# The stand-in for the update server on port 8080, as the HTTP proxy that UpdateApp's Proxy tab
+# points to, serving the version files of folder $1.
+updateserver() {
+  standin "$1" stubs/UpdateServer/bin/Debug/net10.0/UpdateServer.dll --port 8080 --data "$1"
 }
 case "${1:-start}" in
   test)
     out=tests/SOLNOVO.Tests/bin/Debug/net48
-    rm -rf $out/sqldata
+    rm -rf $out/sqldata $out/updates
     sqlserver $out/sqldata
+    updateserver $out/updates
     status=0
     xvfb-run -a mono $out/xunit.console.exe $out/SOLNOVO.Tests.dll -parallel none -xml $out/results.xml || status=$?
     grep -o 'total="[0-9]*" passed="[0-9]*" failed="[0-9]*"' $out/results.xml | head -1 \
@@ -37,6 +50,7 @@ case "${1:-start}" in
     exit $status ;;
   start)
     sqlserver sqldata
+    updateserver updates
     cd 002_SOLNOVO/bin/Debug/net48
     mono SOLNOVO.exe ;;
 esac

@@ -152,7 +152,8 @@ namespace SOLNOVO
             {                                        
                 names.Enqueue(de.Key);
 
-                if (Execution.Sql.DefaultConnectionName.Equals(de.Key))
+                // the collection keeps its keys in lower case
+                if (Execution.Sql.DefaultConnectionName.Equals((string)de.Key, StringComparison.OrdinalIgnoreCase))
                 {
                     Position = n;
                 }

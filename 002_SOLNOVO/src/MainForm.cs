@@ -57,6 +57,12 @@ namespace SOLNOVO
 		private System.Windows.Forms.MenuItem menuPripojeni;
 		private System.Windows.Forms.MenuItem menuFirmy;
 		private System.Windows.Forms.MenuItem menuAuta;
+		private System.Windows.Forms.MenuItem menuUlozenaPripojeni;
+		private System.Windows.Forms.MenuItem menuZaloha;
+		private System.Windows.Forms.MenuItem menuPrevodMdb;
+		private System.Windows.Forms.MenuItem menuNapoveda;
+		private System.Windows.Forms.MenuItem menuAktualizace;
+		private System.Windows.Forms.MenuItem menuRegistrace;
 		private System.Windows.Forms.MenuItem menuKonec;
 		private System.Windows.Forms.MenuItem menuKnihaJizd;
 		private System.Windows.Forms.MenuItem menuPrikazy;
@@ -91,6 +97,12 @@ namespace SOLNOVO
 			this.menuPripojeni = new System.Windows.Forms.MenuItem();
 			this.menuFirmy = new System.Windows.Forms.MenuItem();
 			this.menuAuta = new System.Windows.Forms.MenuItem();
+			this.menuUlozenaPripojeni = new System.Windows.Forms.MenuItem();
+			this.menuZaloha = new System.Windows.Forms.MenuItem();
+			this.menuPrevodMdb = new System.Windows.Forms.MenuItem();
+			this.menuNapoveda = new System.Windows.Forms.MenuItem();
+			this.menuAktualizace = new System.Windows.Forms.MenuItem();
+			this.menuRegistrace = new System.Windows.Forms.MenuItem();
 			this.menuKonec = new System.Windows.Forms.MenuItem();
 			this.menuKnihaJizd = new System.Windows.Forms.MenuItem();
 			this.menuPrikazy = new System.Windows.Forms.MenuItem();
@@ -108,7 +120,8 @@ namespace SOLNOVO
 				this.menuSoubor,
 				this.menuKnihaJizd,
 				this.menuPrikazy,
-				this.menuMapy});
+				this.menuMapy,
+				this.menuNapoveda});
 			// 
 			// menuSoubor
 			// 
@@ -117,6 +130,9 @@ namespace SOLNOVO
 				this.menuPripojeni,
 				this.menuFirmy,
 				this.menuAuta,
+				this.menuUlozenaPripojeni,
+				this.menuZaloha,
+				this.menuPrevodMdb,
 				this.menuKonec});
 			this.menuSoubor.Text = "&Soubor";
 			// 
@@ -138,9 +154,26 @@ namespace SOLNOVO
 			this.menuAuta.Text = "Seznam &aut...";
 			this.menuAuta.Click += new System.EventHandler(this.menuAuta_Click);
 			// 
+			// menuUlozenaPripojeni
+			// 
+			this.menuUlozenaPripojeni.Index = 3;
+			this.menuUlozenaPripojeni.Text = "&Uložená připojení";
+			// 
+			// menuZaloha
+			// 
+			this.menuZaloha.Index = 4;
+			this.menuZaloha.Text = "&Zálohování a obnova databáze...";
+			this.menuZaloha.Click += new System.EventHandler(this.menuZaloha_Click);
+			// 
+			// menuPrevodMdb
+			// 
+			this.menuPrevodMdb.Index = 5;
+			this.menuPrevodMdb.Text = "Převod &databáze MDB...";
+			this.menuPrevodMdb.Click += new System.EventHandler(this.menuPrevodMdb_Click);
+			// 
 			// menuKonec
 			// 
-			this.menuKonec.Index = 3;
+			this.menuKonec.Index = 6;
 			this.menuKonec.Text = "&Konec";
 			this.menuKonec.Click += new System.EventHandler(this.menuKonec_Click);
 			// 
@@ -161,6 +194,26 @@ namespace SOLNOVO
 			this.menuMapy.Enabled = false;
 			this.menuMapy.Index = 3;
 			this.menuMapy.Text = "&Mapy";
+			// 
+			// menuNapoveda
+			// 
+			this.menuNapoveda.Index = 4;
+			this.menuNapoveda.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuAktualizace,
+				this.menuRegistrace});
+			this.menuNapoveda.Text = "&Nápověda";
+			// 
+			// menuAktualizace
+			// 
+			this.menuAktualizace.Index = 0;
+			this.menuAktualizace.Text = "&Aktualizace...";
+			this.menuAktualizace.Click += new System.EventHandler(this.menuAktualizace_Click);
+			// 
+			// menuRegistrace
+			// 
+			this.menuRegistrace.Index = 1;
+			this.menuRegistrace.Text = "&Registrace...";
+			this.menuRegistrace.Click += new System.EventHandler(this.menuRegistrace_Click);
 			// 
 			// statusBar
 			// 
@@ -235,6 +288,7 @@ namespace SOLNOVO
 				return;
 			}
 
+			NaplnPripojeni();
 			menuKnihaJizd.Enabled = _limity.JizdyEnabled;
 			menuPrikazy.Enabled = _limity.PrikazyEnabled;
 			menuMapy.Enabled = _limity.Mapy;
@@ -301,6 +355,69 @@ namespace SOLNOVO
 			if (NovePripojeni(new DatabaseManager()) && !OverDatabazi())
 			{
 				Close();
+				return;
+			}
+			NaplnPripojeni();
+		}
+
+		/// <summary>
+		/// Lists the saved connections, the one in use checked, and under "Odebrat" the others.
+		/// </summary>
+		private void NaplnPripojeni()
+		{
+			DatabaseManager manager = new DatabaseManager();
+			menuUlozenaPripojeni.MenuItems.Clear();
+			Object[] nazvy = manager.ConnectionArray();
+			MenuItem odebrat = new MenuItem("&Odebrat připojení");
+			for (int i = 0; i < nazvy.Length; i++)
+			{
+				MenuItem item = new MenuItem(nazvy[i].ToString(), new System.EventHandler(this.menuPripojeniPrepnout_Click));
+				item.Checked = i == manager.Position;
+				menuUlozenaPripojeni.MenuItems.Add(item);
+				if (!item.Checked)
+				{
+					odebrat.MenuItems.Add(nazvy[i].ToString(), new System.EventHandler(this.menuPripojeniOdebrat_Click));
+				}
+			}
+			menuUlozenaPripojeni.MenuItems.Add("-");
+			odebrat.Enabled = odebrat.MenuItems.Count > 0;
+			menuUlozenaPripojeni.MenuItems.Add(odebrat);
+		}
+
+		/// <summary>
+		/// The picked connection becomes the default one and is checked as at the start.
+		/// </summary>
+		private void menuPripojeniPrepnout_Click(object sender, System.EventArgs e)
+		{
+			DatabaseManager manager = new DatabaseManager();
+			Execution.Sql.DefaultConnectionName = ((MenuItem)sender).Text;
+			manager.SaveConfigFile();
+			if (!OverDatabazi())
+			{
+				Close();
+				return;
+			}
+			NaplnPripojeni();
+		}
+
+		/// <summary>
+		/// Removes a saved connection other than the one in use.
+		/// </summary>
+		private void menuPripojeniOdebrat_Click(object sender, System.EventArgs e)
+		{
+			DatabaseManager manager = new DatabaseManager();
+			if (manager.RemoveConnection(((MenuItem)sender).Text))
+			{
+				manager.SaveConfigFile();
+			}
+			NaplnPripojeni();
+		}
+
+		private void menuZaloha_Click(object sender, System.EventArgs e)
+		{
+			using (ZalohaDatabaze zaloha = new ZalohaDatabaze())
+			{
+				zaloha.ShowDialog(this);
 			}
 		}
 
@@ -317,6 +434,27 @@ namespace SOLNOVO
 			using (SeznamAuta auta = new SeznamAuta(0))
 			{
 				auta.ShowDialog(this);
+			}
+		}
+
+		private void menuPrevodMdb_Click(object sender, System.EventArgs e)
+		{
+			new PrevodMdb().ShowDialog(this);
+		}
+
+		private void menuAktualizace_Click(object sender, System.EventArgs e)
+		{
+			using (SOLNOVO.UpdateApp.UpdateApp aktualizace = new SOLNOVO.UpdateApp.UpdateApp())
+			{
+				aktualizace.ShowDialog(this);
+			}
+		}
+
+		private void menuRegistrace_Click(object sender, System.EventArgs e)
+		{
+			using (Registrace registrace = new Registrace())
+			{
+				registrace.ShowDialog(this);
 			}
 		}
 

@@ -5,7 +5,6 @@ namespace SOLNOVO
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using System.Data.SqlClient;
-	using StormGlassData2005;
 	using FlatControls;
 	using System.IO;
 	using System.Data.OleDb;

@@ -272,7 +272,7 @@ namespace SOLNOVO.Tests
 		/// </summary>
 		private Dialogs Seznam(Action<Form> steps)
 		{
-			return Soubor(2, new Dialogs(typeof(Form), form =>
+			return Nabidka(0, 2, new Dialogs(typeof(Form), form =>
 			{
 				if (form is AddItem)
 				{

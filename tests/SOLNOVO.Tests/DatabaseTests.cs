@@ -127,6 +127,79 @@ namespace SOLNOVO.Tests
 			}
 		}
 
+		[Fact]
+		public void ASecondDatabaseIsAddedSwitchedToAndBackAndItsConnectionRemoved()
+		{
+			GridTests.Sql("backup database jizdy to disk = 'C:\\kopie.bak' restore database jizdy2 from disk = 'C:\\kopie.bak'", _shippedValue);
+			Dialogs dialogs = new Dialogs(typeof(DatabaseConnect), form =>
+			{
+				Login((DatabaseConnect)form, "127.0.0.1");
+				Click(form, "cmdTestovatPripojeni");
+				Control<ComboBox>(form, "comboDatabaze").SelectedItem = "jizdy2";
+				Click(form, "cmdDalsi");
+			});
+
+			Start(dialogs, form =>
+			{
+				MenuItem ulozena = form.Menu.MenuItems[0].MenuItems[3];
+				form.Menu.MenuItems[0].MenuItems[0].PerformClick();
+				Assert.Equal("127.0.0.1_jizdy2", Execution.Sql.DefaultConnectionName);
+				Assert.Equal("127.0.0.1_jizdy|127.0.0.1_jizdy2*", Pripojeni(ulozena));
+				ulozena.MenuItems[0].PerformClick();
+				Assert.Equal("127.0.0.1_jizdy*|127.0.0.1_jizdy2", Pripojeni(ulozena));
+				Assert.Contains("Initial Catalog=jizdy;", Execution.Sql.Connection().ConnectionString);
+				ulozena.MenuItems[3].MenuItems[0].PerformClick();
+				Assert.Equal("127.0.0.1_jizdy*", Pripojeni(ulozena));
+			});
+
+			Assert.Equal("Test připojení proběhl úspěšně.", dialogs.Messages[0]);
+			Assert.DoesNotContain("jizdy2", Execution.Xml.Document("mssqlprovider.xml").OuterXml);
+		}
+
+		[Fact]
+		public void TheDatabaseIsBackedUpToAServerFolderRestoredAndAMissingBackupReported()
+		{
+			Directory.CreateDirectory(Execution.Path + "sqldata/zalohy");
+			GridTests.Sql("delete from firmy insert into firmy (nazev) values (N'Před zálohou')", _shippedValue);
+			Dialogs dialogs = new Dialogs(typeof(ZalohaDatabaze), form =>
+			{
+				ListBox slozky = Control<ListBox>(form, "lbSlozky");
+				slozky.SelectedItem = "zalohy";
+				typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slozky, new object[] { EventArgs.Empty });
+				Assert.Equal("C:\\zalohy\\", Control<TextBox>(form, "ftxtSlozka").Text);
+				Control<TextBox>(form, "ftxtSoubor").Text = "kniha.bak";
+				Click(form, "fcmdZalohovat");
+				GridTests.Sql("update firmy set nazev = N'Po záloze'", _shippedValue);
+				Control<TextBox>(form, "ftxtSoubor").Text = "";
+				Control<ListBox>(form, "lbSoubory").SelectedItem = "kniha.bak";
+				Click(form, "fcmdObnovit");
+				Control<TextBox>(form, "ftxtSoubor").Text = "chybi.bak";
+				Click(form, "fcmdObnovit");
+				Click(form, "fcmdZavrit");
+			});
+
+			Start(dialogs, form => form.Menu.MenuItems[0].MenuItems[4].PerformClick());
+
+			Assert.Equal("Databáze byla zálohována.", dialogs.Messages[0]);
+			Assert.Equal("Databáze byla obnovena ze zálohy.", dialogs.Messages[2]);
+			Assert.StartsWith("Chyba při obnově databáze.", dialogs.Messages[4]);
+			Assert.Equal(5, dialogs.Messages.Count);
+			Assert.Equal("Před zálohou", FirmyTests.Rows("select nazev from firmy"));
+		}
+
+		/// <summary>
+		/// The saved connections as the menu lists them, the one in use marked with *.
+		/// </summary>
+		private static string Pripojeni(MenuItem ulozena)
+		{
+			List<string> nazvy = new List<string>();
+			foreach (MenuItem item in ulozena.MenuItems)
+				if (item.Text != "-" && !item.Text.StartsWith("&Odebrat"))
+					nazvy.Add(item.Text + (item.Checked ? "*" : ""));
+			nazvy.Sort();
+			return string.Join("|", nazvy.ToArray());
+		}
+
 		private static void Encrypted(string name, string text)
 		{
 			File.WriteAllText(Execution.Path + name + "c", CrpProvider20.Encrypt(text));

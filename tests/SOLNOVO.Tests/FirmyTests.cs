@@ -238,13 +238,13 @@ namespace SOLNOVO.Tests
 				else if (form is SeznamFirmy)
 					steps(form);
 			});
-			return Soubor(1, dialogs, answers);
+			return Nabidka(0, 1, dialogs, answers);
 		}
 
 		/// <summary>
-		/// Clicks the item of the Soubor menu in the main window while the dialogs are answered.
+		/// Clicks the item of a menu of the main window while the dialogs are answered.
 		/// </summary>
-		internal static Dialogs Soubor(int item, Dialogs dialogs, DialogResult[] answers)
+		internal static Dialogs Nabidka(int menu, int item, Dialogs dialogs, DialogResult[] answers)
 		{
 			foreach (DialogResult answer in answers)
 				dialogs.Answers.Enqueue(answer);
@@ -255,7 +255,7 @@ namespace SOLNOVO.Tests
 				{
 					main.Show();
 					Application.DoEvents();
-					main.Menu.MenuItems[0].MenuItems[item].PerformClick();
+					main.Menu.MenuItems[menu].MenuItems[item].PerformClick();
 					main.Close();
 				}
 				dialogs.Stop();

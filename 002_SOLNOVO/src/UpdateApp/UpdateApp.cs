@@ -15,7 +15,6 @@ namespace SOLNOVO.UpdateApp
 	using System.Text;
 	using SOLNOVO.Utility;
 	using XmlServer.Providers;
-	using Microsoft.SqlServer.Management.Smo.Agent;
 	using Microsoft.SqlServer.Management.Smo;
 
 
