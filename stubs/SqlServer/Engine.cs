@@ -386,15 +386,6 @@ namespace SqlServerStandIn
                         NonQuery(b, x, false);
                         return Flow.Next;
                     }
-                    if (second != null && (second.Is("PROCEDURE") || second.Is("PROC")))
-                    {
-                        List<Tok> x = TSql.StripSchemas(t);
-                        string name = x.Count > 2 ? x[2].Text : "";
-                        if (ProcedureText(b, name) == null)
-                            throw new SqlError(3701, "Cannot drop the procedure '" + name + "', because it does not exist or you do not have permission.", 11);
-                        Scalar(b, "DELETE FROM " + ProcTable + " WHERE name = $name", name);
-                        return Flow.Next;
-                    }
                     if (second != null && second.Is("DATABASE")) throw new SqlError(3701, "DROP DATABASE is not supported by the stand-in.");
                     NonQuery(b, t, false);
                     return Flow.Next;
@@ -1144,7 +1135,7 @@ namespace SqlServerStandIn
         }
 
         /// <summary>Runs a user procedure's body with its parameters as the variables of a batch of its own;
-        /// arguments go by name (or by position when unnamed), the others take their defaults.</summary>
+        /// arguments go by name, the others take their defaults.</summary>
         void RunProcedure(Batch b, string text, IList<Parameter> ps)
         {
             List<Tok> t = TSql.Tokenize(text);
@@ -1155,10 +1146,8 @@ namespace SqlServerStandIn
             for (int i = 0; i < ps.Count; i++)
             {
                 Parameter p = ps[i];
-                string pn = p.Name == null ? null : p.Name.StartsWith("@") ? p.Name : "@" + p.Name;
-                int at = pn == null ? i : decl.FindIndex(d => d.Name.Equals(pn, StringComparison.OrdinalIgnoreCase));
-                if (pn == null && at >= decl.Count)
-                    throw new SqlError(8144, "Procedure or function " + name + " has too many arguments specified.");
+                string pn = "@" + (p.Name ?? "").TrimStart('@');
+                int at = decl.FindIndex(d => d.Name.Equals(pn, StringComparison.OrdinalIgnoreCase));
                 if (at < 0) throw new SqlError(8145, pn + " is not a parameter for procedure " + name + ".");
                 given[at] = p;
             }
