@@ -44,7 +44,7 @@ case "${1:-start}" in
     sqlserver $out/sqldata
     updateserver $out/updates
     status=0
-    xvfb-run -a mono $out/xunit.console.exe $out/SOLNOVO.Tests.dll -parallel none -xml $out/results.xml || status=$?
+    xvfb-run -a -s "-screen 0 1280x1024x24" mono $out/xunit.console.exe $out/SOLNOVO.Tests.dll -parallel none -xml $out/results.xml || status=$?
     grep -o 'total="[0-9]*" passed="[0-9]*" failed="[0-9]*"' $out/results.xml | head -1 \
       | sed -E 's/total="[0-9]*" passed="([0-9]*)" failed="([0-9]*)"/\1 passed, \2 failed/'
     exit $status ;;

@@ -215,12 +215,162 @@ INSERT INTO [dbo].[limity_euro] ([id], [nazev]) VALUES (3, N'splňuje limity EUR
 INSERT INTO [dbo].[limity_euro] ([id], [nazev]) VALUES (4, N'splňuje limity EURO 4')
 INSERT INTO [dbo].[limity_euro] ([id], [nazev]) VALUES (5, N'splňuje limity EURO 5')
 GO
+-- the trips of the log book: a trip (or a fuel purchase alone) of a car for a company on a day;
+-- zacatek is the day with the departure time, the order of the trips in the odometer walk
 CREATE TABLE [dbo].[jizdy] (
 	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[firma] int NULL,
 	[auto] int NULL,
-	[ridic] int NULL
+	[datum] datetime NULL,
+	[zacatek] datetime NULL,
+	[odjezd] datetime NULL,
+	[prijezd] datetime NULL,
+	[ucel] int NULL,
+	[ucelnazev] nvarchar(100) NULL,
+	[ucelnazev1] nvarchar(100) NULL,
+	[ucelnazev2] nvarchar(100) NULL,
+	[trasa] nvarchar(255) NULL,
+	[delka] int NULL,
+	[delka2] int NULL,
+	[lpgkm] int NULL,
+	[mnozstvi] float NULL,
+	[cena] money NULL,
+	[nakuplpg] bit NOT NULL DEFAULT 0,
+	[pumpa_misto] nvarchar(50) NULL,
+	[pumpa_datum] datetime NULL,
+	[ridic] int NULL,
+	[poznamka] nvarchar(255) NULL,
+	[nahrada] money NULL,
+	[cena_phm] money NULL,
+	[cenalpg] money NULL,
+	[cenazdokladu] bit NOT NULL DEFAULT 0,
+	[normaj1] int NULL,
+	[normaj2] int NULL,
+	[normam1] int NULL,
+	[normam2] int NULL,
+	[mth1] datetime NULL,
+	[mth2] datetime NULL,
+	[prives] bit NOT NULL DEFAULT 0
 )
+GO
+-- purposes of a trip; a private trip (1) has no reimbursement
+CREATE TABLE [dbo].[ucely] (
+	[id] int NOT NULL PRIMARY KEY,
+	[nazev] nvarchar(50) NOT NULL
+)
+GO
+INSERT INTO [dbo].[ucely] ([id], [nazev]) VALUES (1, N'Soukromá jízda')
+INSERT INTO [dbo].[ucely] ([id], [nazev]) VALUES (2, N'Služební jízda')
+GO
+-- the usual routes of a company, of one of its cars or (auto NULL) of all of them
+CREATE TABLE [dbo].[trasy] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[firma] int NOT NULL,
+	[auto] int NULL,
+	[trasa] nvarchar(255) NULL,
+	[delka] int NULL,
+	[ucel] int NULL,
+	[ridic] int NULL,
+	[odjezd] datetime NULL,
+	[prijezd] datetime NULL
+)
+GO
+-- the days of a month, that the log book lists one by one
+CREATE TABLE [dbo].[dny_mesice] (
+	[den] int NOT NULL PRIMARY KEY
+)
+GO
+INSERT INTO [dbo].[dny_mesice] VALUES (1)
+INSERT INTO [dbo].[dny_mesice] VALUES (2)
+INSERT INTO [dbo].[dny_mesice] VALUES (3)
+INSERT INTO [dbo].[dny_mesice] VALUES (4)
+INSERT INTO [dbo].[dny_mesice] VALUES (5)
+INSERT INTO [dbo].[dny_mesice] VALUES (6)
+INSERT INTO [dbo].[dny_mesice] VALUES (7)
+INSERT INTO [dbo].[dny_mesice] VALUES (8)
+INSERT INTO [dbo].[dny_mesice] VALUES (9)
+INSERT INTO [dbo].[dny_mesice] VALUES (10)
+INSERT INTO [dbo].[dny_mesice] VALUES (11)
+INSERT INTO [dbo].[dny_mesice] VALUES (12)
+INSERT INTO [dbo].[dny_mesice] VALUES (13)
+INSERT INTO [dbo].[dny_mesice] VALUES (14)
+INSERT INTO [dbo].[dny_mesice] VALUES (15)
+INSERT INTO [dbo].[dny_mesice] VALUES (16)
+INSERT INTO [dbo].[dny_mesice] VALUES (17)
+INSERT INTO [dbo].[dny_mesice] VALUES (18)
+INSERT INTO [dbo].[dny_mesice] VALUES (19)
+INSERT INTO [dbo].[dny_mesice] VALUES (20)
+INSERT INTO [dbo].[dny_mesice] VALUES (21)
+INSERT INTO [dbo].[dny_mesice] VALUES (22)
+INSERT INTO [dbo].[dny_mesice] VALUES (23)
+INSERT INTO [dbo].[dny_mesice] VALUES (24)
+INSERT INTO [dbo].[dny_mesice] VALUES (25)
+INSERT INTO [dbo].[dny_mesice] VALUES (26)
+INSERT INTO [dbo].[dny_mesice] VALUES (27)
+INSERT INTO [dbo].[dny_mesice] VALUES (28)
+INSERT INTO [dbo].[dny_mesice] VALUES (29)
+INSERT INTO [dbo].[dny_mesice] VALUES (30)
+INSERT INTO [dbo].[dny_mesice] VALUES (31)
+GO
+-- public holidays on fixed days (Czech law); Easter Monday is computed by the log book, Good
+-- Friday from it by the commands
+CREATE TABLE [dbo].[svatky] (
+	[mesic] int NOT NULL,
+	[den] int NOT NULL,
+	[nazev] nvarchar(50) NOT NULL
+)
+GO
+INSERT INTO [dbo].[svatky] VALUES (1, 1, N'Den obnovy samostatného českého státu')
+INSERT INTO [dbo].[svatky] VALUES (5, 1, N'Svátek práce')
+INSERT INTO [dbo].[svatky] VALUES (5, 8, N'Den vítězství')
+INSERT INTO [dbo].[svatky] VALUES (7, 5, N'Den slovanských věrozvěstů Cyrila a Metoděje')
+INSERT INTO [dbo].[svatky] VALUES (7, 6, N'Den upálení mistra Jana Husa')
+INSERT INTO [dbo].[svatky] VALUES (9, 28, N'Den české státnosti')
+INSERT INTO [dbo].[svatky] VALUES (10, 28, N'Den vzniku samostatného československého státu')
+INSERT INTO [dbo].[svatky] VALUES (11, 17, N'Den boje za svobodu a demokracii')
+INSERT INTO [dbo].[svatky] VALUES (12, 24, N'Štědrý den')
+INSERT INTO [dbo].[svatky] VALUES (12, 25, N'1. svátek vánoční')
+INSERT INTO [dbo].[svatky] VALUES (12, 26, N'2. svátek vánoční')
+GO
+-- the basic reimbursement per km of a private car and the average fuel prices by year, as the
+-- yearly decree of the ministry sets them (palivo: 3 Natural 95, 5 Super Plus 98, 6 Nafta); a
+-- later year uses the last decree given here
+CREATE TABLE [dbo].[sazby] (
+	[rok] int NOT NULL PRIMARY KEY,
+	[nahrada_km] money NOT NULL
+)
+GO
+INSERT INTO [dbo].[sazby] VALUES (2020, 4.40)
+INSERT INTO [dbo].[sazby] VALUES (2021, 4.40)
+INSERT INTO [dbo].[sazby] VALUES (2022, 4.70)
+INSERT INTO [dbo].[sazby] VALUES (2023, 5.20)
+INSERT INTO [dbo].[sazby] VALUES (2024, 5.60)
+INSERT INTO [dbo].[sazby] VALUES (2025, 5.80)
+GO
+CREATE TABLE [dbo].[ceny_phm] (
+	[rok] int NOT NULL,
+	[palivo] int NOT NULL,
+	[cena] money NOT NULL
+)
+GO
+INSERT INTO [dbo].[ceny_phm] VALUES (2020, 3, 32.00)
+INSERT INTO [dbo].[ceny_phm] VALUES (2020, 5, 35.40)
+INSERT INTO [dbo].[ceny_phm] VALUES (2020, 6, 31.80)
+INSERT INTO [dbo].[ceny_phm] VALUES (2021, 3, 27.80)
+INSERT INTO [dbo].[ceny_phm] VALUES (2021, 5, 31.00)
+INSERT INTO [dbo].[ceny_phm] VALUES (2021, 6, 26.90)
+INSERT INTO [dbo].[ceny_phm] VALUES (2022, 3, 37.10)
+INSERT INTO [dbo].[ceny_phm] VALUES (2022, 5, 40.50)
+INSERT INTO [dbo].[ceny_phm] VALUES (2022, 6, 36.10)
+INSERT INTO [dbo].[ceny_phm] VALUES (2023, 3, 41.20)
+INSERT INTO [dbo].[ceny_phm] VALUES (2023, 5, 44.50)
+INSERT INTO [dbo].[ceny_phm] VALUES (2023, 6, 44.10)
+INSERT INTO [dbo].[ceny_phm] VALUES (2024, 3, 38.20)
+INSERT INTO [dbo].[ceny_phm] VALUES (2024, 5, 43.50)
+INSERT INTO [dbo].[ceny_phm] VALUES (2024, 6, 38.70)
+INSERT INTO [dbo].[ceny_phm] VALUES (2025, 3, 35.80)
+INSERT INTO [dbo].[ceny_phm] VALUES (2025, 5, 39.70)
+INSERT INTO [dbo].[ceny_phm] VALUES (2025, 6, 34.70)
 GO
 CREATE TABLE [dbo].[prikazy] (
 	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,

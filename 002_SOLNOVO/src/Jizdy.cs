@@ -1619,7 +1619,7 @@ namespace SOLNOVO
 								break;
 							}
 							else if (caszmeny.Equals(zmena_den.ToString()) &&
-								grid1[_row,col_cas].Value != null)
+								grid1[i,col_cas].Value != null)
 							{
 								DateTime time = Convert.ToDateTime(grid1[i,col_cas].Value);
 								// On the change day itself, trips departing at or after the change
@@ -2015,8 +2015,7 @@ namespace SOLNOVO
 
 		/// <summary>
 		/// If the server reports the chosen driver is barred for the date, the driver is reset to
-		/// the empty entry and the server's message is shown. The row was already saved with that
-		/// driver by the caller.
+		/// the empty entry, the row is saved without him and the server's message is shown.
 		/// </summary>
 		private void VypocetRidic()
 		{
@@ -2035,6 +2034,7 @@ namespace SOLNOVO
 			if (zakaz == 1)
 			{
 				grid1[_row,col_ridic].Value = 0;
+				SaveRowToDB();
 				MessageBox.Show(message,"Zakázané období řidiče.",
 					MessageBoxButtons.OK);
 			}
@@ -2656,7 +2656,7 @@ namespace SOLNOVO
 					// ZMENA TACHOMETRU
 					if (zmena) 
 					{
-						// After the odometer change day, or on that day after the change minute,
+						// After the odometer change day, or on that day at or after the change minute,
 						// the reading jumps to the new odometer value. It is applied once.
 						if (yday > zmena_den) 
 						{
@@ -2666,7 +2666,7 @@ namespace SOLNOVO
 						if (yday == zmena_den && iterator.Current.GetAttribute("odjezd", "") != string.Empty)
 						{
 							DateTime time = Convert.ToDateTime(iterator.Current.GetAttribute("odjezd", ""));
-							if ((time.Hour * 60 + time.Minute) > zmena_min)
+							if ((time.Hour * 60 + time.Minute) >= zmena_min)
 							{
 								tacho_od = mainTacho_do;
 								zmena = false;
@@ -3321,10 +3321,11 @@ namespace SOLNOVO
 			// subtracted once the date passes the end of March.
 			int vMesic = 3 + ((ee + 40) / 44);
 			int vDen = ee + 28 - 31 * (vMesic / 4);
-			if (vMesic == mesic)
+			DateTime pondeli = new DateTime(EYear, vMesic, vDen).AddDays(1);
+			if (pondeli.Month == mesic)
 			{
 				_velikonoce = true;
-				_velikonocePo = vDen + 1;
+				_velikonocePo = pondeli.Day;
 			}
 			else
 			{
@@ -3473,7 +3474,7 @@ namespace SOLNOVO
 
 		private void OnRouteChanged(object sender, RouteChangedEventArgs e)
 		{
-			if (e.Type != RouteChangedType.EndChanged)
+			if (e.Type != RouteChangedType.TrasaInfo)
 			{
 				return;
 			}

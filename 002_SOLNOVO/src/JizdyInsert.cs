@@ -408,8 +408,8 @@ namespace SOLNOVO
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
+			// Close ends ShowDialog; disposing the modal form would keep Mono's dialog loop waiting.
 			Close();
-			Dispose();
 		}
 
 		private void buttonTrasa_Click(object sender, System.EventArgs e)

@@ -70,6 +70,29 @@ namespace SOLNOVO
 		private System.Windows.Forms.StatusBar statusBar;
 		private System.Windows.Forms.StatusBarPanel statusLicence;
 		private System.Windows.Forms.StatusBarPanel statusVerze;
+		private System.Windows.Forms.MenuItem menuZobrazitKJ;
+		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem menuVyjmout;
+		private System.Windows.Forms.MenuItem menuKopirovat;
+		private System.Windows.Forms.MenuItem menuVlozit;
+		private System.Windows.Forms.MenuItem menuItem2;
+		private System.Windows.Forms.MenuItem menuPridatRadek;
+		private System.Windows.Forms.MenuItem menuSmazatRadek;
+		private System.Windows.Forms.MenuItem menuJizdaZpet;
+		private System.Windows.Forms.MenuItem menuObratitTrasu;
+		private System.Windows.Forms.MenuItem menuVlozitTrasu;
+		private System.Windows.Forms.StatusBarPanel statusUpozorneni;
+		private System.Windows.Forms.StatusBarPanel statusMesic;
+		private System.Windows.Forms.StatusBarPanel statusRok;
+		private System.Windows.Forms.StatusBarPanel statusCelkem;
+		private System.Windows.Forms.Panel panelKnihaJizd;
+		private System.Windows.Forms.Label labelFirma;
+		private System.Windows.Forms.ComboBox cmbFirma;
+		private System.Windows.Forms.Label labelAuto;
+		private System.Windows.Forms.ListBox lbAuta;
+		private AlbeLio.CymeTix cymeTix;
+		private System.Windows.Forms.Label labelTrasy;
+		private System.Windows.Forms.ListBox lbTrasy;
 		private System.ComponentModel.IContainer components = null;
 
 		public MainForm()
@@ -110,8 +133,36 @@ namespace SOLNOVO
 			this.statusBar = new System.Windows.Forms.StatusBar();
 			this.statusLicence = new System.Windows.Forms.StatusBarPanel();
 			this.statusVerze = new System.Windows.Forms.StatusBarPanel();
+			this.menuZobrazitKJ = new System.Windows.Forms.MenuItem();
+			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.menuVyjmout = new System.Windows.Forms.MenuItem();
+			this.menuKopirovat = new System.Windows.Forms.MenuItem();
+			this.menuVlozit = new System.Windows.Forms.MenuItem();
+			this.menuItem2 = new System.Windows.Forms.MenuItem();
+			this.menuPridatRadek = new System.Windows.Forms.MenuItem();
+			this.menuSmazatRadek = new System.Windows.Forms.MenuItem();
+			this.menuJizdaZpet = new System.Windows.Forms.MenuItem();
+			this.menuObratitTrasu = new System.Windows.Forms.MenuItem();
+			this.menuVlozitTrasu = new System.Windows.Forms.MenuItem();
+			this.statusUpozorneni = new System.Windows.Forms.StatusBarPanel();
+			this.statusMesic = new System.Windows.Forms.StatusBarPanel();
+			this.statusRok = new System.Windows.Forms.StatusBarPanel();
+			this.statusCelkem = new System.Windows.Forms.StatusBarPanel();
+			this.panelKnihaJizd = new System.Windows.Forms.Panel();
+			this.labelFirma = new System.Windows.Forms.Label();
+			this.cmbFirma = new System.Windows.Forms.ComboBox();
+			this.labelAuto = new System.Windows.Forms.Label();
+			this.lbAuta = new System.Windows.Forms.ListBox();
+			this.cymeTix = new AlbeLio.CymeTix();
+			this.labelTrasy = new System.Windows.Forms.Label();
+			this.lbTrasy = new System.Windows.Forms.ListBox();
 			((System.ComponentModel.ISupportInitialize)(this.statusLicence)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.statusVerze)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.statusUpozorneni)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.statusMesic)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.statusRok)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.statusCelkem)).BeginInit();
+			this.panelKnihaJizd.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// mainMenu
@@ -181,7 +232,90 @@ namespace SOLNOVO
 			// 
 			this.menuKnihaJizd.Enabled = false;
 			this.menuKnihaJizd.Index = 1;
+			this.menuKnihaJizd.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuZobrazitKJ,
+				this.menuItem1,
+				this.menuVyjmout,
+				this.menuKopirovat,
+				this.menuVlozit,
+				this.menuItem2,
+				this.menuPridatRadek,
+				this.menuSmazatRadek,
+				this.menuJizdaZpet,
+				this.menuObratitTrasu,
+				this.menuVlozitTrasu});
 			this.menuKnihaJizd.Text = "&Kniha jízd";
+			// 
+			// menuZobrazitKJ
+			// 
+			this.menuZobrazitKJ.Index = 0;
+			this.menuZobrazitKJ.Text = "&Zobrazit knihu jízd";
+			this.menuZobrazitKJ.Click += new System.EventHandler(this.menuZobrazitKJ_Click);
+			// 
+			// menuItem1
+			// 
+			this.menuItem1.Index = 1;
+			this.menuItem1.Text = "-";
+			// 
+			// menuVyjmout
+			// 
+			this.menuVyjmout.Index = 2;
+			this.menuVyjmout.Shortcut = System.Windows.Forms.Shortcut.CtrlX;
+			this.menuVyjmout.Text = "Vyjmout";
+			this.menuVyjmout.Click += new System.EventHandler(this.menuAkce_Click);
+			// 
+			// menuKopirovat
+			// 
+			this.menuKopirovat.Index = 3;
+			this.menuKopirovat.Shortcut = System.Windows.Forms.Shortcut.CtrlC;
+			this.menuKopirovat.Text = "Kopírovat";
+			this.menuKopirovat.Click += new System.EventHandler(this.menuAkce_Click);
+			// 
+			// menuVlozit
+			// 
+			this.menuVlozit.Index = 4;
+			this.menuVlozit.Shortcut = System.Windows.Forms.Shortcut.CtrlV;
+			this.menuVlozit.Text = "Vložit";
+			this.menuVlozit.Click += new System.EventHandler(this.menuAkce_Click);
+			// 
+			// menuItem2
+			// 
+			this.menuItem2.Index = 5;
+			this.menuItem2.Text = "-";
+			// 
+			// menuPridatRadek
+			// 
+			this.menuPridatRadek.Index = 6;
+			this.menuPridatRadek.Shortcut = System.Windows.Forms.Shortcut.CtrlIns;
+			this.menuPridatRadek.Text = "Vložit prázdný řádek";
+			this.menuPridatRadek.Click += new System.EventHandler(this.menuAkce_Click);
+			// 
+			// menuSmazatRadek
+			// 
+			this.menuSmazatRadek.Index = 7;
+			this.menuSmazatRadek.Shortcut = System.Windows.Forms.Shortcut.CtrlDel;
+			this.menuSmazatRadek.Text = "Smazat záznam";
+			this.menuSmazatRadek.Click += new System.EventHandler(this.menuAkce_Click);
+			// 
+			// menuJizdaZpet
+			// 
+			this.menuJizdaZpet.Index = 8;
+			this.menuJizdaZpet.Shortcut = System.Windows.Forms.Shortcut.CtrlJ;
+			this.menuJizdaZpet.Text = "Vložit zpáteční jízdu";
+			this.menuJizdaZpet.Click += new System.EventHandler(this.menuAkce_Click);
+			// 
+			// menuObratitTrasu
+			// 
+			this.menuObratitTrasu.Index = 9;
+			this.menuObratitTrasu.Shortcut = System.Windows.Forms.Shortcut.CtrlB;
+			this.menuObratitTrasu.Text = "Obrátit směr trasy";
+			this.menuObratitTrasu.Click += new System.EventHandler(this.menuAkce_Click);
+			// 
+			// menuVlozitTrasu
+			// 
+			this.menuVlozitTrasu.Index = 10;
+			this.menuVlozitTrasu.Text = "Vložit vybranou obvyklou trasu";
+			this.menuVlozitTrasu.Click += new System.EventHandler(this.menuAkce_Click);
 			// 
 			// menuPrikazy
 			// 
@@ -221,6 +355,10 @@ namespace SOLNOVO
 			this.statusBar.Name = "statusBar";
 			this.statusBar.Panels.AddRange(new System.Windows.Forms.StatusBarPanel[] {
 				this.statusLicence,
+				this.statusUpozorneni,
+				this.statusMesic,
+				this.statusRok,
+				this.statusCelkem,
 				this.statusVerze});
 			this.statusBar.ShowPanels = true;
 			this.statusBar.Size = new System.Drawing.Size(792, 22);
@@ -234,10 +372,103 @@ namespace SOLNOVO
 			// 
 			this.statusVerze.AutoSize = System.Windows.Forms.StatusBarPanelAutoSize.Contents;
 			// 
+			// statusUpozorneni
+			// 
+			this.statusUpozorneni.AutoSize = System.Windows.Forms.StatusBarPanelAutoSize.Contents;
+			// 
+			// statusMesic
+			// 
+			this.statusMesic.AutoSize = System.Windows.Forms.StatusBarPanelAutoSize.Contents;
+			// 
+			// statusRok
+			// 
+			this.statusRok.AutoSize = System.Windows.Forms.StatusBarPanelAutoSize.Contents;
+			// 
+			// statusCelkem
+			// 
+			this.statusCelkem.AutoSize = System.Windows.Forms.StatusBarPanelAutoSize.Contents;
+			// 
+			// panelKnihaJizd
+			// 
+			this.panelKnihaJizd.Controls.Add(this.lbTrasy);
+			this.panelKnihaJizd.Controls.Add(this.labelTrasy);
+			this.panelKnihaJizd.Controls.Add(this.cymeTix);
+			this.panelKnihaJizd.Controls.Add(this.lbAuta);
+			this.panelKnihaJizd.Controls.Add(this.labelAuto);
+			this.panelKnihaJizd.Controls.Add(this.cmbFirma);
+			this.panelKnihaJizd.Controls.Add(this.labelFirma);
+			this.panelKnihaJizd.Dock = System.Windows.Forms.DockStyle.Left;
+			this.panelKnihaJizd.Location = new System.Drawing.Point(0, 0);
+			this.panelKnihaJizd.Name = "panelKnihaJizd";
+			this.panelKnihaJizd.Size = new System.Drawing.Size(244, 551);
+			this.panelKnihaJizd.TabIndex = 1;
+			this.panelKnihaJizd.Visible = false;
+			// 
+			// labelFirma
+			// 
+			this.labelFirma.Location = new System.Drawing.Point(4, 4);
+			this.labelFirma.Name = "labelFirma";
+			this.labelFirma.Size = new System.Drawing.Size(236, 16);
+			this.labelFirma.TabIndex = 0;
+			this.labelFirma.Text = "Firma :";
+			// 
+			// cmbFirma
+			// 
+			this.cmbFirma.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cmbFirma.Location = new System.Drawing.Point(4, 20);
+			this.cmbFirma.Name = "cmbFirma";
+			this.cmbFirma.Size = new System.Drawing.Size(236, 21);
+			this.cmbFirma.TabIndex = 1;
+			this.cmbFirma.SelectedIndexChanged += new System.EventHandler(this.cmbFirma_SelectedIndexChanged);
+			// 
+			// labelAuto
+			// 
+			this.labelAuto.Location = new System.Drawing.Point(4, 48);
+			this.labelAuto.Name = "labelAuto";
+			this.labelAuto.Size = new System.Drawing.Size(236, 16);
+			this.labelAuto.TabIndex = 2;
+			this.labelAuto.Text = "Auto :";
+			// 
+			// lbAuta
+			// 
+			this.lbAuta.Location = new System.Drawing.Point(4, 64);
+			this.lbAuta.Name = "lbAuta";
+			this.lbAuta.Size = new System.Drawing.Size(236, 108);
+			this.lbAuta.TabIndex = 3;
+			this.lbAuta.SelectedIndexChanged += new System.EventHandler(this.lbAuta_SelectedIndexChanged);
+			// 
+			// cymeTix
+			// 
+			this.cymeTix.Location = new System.Drawing.Point(4, 180);
+			this.cymeTix.Name = "cymeTix";
+			this.cymeTix.Size = new System.Drawing.Size(236, 134);
+			this.cymeTix.TabIndex = 4;
+			this.cymeTix.ZmenaVybranehoRoku += new System.EventHandler(this.cymeTix_Zmena);
+			this.cymeTix.ZmenaVybranehoMesice += new System.EventHandler(this.cymeTix_Zmena);
+			// 
+			// labelTrasy
+			// 
+			this.labelTrasy.Location = new System.Drawing.Point(4, 320);
+			this.labelTrasy.Name = "labelTrasy";
+			this.labelTrasy.Size = new System.Drawing.Size(236, 16);
+			this.labelTrasy.TabIndex = 5;
+			this.labelTrasy.Text = "Obvyklé trasy (dvojklik vloží trasu) :";
+			// 
+			// lbTrasy
+			// 
+			this.lbTrasy.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+			| System.Windows.Forms.AnchorStyles.Left)));
+			this.lbTrasy.Location = new System.Drawing.Point(4, 336);
+			this.lbTrasy.Name = "lbTrasy";
+			this.lbTrasy.Size = new System.Drawing.Size(236, 212);
+			this.lbTrasy.TabIndex = 6;
+			this.lbTrasy.DoubleClick += new System.EventHandler(this.menuAkce_Click);
+			// 
 			// MainForm
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(792, 573);
+			this.Controls.Add(this.panelKnihaJizd);
 			this.Controls.Add(this.statusBar);
 			this.IsMdiContainer = true;
 			this.Menu = this.mainMenu;
@@ -248,6 +479,11 @@ namespace SOLNOVO
 			this.Load += new System.EventHandler(this.MainForm_Load);
 			((System.ComponentModel.ISupportInitialize)(this.statusLicence)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.statusVerze)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.statusUpozorneni)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.statusMesic)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.statusRok)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.statusCelkem)).EndInit();
+			this.panelKnihaJizd.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}
@@ -427,6 +663,7 @@ namespace SOLNOVO
 			{
 				firmy.ShowDialog(this);
 			}
+			if (_jizdy != null) NaplnFirmy();
 		}
 
 		private void menuAuta_Click(object sender, System.EventArgs e)
@@ -435,6 +672,7 @@ namespace SOLNOVO
 			{
 				auta.ShowDialog(this);
 			}
+			if (_jizdy != null) NaplnFirmy();
 		}
 
 		private void menuPrevodMdb_Click(object sender, System.EventArgs e)
