@@ -206,6 +206,21 @@ namespace SOLNOVO.Tests
 		}
 
 		[Fact]
+		public void AnOdometerInEngineHoursCountsTheEngineTimesOfTheTrips()
+		{
+			Sql("insert into auta (firma, znacka, spz, typ, tachotyp) select id, N'Zetor', N'1T2 3456', 3, 1 from firmy "
+				+ "insert into auta_tacho (auto, datum, stav) select id, '2024-03-01 00:00:00.000', 1200.5 from auta");
+			KnihaJizd((main, jizdy, grid) =>
+			{
+				// columns: 5 the engine time, 7 the odometer in engine hours
+				Assert.Equal("MTH od", grid[0, 7].Value);
+				GridTests.Edit(grid, 8, 5, "2:45");
+				Assert.Equal(1200, grid[8, 7].Value);
+				Assert.Equal(1203, grid[9, 7].Value);
+			});
+		}
+
+		[Fact]
 		public void ATripIsSavedAsAUsualRouteWhichIsKeptUpAndPutIntoATrip()
 		{
 			FiremniAuto();
