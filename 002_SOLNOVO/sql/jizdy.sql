@@ -372,9 +372,58 @@ INSERT INTO [dbo].[ceny_phm] VALUES (2025, 3, 35.80)
 INSERT INTO [dbo].[ceny_phm] VALUES (2025, 5, 39.70)
 INSERT INTO [dbo].[ceny_phm] VALUES (2025, 6, 34.70)
 GO
+-- travel orders of the contacts: stav 1 before the trip, 2 settled; typ 1 domestic, 0 foreign
 CREATE TABLE [dbo].[prikazy] (
 	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-	[kontakt] int NULL
+	[kontakt] int NULL,
+	[firma] int NULL,
+	[rok] int NULL,
+	[datum] datetime NULL,
+	[pocatek] nvarchar(100) NULL,
+	[jednani] nvarchar(100) NULL,
+	[konec] nvarchar(100) NULL,
+	[ucel] int NULL,
+	[stav] int NOT NULL DEFAULT 1,
+	[typ] int NOT NULL DEFAULT 1
+)
+GO
+-- travel orders: the means of transport; 5 to 9 go by a car of the company's list
+CREATE TABLE [dbo].[prostredky] (
+	[id] int NOT NULL PRIMARY KEY,
+	[nazev] nvarchar(50) NOT NULL
+)
+GO
+INSERT INTO [dbo].[prostredky] VALUES (1, N'Vlak')
+INSERT INTO [dbo].[prostredky] VALUES (2, N'Autobus')
+INSERT INTO [dbo].[prostredky] VALUES (3, N'Městská hromadná doprava')
+INSERT INTO [dbo].[prostredky] VALUES (4, N'Letadlo')
+INSERT INTO [dbo].[prostredky] VALUES (5, N'Služební vozidlo')
+INSERT INTO [dbo].[prostredky] VALUES (6, N'Soukromé vozidlo')
+INSERT INTO [dbo].[prostredky] VALUES (7, N'Soukromé vozidlo s přívěsem')
+INSERT INTO [dbo].[prostredky] VALUES (8, N'Vypůjčené vozidlo')
+INSERT INTO [dbo].[prostredky] VALUES (9, N'Motocykl')
+INSERT INTO [dbo].[prostredky] VALUES (10, N'Pěšky')
+GO
+-- countries (200 the Czech Republic)
+CREATE TABLE [dbo].[zeme] (
+	[id] int NOT NULL PRIMARY KEY,
+	[nazev] nvarchar(60) NOT NULL
+)
+GO
+INSERT INTO [dbo].[zeme] VALUES (200, N'Česká republika')
+GO
+-- the purposes of business trips
+CREATE TABLE [dbo].[cp_ucely] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[nazev] nvarchar(100) NOT NULL
+)
+GO
+-- the meeting places of an order that has more than one
+CREATE TABLE [dbo].[prikazy_mista] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[prikaz] int NOT NULL,
+	[misto] nvarchar(100) NULL,
+	[zeme] int NULL
 )
 GO
 CREATE TABLE [dbo].[divize] (

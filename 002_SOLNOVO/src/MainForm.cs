@@ -93,6 +93,21 @@ namespace SOLNOVO
 		private AlbeLio.CymeTix cymeTix;
 		private System.Windows.Forms.Label labelTrasy;
 		private System.Windows.Forms.ListBox lbTrasy;
+		private System.Windows.Forms.MenuItem menuZobrazitCP;
+		private System.Windows.Forms.MenuItem menuItem3;
+		private System.Windows.Forms.MenuItem menuNovyPrikaz;
+		private System.Windows.Forms.MenuItem menuOtevritPrikaz;
+		private System.Windows.Forms.MenuItem menuVyuctovatPrikaz;
+		private System.Windows.Forms.MenuItem menuItem4;
+		private System.Windows.Forms.MenuItem menuStravne;
+		private System.Windows.Forms.MenuItem menuZeme;
+		private System.Windows.Forms.Panel panelPrikazy;
+		private System.Windows.Forms.ListView lvPrikazy;
+		private System.Windows.Forms.ColumnHeader colCislo;
+		private System.Windows.Forms.ColumnHeader colDatum;
+		private System.Windows.Forms.ColumnHeader colCesta;
+		private System.Windows.Forms.ColumnHeader colUcel;
+		private System.Windows.Forms.ColumnHeader colStav;
 		private System.ComponentModel.IContainer components = null;
 
 		public MainForm()
@@ -156,6 +171,21 @@ namespace SOLNOVO
 			this.cymeTix = new AlbeLio.CymeTix();
 			this.labelTrasy = new System.Windows.Forms.Label();
 			this.lbTrasy = new System.Windows.Forms.ListBox();
+			this.menuZobrazitCP = new System.Windows.Forms.MenuItem();
+			this.menuItem3 = new System.Windows.Forms.MenuItem();
+			this.menuNovyPrikaz = new System.Windows.Forms.MenuItem();
+			this.menuOtevritPrikaz = new System.Windows.Forms.MenuItem();
+			this.menuVyuctovatPrikaz = new System.Windows.Forms.MenuItem();
+			this.menuItem4 = new System.Windows.Forms.MenuItem();
+			this.menuStravne = new System.Windows.Forms.MenuItem();
+			this.menuZeme = new System.Windows.Forms.MenuItem();
+			this.panelPrikazy = new System.Windows.Forms.Panel();
+			this.lvPrikazy = new System.Windows.Forms.ListView();
+			this.colCislo = new System.Windows.Forms.ColumnHeader();
+			this.colDatum = new System.Windows.Forms.ColumnHeader();
+			this.colCesta = new System.Windows.Forms.ColumnHeader();
+			this.colUcel = new System.Windows.Forms.ColumnHeader();
+			this.colStav = new System.Windows.Forms.ColumnHeader();
 			((System.ComponentModel.ISupportInitialize)(this.statusLicence)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.statusVerze)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.statusUpozorneni)).BeginInit();
@@ -321,7 +351,62 @@ namespace SOLNOVO
 			// 
 			this.menuPrikazy.Enabled = false;
 			this.menuPrikazy.Index = 2;
+			this.menuPrikazy.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuZobrazitCP,
+				this.menuItem3,
+				this.menuNovyPrikaz,
+				this.menuOtevritPrikaz,
+				this.menuVyuctovatPrikaz,
+				this.menuItem4,
+				this.menuStravne,
+				this.menuZeme});
 			this.menuPrikazy.Text = "&Cestovní příkazy";
+			// 
+			// menuZobrazitCP
+			// 
+			this.menuZobrazitCP.Index = 0;
+			this.menuZobrazitCP.Text = "&Zobrazit pracovníky a příkazy";
+			this.menuZobrazitCP.Click += new System.EventHandler(this.menuZobrazitCP_Click);
+			// 
+			// menuItem3
+			// 
+			this.menuItem3.Index = 1;
+			this.menuItem3.Text = "-";
+			// 
+			// menuNovyPrikaz
+			// 
+			this.menuNovyPrikaz.Index = 2;
+			this.menuNovyPrikaz.Text = "&Nový tuzemský příkaz";
+			this.menuNovyPrikaz.Click += new System.EventHandler(this.menuNovyPrikaz_Click);
+			// 
+			// menuOtevritPrikaz
+			// 
+			this.menuOtevritPrikaz.Index = 3;
+			this.menuOtevritPrikaz.Text = "&Otevřít příkaz";
+			this.menuOtevritPrikaz.Click += new System.EventHandler(this.menuOtevritPrikaz_Click);
+			// 
+			// menuVyuctovatPrikaz
+			// 
+			this.menuVyuctovatPrikaz.Index = 4;
+			this.menuVyuctovatPrikaz.Text = "&Vyúčtovat příkaz";
+			this.menuVyuctovatPrikaz.Click += new System.EventHandler(this.menuOtevritPrikaz_Click);
+			// 
+			// menuItem4
+			// 
+			this.menuItem4.Index = 5;
+			this.menuItem4.Text = "-";
+			// 
+			// menuStravne
+			// 
+			this.menuStravne.Index = 6;
+			this.menuStravne.Text = "Sazby &stravného...";
+			this.menuStravne.Click += new System.EventHandler(this.menuStravne_Click);
+			// 
+			// menuZeme
+			// 
+			this.menuZeme.Index = 7;
+			this.menuZeme.Text = "Seznam &zemí...";
+			this.menuZeme.Click += new System.EventHandler(this.menuZeme_Click);
 			// 
 			// menuMapy
 			// 
@@ -464,10 +549,66 @@ namespace SOLNOVO
 			this.lbTrasy.TabIndex = 6;
 			this.lbTrasy.DoubleClick += new System.EventHandler(this.menuAkce_Click);
 			// 
+			// panelPrikazy
+			// 
+			this.panelPrikazy.Dock = System.Windows.Forms.DockStyle.Left;
+			this.panelPrikazy.Location = new System.Drawing.Point(0, 0);
+			this.panelPrikazy.Name = "panelPrikazy";
+			this.panelPrikazy.Size = new System.Drawing.Size(250, 551);
+			this.panelPrikazy.TabIndex = 2;
+			this.panelPrikazy.Visible = false;
+			// 
+			// lvPrikazy
+			// 
+			this.lvPrikazy.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+				this.colCislo,
+				this.colDatum,
+				this.colCesta,
+				this.colUcel,
+				this.colStav});
+			this.lvPrikazy.Dock = System.Windows.Forms.DockStyle.Top;
+			this.lvPrikazy.FullRowSelect = true;
+			this.lvPrikazy.HideSelection = false;
+			this.lvPrikazy.Location = new System.Drawing.Point(250, 0);
+			this.lvPrikazy.MultiSelect = false;
+			this.lvPrikazy.Name = "lvPrikazy";
+			this.lvPrikazy.Size = new System.Drawing.Size(542, 160);
+			this.lvPrikazy.TabIndex = 3;
+			this.lvPrikazy.View = System.Windows.Forms.View.Details;
+			this.lvPrikazy.Visible = false;
+			this.lvPrikazy.DoubleClick += new System.EventHandler(this.menuOtevritPrikaz_Click);
+			// 
+			// colCislo
+			// 
+			this.colCislo.Text = "Číslo";
+			this.colCislo.Width = 50;
+			// 
+			// colDatum
+			// 
+			this.colDatum.Text = "Datum";
+			this.colDatum.Width = 80;
+			// 
+			// colCesta
+			// 
+			this.colCesta.Text = "Cesta";
+			this.colCesta.Width = 260;
+			// 
+			// colUcel
+			// 
+			this.colUcel.Text = "Účel";
+			this.colUcel.Width = 150;
+			// 
+			// colStav
+			// 
+			this.colStav.Text = "Stav";
+			this.colStav.Width = 90;
+			// 
 			// MainForm
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(792, 573);
+			this.Controls.Add(this.lvPrikazy);
+			this.Controls.Add(this.panelPrikazy);
 			this.Controls.Add(this.panelKnihaJizd);
 			this.Controls.Add(this.statusBar);
 			this.IsMdiContainer = true;

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using FDJ;
-using SSQL = FDJ.SQLString;
 
 namespace SOLNOVO.CP
 {

@@ -5,7 +5,6 @@ using SG2005;
 using SG2005.Cells;
 using SG2005.Cells.Real;
 using SG2005.DataModels;
-using SG2005.Enums;
 using RowHeader = SG2005.Cells.Real.RowHeader;
 using ColumnHeader = SG2005.Cells.Real.ColumnHeader;
 

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.XPath;
-using XD = FDN2005.XmlDataGrid;
-using SOLNOVO.Grids;
-using SOLNOVO.Grids.Dialogy;
 
 namespace SOLNOVO.CP
 {

@@ -4,16 +4,13 @@ using System.Xml.XPath;
 
 using SG2005;
 using SG2005.VisualModels;
+using SG2005.Cells;
 using SG2005.Cells.Real;
 using SG2005.BehaviorModels;
 using SG2005.DataModels;
-using SG2005.Events;
 
 using FlatControls;
-using SL2005.Xsl;
 using SL2005.ComponentModel.Validator;
-using DR2005;
-using FD2005;
 using XmlServer;
 
 using System.Data.SqlClient;

@@ -7,20 +7,8 @@ using SG2005;
 using SG2005.BehaviorModels;
 using SG2005.Cells.Real;
 using SG2005.DataModels;
-using SG2005.IO;
-using SG2005.Management;
-using SG2005.SGMenu;
 using SG2005.VisualModels;
-using SL2005.Component;
-using SL2005.ComponentModel.ObjectModel.Builder;
 using SL2005.ComponentModel.Validator;
-using SL2005.ComponentModel.Validator.Business;
-using SL2005.Data;
-using SL2005.Data.Collections;
-using SL2005.Data.XPath;
-using DR2005;
-using DR2005.IO.Print;
-using DR2005.IO.Print.Binding;
 using SOLNOVO;
 
 namespace SOLNOVO.CP

@@ -1,6 +1,5 @@
 using DR = SG2005.Cells.Real;
 using SG = SG2005;
-using xcore;
 using System.Xml.XPath;
 using SG2005.Cells;
 using SG2005.VisualModels;

@@ -1,16 +1,9 @@
 using FlatControls;
-using FDBInterface;
-using FDBInterface.Common;
-using FDBInterface.CommonMethods;
-using SOLNOVO.Common;
-using SOLNOVO.CP.Vyuctovavani;
-using SOLNOVO.XmlKonfigurace;
 using Microsoft.SqlServer.Management.Smo;
 using SG2005;
 using SG2005.BehaviorModels;
 using SG2005.VisualModels;
 using System.Windows.Forms;
-using Q.Parser;
 using System.Threading;
 
 namespace SOLNOVO.CP

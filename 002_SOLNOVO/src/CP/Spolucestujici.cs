@@ -5,16 +5,9 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
 using Microsoft.Win32;
-using AptLib.Data;
 using System.Web.Services.Protocols;
-using AptLib.Communication;
 using System.Resources;
 
-using AptLib.GUI.Controls;
-using AptLib.GUI.Grids;
-using AptLib.GUI.Panels;
-using PCUReader;
-using SOLNOVO.Tools;
 using FlatControls;
 
 namespace SOLNOVO.CP
