@@ -384,7 +384,101 @@ CREATE TABLE [dbo].[prikazy] (
 	[konec] nvarchar(100) NULL,
 	[ucel] int NULL,
 	[stav] int NOT NULL DEFAULT 1,
-	[typ] int NOT NULL DEFAULT 1
+	[typ] int NOT NULL DEFAULT 1,
+	[zjizd] int NOT NULL DEFAULT 0,
+	[cislo] nvarchar(20) NULL,
+	[hodina] datetime NULL,
+	[zemep] int NOT NULL DEFAULT 200,
+	[zemej] int NOT NULL DEFAULT 200,
+	[zemek] int NOT NULL DEFAULT 200,
+	[datumkonec] datetime NULL,
+	[jinyucel] nvarchar(200) NULL,
+	[prostredek] int NULL,
+	[auto] int NULL,
+	[silnicnidan] bit NOT NULL DEFAULT 0,
+	[vydaje] money NULL,
+	[zahranicni] bit NOT NULL DEFAULT 0,
+	[poznamka] nvarchar(1000) NULL,
+	[tiskpoznamky] bit NOT NULL DEFAULT 0,
+	[doklady] nvarchar(500) NULL,
+	[dokladcislo] nvarchar(50) NULL,
+	[povolil] int NULL,
+	[povolildne] datetime NULL,
+	[zprava] datetime NULL,
+	[schvalil] int NULL,
+	[schvalildne] datetime NULL,
+	[vyuctoval] int NULL,
+	[vyuctovaldne] datetime NULL,
+	[upravil] int NULL,
+	[upravildne] datetime NULL,
+	[vyplatil] int NULL,
+	[vyplatildne] datetime NULL,
+	[doplatekprijal] int NULL,
+	[doplatekprijaldne] datetime NULL,
+	[doplatekvyplatil] int NULL,
+	[doplatekvyplatildne] datetime NULL,
+	[vyuctovanischvalil] int NULL,
+	[vyuctovanischvalildne] datetime NULL,
+	[zaokrouhleni] int NOT NULL DEFAULT 0,
+	[zaokrtyp] int NOT NULL DEFAULT 1,
+	[sazba5] money NULL,
+	[sazba12] money NULL,
+	[sazba18] money NULL,
+	[kraceni5] money NULL,
+	[kraceni12] money NULL,
+	[kraceni18] money NULL,
+	[jidlo] int NOT NULL DEFAULT 0,
+	[snizeni] int NOT NULL DEFAULT 0,
+	[kapesne] int NOT NULL DEFAULT 0,
+	[kracenizp1] int NULL,
+	[kracenizp6] int NULL,
+	[kracenizp12] int NULL,
+	[jidlozp] int NOT NULL DEFAULT 0,
+	[zaloha] money NOT NULL DEFAULT 0
+)
+GO
+-- the course of a domestic order: its legs between the places, with departures and arrivals
+CREATE TABLE [dbo].[prikazy_prubeh] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[prikaz] int NOT NULL,
+	[odkud] nvarchar(100) NULL,
+	[kam] nvarchar(100) NULL,
+	[od] datetime NULL,
+	[do] datetime NULL,
+	[prostredek] int NULL,
+	[km] int NULL
+)
+GO
+-- the settlement of a domestic order, a row per leg: reimbursements, fares, meal allowance (the
+-- day's rate before the reduction in sazbadne), lodging and other expenses
+CREATE TABLE [dbo].[prikazy_radky] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[prikaz] int NOT NULL,
+	[odkud] nvarchar(100) NULL,
+	[kam] nvarchar(100) NULL,
+	[od] datetime NULL,
+	[do] datetime NULL,
+	[prostredek] int NULL,
+	[auto] int NULL,
+	[km] int NULL,
+	[nahrada] money NULL,
+	[sazba] nvarchar(50) NULL,
+	[nahrada_ph] money NULL,
+	[cena] nvarchar(50) NULL,
+	[jizdne] money NULL,
+	[kraceni] float NULL,
+	[sazbadne] money NULL,
+	[stravne] money NULL,
+	[noclezne] money NULL,
+	[vydaje] money NULL
+)
+GO
+-- the fellow travellers of an order, each with the order made for him (prikaz_spolu) once created
+CREATE TABLE [dbo].[prikazy_spolu] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[prikaz] int NOT NULL,
+	[kontakt] int NOT NULL,
+	[prikaz_spolu] int NULL
 )
 GO
 -- travel orders: the means of transport; 5 to 9 go by a car of the company's list
@@ -411,6 +505,32 @@ CREATE TABLE [dbo].[zeme] (
 )
 GO
 INSERT INTO [dbo].[zeme] VALUES (200, N'Česká republika')
+GO
+-- currencies (1 the Czech crown)
+CREATE TABLE [dbo].[meny] (
+	[id] int NOT NULL PRIMARY KEY,
+	[zkratka] nvarchar(3) NOT NULL,
+	[nazev] nvarchar(50) NOT NULL
+)
+GO
+INSERT INTO [dbo].[meny] VALUES (1, N'CZK', N'Česká koruna')
+INSERT INTO [dbo].[meny] VALUES (2, N'EUR', N'Euro')
+INSERT INTO [dbo].[meny] VALUES (3, N'USD', N'Americký dolar')
+INSERT INTO [dbo].[meny] VALUES (4, N'GBP', N'Britská libra')
+INSERT INTO [dbo].[meny] VALUES (5, N'CHF', N'Švýcarský frank')
+INSERT INTO [dbo].[meny] VALUES (6, N'PLN', N'Polský zlotý')
+GO
+-- money exchanged abroad during an order
+CREATE TABLE [dbo].[prikazy_smeny] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[prikaz] int NOT NULL,
+	[datum] datetime NULL,
+	[castka] money NULL,
+	[mena_z] int NULL,
+	[castka2] money NULL,
+	[mena_na] int NULL,
+	[kurz] float NULL
+)
 GO
 -- the purposes of business trips
 CREATE TABLE [dbo].[cp_ucely] (
@@ -462,6 +582,190 @@ INSERT INTO [dbo].[tituly] ([nazev]) VALUES (N'PhDr.')
 INSERT INTO [dbo].[tituly] ([nazev]) VALUES (N'RNDr.')
 INSERT INTO [dbo].[tituly] ([nazev]) VALUES (N'doc.')
 INSERT INTO [dbo].[tituly] ([nazev]) VALUES (N'prof.')
+GO
+-- the domestic meal allowance (stravné) by period, as the yearly decree of the ministry sets it, at
+-- the lower limits of its ranges (the minimum for private employers): sazba5, sazba12 and sazba18
+-- for 5 to 12 h, 12 to 18 h and over 18 h; kraceni5, kraceni12 and kraceni18 are, before 2007, the
+-- amounts (Kč) by which a free breakfast, lunch and dinner reduce it and, from 2007, the percentage
+-- of the rate by which each free meal reduces it in the 5-12 h, 12-18 h and over 18 h bands (70, 35,
+-- 25); a date after the last period is to take the last period's rates (CP/Stravne, grid.stravne.xml)
+CREATE TABLE [dbo].[stravne] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[datumod] datetime NULL,
+	[datumdo] datetime NULL,
+	[sazba5] money NULL,
+	[sazba12] money NULL,
+	[sazba18] money NULL,
+	[kraceni5] money NULL,
+	[kraceni12] money NULL,
+	[kraceni18] money NULL
+)
+GO
+INSERT INTO [dbo].[stravne] ([datumod], [datumdo], [sazba5], [sazba12], [sazba18], [kraceni5], [kraceni12], [kraceni18]) VALUES (convert(datetime, '01.01.2020', 104), convert(datetime, '31.12.2020', 104), 87, 132, 206, 70, 35, 25)
+INSERT INTO [dbo].[stravne] ([datumod], [datumdo], [sazba5], [sazba12], [sazba18], [kraceni5], [kraceni12], [kraceni18]) VALUES (convert(datetime, '01.01.2021', 104), convert(datetime, '31.12.2021', 104), 94, 142, 224, 70, 35, 25)
+INSERT INTO [dbo].[stravne] ([datumod], [datumdo], [sazba5], [sazba12], [sazba18], [kraceni5], [kraceni12], [kraceni18]) VALUES (convert(datetime, '01.01.2022', 104), convert(datetime, '31.12.2022', 104), 108, 164, 256, 70, 35, 25)
+INSERT INTO [dbo].[stravne] ([datumod], [datumdo], [sazba5], [sazba12], [sazba18], [kraceni5], [kraceni12], [kraceni18]) VALUES (convert(datetime, '01.01.2023', 104), convert(datetime, '31.12.2023', 104), 129, 196, 308, 70, 35, 25)
+INSERT INTO [dbo].[stravne] ([datumod], [datumdo], [sazba5], [sazba12], [sazba18], [kraceni5], [kraceni12], [kraceni18]) VALUES (convert(datetime, '01.01.2024', 104), convert(datetime, '31.12.2024', 104), 140, 212, 333, 70, 35, 25)
+INSERT INTO [dbo].[stravne] ([datumod], [datumdo], [sazba5], [sazba12], [sazba18], [kraceni5], [kraceni12], [kraceni18]) VALUES (convert(datetime, '01.01.2025', 104), convert(datetime, '31.12.2025', 104), 143, 217, 341, 70, 35, 25)
+GO
+-- the agreed (the company's own) rates and reductions for each period of stravne, in its columns;
+-- sjednane_set (periods before 2007) and sjednane07_set (from 2007) add the missing rows with the
+-- statutory values (CP/Stravne, grid.sjednane.xml and grid.sjednane07.xml)
+CREATE TABLE [dbo].[sjednane] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[stravne] int NOT NULL,
+	[sazba5] money NULL,
+	[sazba12] money NULL,
+	[sazba18] money NULL,
+	[kraceni5] money NULL,
+	[kraceni12] money NULL,
+	[kraceni18] money NULL
+)
+GO
+-- the parts of the world of the country list: a country belongs to the part whose range zemeod to
+-- zemedo holds its id (CP/Stravne, listSvet; CP/Zeme)
+CREATE TABLE [dbo].[svet] (
+	[id] int NOT NULL PRIMARY KEY,
+	[nazev] nvarchar(30) NOT NULL,
+	[zemeod] int NOT NULL,
+	[zemedo] int NOT NULL
+)
+GO
+INSERT INTO [dbo].[svet] VALUES (1, N'Afrika', 400, 499)
+INSERT INTO [dbo].[svet] VALUES (2, N'Amerika', 500, 599)
+INSERT INTO [dbo].[svet] VALUES (3, N'Asie', 300, 399)
+INSERT INTO [dbo].[svet] VALUES (4, N'Austrálie a Oceánie', 600, 699)
+INSERT INTO [dbo].[svet] VALUES (5, N'Evropa', 200, 299)
+GO
+-- the countries besides the Czech Republic (200); the ids are stable and grouped by part of the
+-- world (svet): 200-299 Europe, 300-399 Asia, 400-499 Africa, 500-599 America, 600-699 Australia
+-- and Oceania; a new country takes the next free id of its part
+INSERT INTO [dbo].[zeme] VALUES (201, N'Slovensko')
+INSERT INTO [dbo].[zeme] VALUES (202, N'Německo')
+INSERT INTO [dbo].[zeme] VALUES (203, N'Rakousko')
+INSERT INTO [dbo].[zeme] VALUES (204, N'Polsko')
+INSERT INTO [dbo].[zeme] VALUES (205, N'Maďarsko')
+INSERT INTO [dbo].[zeme] VALUES (206, N'Slovinsko')
+INSERT INTO [dbo].[zeme] VALUES (207, N'Chorvatsko')
+INSERT INTO [dbo].[zeme] VALUES (208, N'Itálie')
+INSERT INTO [dbo].[zeme] VALUES (209, N'Švýcarsko')
+INSERT INTO [dbo].[zeme] VALUES (210, N'Lichtenštejnsko')
+INSERT INTO [dbo].[zeme] VALUES (211, N'Francie')
+INSERT INTO [dbo].[zeme] VALUES (212, N'Belgie')
+INSERT INTO [dbo].[zeme] VALUES (213, N'Nizozemsko')
+INSERT INTO [dbo].[zeme] VALUES (214, N'Lucembursko')
+INSERT INTO [dbo].[zeme] VALUES (215, N'Spojené království')
+INSERT INTO [dbo].[zeme] VALUES (216, N'Irsko')
+INSERT INTO [dbo].[zeme] VALUES (217, N'Dánsko')
+INSERT INTO [dbo].[zeme] VALUES (218, N'Švédsko')
+INSERT INTO [dbo].[zeme] VALUES (219, N'Norsko')
+INSERT INTO [dbo].[zeme] VALUES (220, N'Finsko')
+INSERT INTO [dbo].[zeme] VALUES (221, N'Island')
+INSERT INTO [dbo].[zeme] VALUES (222, N'Estonsko')
+INSERT INTO [dbo].[zeme] VALUES (223, N'Lotyšsko')
+INSERT INTO [dbo].[zeme] VALUES (224, N'Litva')
+INSERT INTO [dbo].[zeme] VALUES (225, N'Španělsko')
+INSERT INTO [dbo].[zeme] VALUES (226, N'Portugalsko')
+INSERT INTO [dbo].[zeme] VALUES (227, N'Andorra')
+INSERT INTO [dbo].[zeme] VALUES (228, N'Monako')
+INSERT INTO [dbo].[zeme] VALUES (229, N'San Marino')
+INSERT INTO [dbo].[zeme] VALUES (230, N'Vatikán')
+INSERT INTO [dbo].[zeme] VALUES (231, N'Malta')
+INSERT INTO [dbo].[zeme] VALUES (232, N'Řecko')
+INSERT INTO [dbo].[zeme] VALUES (233, N'Kypr')
+INSERT INTO [dbo].[zeme] VALUES (234, N'Bulharsko')
+INSERT INTO [dbo].[zeme] VALUES (235, N'Rumunsko')
+INSERT INTO [dbo].[zeme] VALUES (236, N'Srbsko')
+INSERT INTO [dbo].[zeme] VALUES (237, N'Černá Hora')
+INSERT INTO [dbo].[zeme] VALUES (238, N'Bosna a Hercegovina')
+INSERT INTO [dbo].[zeme] VALUES (239, N'Severní Makedonie')
+INSERT INTO [dbo].[zeme] VALUES (240, N'Albánie')
+INSERT INTO [dbo].[zeme] VALUES (241, N'Kosovo')
+INSERT INTO [dbo].[zeme] VALUES (242, N'Moldavsko')
+INSERT INTO [dbo].[zeme] VALUES (243, N'Ukrajina')
+INSERT INTO [dbo].[zeme] VALUES (244, N'Bělorusko')
+INSERT INTO [dbo].[zeme] VALUES (245, N'Rusko')
+INSERT INTO [dbo].[zeme] VALUES (300, N'Turecko')
+INSERT INTO [dbo].[zeme] VALUES (301, N'Gruzie')
+INSERT INTO [dbo].[zeme] VALUES (302, N'Arménie')
+INSERT INTO [dbo].[zeme] VALUES (303, N'Ázerbájdžán')
+INSERT INTO [dbo].[zeme] VALUES (304, N'Izrael')
+INSERT INTO [dbo].[zeme] VALUES (305, N'Jordánsko')
+INSERT INTO [dbo].[zeme] VALUES (306, N'Libanon')
+INSERT INTO [dbo].[zeme] VALUES (307, N'Spojené arabské emiráty')
+INSERT INTO [dbo].[zeme] VALUES (308, N'Saúdská Arábie')
+INSERT INTO [dbo].[zeme] VALUES (309, N'Katar')
+INSERT INTO [dbo].[zeme] VALUES (310, N'Kuvajt')
+INSERT INTO [dbo].[zeme] VALUES (311, N'Omán')
+INSERT INTO [dbo].[zeme] VALUES (312, N'Írán')
+INSERT INTO [dbo].[zeme] VALUES (313, N'Irák')
+INSERT INTO [dbo].[zeme] VALUES (314, N'Kazachstán')
+INSERT INTO [dbo].[zeme] VALUES (315, N'Uzbekistán')
+INSERT INTO [dbo].[zeme] VALUES (316, N'Indie')
+INSERT INTO [dbo].[zeme] VALUES (317, N'Pákistán')
+INSERT INTO [dbo].[zeme] VALUES (318, N'Srí Lanka')
+INSERT INTO [dbo].[zeme] VALUES (319, N'Čína')
+INSERT INTO [dbo].[zeme] VALUES (320, N'Japonsko')
+INSERT INTO [dbo].[zeme] VALUES (321, N'Korejská republika')
+INSERT INTO [dbo].[zeme] VALUES (322, N'Mongolsko')
+INSERT INTO [dbo].[zeme] VALUES (323, N'Tchaj-wan')
+INSERT INTO [dbo].[zeme] VALUES (324, N'Vietnam')
+INSERT INTO [dbo].[zeme] VALUES (325, N'Thajsko')
+INSERT INTO [dbo].[zeme] VALUES (326, N'Kambodža')
+INSERT INTO [dbo].[zeme] VALUES (327, N'Malajsie')
+INSERT INTO [dbo].[zeme] VALUES (328, N'Singapur')
+INSERT INTO [dbo].[zeme] VALUES (329, N'Indonésie')
+INSERT INTO [dbo].[zeme] VALUES (330, N'Filipíny')
+INSERT INTO [dbo].[zeme] VALUES (400, N'Egypt')
+INSERT INTO [dbo].[zeme] VALUES (401, N'Maroko')
+INSERT INTO [dbo].[zeme] VALUES (402, N'Alžírsko')
+INSERT INTO [dbo].[zeme] VALUES (403, N'Tunisko')
+INSERT INTO [dbo].[zeme] VALUES (404, N'Libye')
+INSERT INTO [dbo].[zeme] VALUES (405, N'Senegal')
+INSERT INTO [dbo].[zeme] VALUES (406, N'Ghana')
+INSERT INTO [dbo].[zeme] VALUES (407, N'Nigérie')
+INSERT INTO [dbo].[zeme] VALUES (408, N'Kamerun')
+INSERT INTO [dbo].[zeme] VALUES (409, N'Etiopie')
+INSERT INTO [dbo].[zeme] VALUES (410, N'Keňa')
+INSERT INTO [dbo].[zeme] VALUES (411, N'Uganda')
+INSERT INTO [dbo].[zeme] VALUES (412, N'Tanzanie')
+INSERT INTO [dbo].[zeme] VALUES (413, N'Angola')
+INSERT INTO [dbo].[zeme] VALUES (414, N'Zambie')
+INSERT INTO [dbo].[zeme] VALUES (415, N'Mosambik')
+INSERT INTO [dbo].[zeme] VALUES (416, N'Namibie')
+INSERT INTO [dbo].[zeme] VALUES (417, N'Jihoafrická republika')
+INSERT INTO [dbo].[zeme] VALUES (418, N'Madagaskar')
+INSERT INTO [dbo].[zeme] VALUES (500, N'Spojené státy americké')
+INSERT INTO [dbo].[zeme] VALUES (501, N'Kanada')
+INSERT INTO [dbo].[zeme] VALUES (502, N'Mexiko')
+INSERT INTO [dbo].[zeme] VALUES (503, N'Guatemala')
+INSERT INTO [dbo].[zeme] VALUES (504, N'Kostarika')
+INSERT INTO [dbo].[zeme] VALUES (505, N'Panama')
+INSERT INTO [dbo].[zeme] VALUES (506, N'Kuba')
+INSERT INTO [dbo].[zeme] VALUES (507, N'Dominikánská republika')
+INSERT INTO [dbo].[zeme] VALUES (508, N'Kolumbie')
+INSERT INTO [dbo].[zeme] VALUES (509, N'Venezuela')
+INSERT INTO [dbo].[zeme] VALUES (510, N'Ekvádor')
+INSERT INTO [dbo].[zeme] VALUES (511, N'Peru')
+INSERT INTO [dbo].[zeme] VALUES (512, N'Bolívie')
+INSERT INTO [dbo].[zeme] VALUES (513, N'Brazílie')
+INSERT INTO [dbo].[zeme] VALUES (514, N'Paraguay')
+INSERT INTO [dbo].[zeme] VALUES (515, N'Uruguay')
+INSERT INTO [dbo].[zeme] VALUES (516, N'Argentina')
+INSERT INTO [dbo].[zeme] VALUES (517, N'Chile')
+INSERT INTO [dbo].[zeme] VALUES (600, N'Austrálie')
+INSERT INTO [dbo].[zeme] VALUES (601, N'Nový Zéland')
+GO
+-- the foreign meal allowance of a country (zeme): the basic rate (sazba) in a currency (meny) from
+-- datumod to datumdo (CP/Stravne, grid.zahranicni.xml); no rows shipped yet
+CREATE TABLE [dbo].[zahrstravne] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[zeme] int NOT NULL,
+	[datumod] datetime NULL,
+	[datumdo] datetime NULL,
+	[sazba] money NULL,
+	[mena] int NULL
+)
 GO
 CREATE TABLE [dbo].[settings] (
 	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,

@@ -76,7 +76,10 @@ namespace SOLNOVO
 				return;
 			}
 			int prikaz = Convert.ToInt32(Execution.Sql.ExecToValue("cp_novy", _kontakt.KontaktID, _kontakt.FirmaID, _kontakt.Year));
-			new SOLNOVO.CP.Prikaz(prikaz, true, _kontakt.FirmaID, false, false).ShowForm();
+			using (SOLNOVO.CP.Prikaz formular = new SOLNOVO.CP.Prikaz(prikaz, true, _kontakt.FirmaID, false, false))
+			{
+				formular.ShowForm();
+			}
 			NaplnPrikazy(prikaz);
 		}
 
@@ -89,7 +92,10 @@ namespace SOLNOVO
 			}
 			ListViewItem item = lvPrikazy.SelectedItems[0];
 			int prikaz = Convert.ToInt32(item.Text);
-			new SOLNOVO.CP.Prikaz(prikaz, false, _kontakt.FirmaID, item.Tag.Equals("0"), sender == menuVyuctovatPrikaz).ShowForm();
+			using (SOLNOVO.CP.Prikaz formular = new SOLNOVO.CP.Prikaz(prikaz, false, _kontakt.FirmaID, item.Tag.Equals("0"), sender == menuVyuctovatPrikaz))
+			{
+				formular.ShowForm();
+			}
 			NaplnPrikazy(prikaz);
 		}
 

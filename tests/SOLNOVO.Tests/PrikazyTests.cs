@@ -17,7 +17,8 @@ namespace SOLNOVO.Tests
 	{
 		public PrikazyTests()
 		{
-			Sql("delete from prikazy delete from prikazy_mista delete from kontakty delete from divize delete from firmy delete from cp_ucely");
+			Sql("delete from prikazy delete from prikazy_mista delete from prikazy_prubeh delete from prikazy_radky delete from prikazy_spolu "
+				+ "delete from auta delete from kontakty delete from divize delete from firmy delete from cp_ucely");
 			Sql("insert into firmy (nazev) values (N'Alfa s.r.o.') "
 				+ "insert into divize (firma, nazev) select id, N'Obchod' from firmy "
 				+ "insert into kontakty (firma, jmeno, prijmeni, divize) select f.id, N'Jan', N'Novák', d.id from firmy f join divize d on d.firma = f.id "
@@ -51,6 +52,147 @@ namespace SOLNOVO.Tests
 				Assert.Equal(Color.DarkGray, Rok(main, "2023").ForeColor);
 				Assert.Equal(5, firma.Nodes[1].Nodes[0].ImageIndex);
 			});
+		}
+
+		[Fact]
+		public void ADomesticOrderIsCreatedFilledRefusedWithoutAPlaceOrACarAndSaved()
+		{
+			Sql("insert into auta (firma, znacka, spz, typ, spotreba, palivo) select id, N'Octavia', N'1A2 3456', 3, 6.5, 6 from firmy");
+			Dialogs dialogs = new Dialogs(typeof(Form), form =>
+			{
+				if (!(form is SOLNOVO.CP.Prikaz)) return;
+				Assert.Equal("Alfa s.r.o.", Find<TextBox>(form, "firma").Text);
+				Assert.Equal("Novák Jan", Find<TextBox>(form, "zamestnanec").Text);
+				Click(form, "buttonOK");
+				Find<TextBox>(form, "textPocatekMisto").Text = "Praha";
+				Find<TextBox>(form, "textJednaniMisto").Text = "Brno";
+				Find<TextBox>(form, "textKonecMisto").Text = "Praha";
+				Find<ComboBox>(form, "comboProstredek").SelectedIndex = 4;
+				Find<ComboBox>(form, "comboAuto").SelectedIndex = -1;
+				Click(form, "buttonOK");
+				Find<ComboBox>(form, "comboAuto").SelectedIndex = 0;
+				Assert.Equal("Nafta", Find<Label>(form, "labelPHM").Text);
+				Find<ComboBox>(form, "comboUcely").SelectedIndex = 0;
+				Click(form, "buttonOK");
+			});
+			Prikazy(main =>
+			{
+				TreeView strom = Find<TreeView>(main, "treeView1");
+				strom.SelectedNode = strom.Nodes[0].Nodes[1].Nodes[0];
+				Find<AlbeLio.CPNavigace>(main, "cpNavigace1").VybratRok(2024);
+				dialogs.Start();
+				typeof(MainForm).GetMethod("menuNovyPrikaz_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(main, new object[] { null, EventArgs.Empty });
+				dialogs.Stop();
+				Assert.Equal("Praha - Brno - Praha", Find<ListView>(main, "lvPrikazy").Items[0].SubItems[2].Text);
+			});
+			if (dialogs.Failure != null) throw dialogs.Failure;
+			Assert.Equal(new[] { "Musíte zadat počáteční místo cesty.", "Musíte zadat vozidlo pro tuto pracovní cestu." }, dialogs.Messages.ToArray());
+			Assert.Equal("2024|Praha|Brno|Praha|5|Octavia|Jednání se zákazníkem|1|1",
+				Rows("select p.rok, pocatek, jednani, konec, prostredek, a.znacka, u.nazev, p.stav, p.typ from prikazy p "
+					+ "left join auta a on a.id = p.auto left join cp_ucely u on u.id = p.ucel"));
+		}
+
+		/// <summary>
+		/// Novák's domestic order of 5 March 2024 by his private car (6 l/100 km, Natural 95) to Brno
+		/// and back, with the 2024 rates (140, 212 and 333 Kč, 70, 35 and 25 % per free meal), one
+		/// free meal; its course as entered in PrubehCesty.
+		/// </summary>
+		private static void Objednavka(string odjezd, string prijezd)
+		{
+			Sql("insert into auta (firma, znacka, spz, typ, spotreba, palivo) select id, N'Focus', N'2B3 4567', 1, 6, 3 from firmy "
+				+ "insert into prikazy (kontakt, firma, rok, datum, hodina, pocatek, jednani, konec, datumkonec, prostredek, auto, "
+				+ "sazba5, sazba12, sazba18, kraceni5, kraceni12, kraceni18, jidlo) select k.id, k.firma, 2024, '2024-03-05 00:00:00.000', "
+				+ "'" + odjezd + "', N'Praha', N'Brno', N'Praha', '" + prijezd.Substring(0, 10) + " 00:00:00.000', 6, a.id, 140, 212, 333, 70, 35, 25, 1 "
+				+ "from kontakty k, auta a where k.prijmeni = N'Novák' "
+				+ "insert into prikazy_prubeh (prikaz, odkud, kam, od, do, prostredek, km) select id, N'Praha', N'Brno', '" + odjezd + "', "
+				+ "dateadd(hour, 3, '" + odjezd + "'), 6, 200 from prikazy "
+				+ "insert into prikazy_prubeh (prikaz, odkud, kam, od, do, prostredek, km) select id, N'Brno', N'Praha', dateadd(hour, -3, '"
+				+ prijezd + "'), '" + prijezd + "', 6, 200 from prikazy");
+		}
+
+		[Fact]
+		public void ADomesticOrderIsSettledFromItsCourseEditedAndCancelled()
+		{
+			Objednavka("2024-03-05 07:00:00.000", "2024-03-05 20:30:00.000");
+			Dialogs dialogs = new Dialogs(typeof(Form), form =>
+			{
+				if (form is SOLNOVO.CP.PrubehCesty)
+				{
+					Assert.Equal("Brno", Find<SG2005.Grid>(form, "grid1")[2, 1].Value);
+					Click(form, "buttonOK");
+				}
+				else if (form is SOLNOVO.CP.Prikaz)
+				{
+					// the settlement starts once the form has loaded
+					for (int i = 0; i < 200 && Find<TextBox>(form, "cpstav").Text != "2"; i++)
+					{
+						Application.DoEvents();
+						System.Threading.Thread.Sleep(10);
+					}
+					SG2005.Grid radky = Find<SG2005.Grid>(form, "grid3");
+					SG2005.Grid celkem = Find<SG2005.Grid>(form, "grid2");
+					// 13.5 hours: the rate for 12 to 18 hours less 35 % for the free meal, and
+					// 200 km × (5.60 + 6 l × 38.20 / 100) each way
+					Assert.Equal(137.8, (double)radky[4, 9].Value, 2);
+					Assert.Equal(1120.0, (double)radky[2, 5].Value, 2);
+					Assert.Equal(458.4, (double)radky[2, 6].Value, 2);
+					Assert.Equal(3294.6, (double)celkem[0, 9].Value, 2);
+					// fares and an advance
+					GridTests.Edit(radky, 4, 11, "100");
+					GridTests.Edit(celkem, 1, 9, "3000");
+					Assert.Equal(394.6, (double)celkem[3, 9].Value, 2);
+					Click(form, "buttonZavrit");
+				}
+			});
+			Prikazy(main =>
+			{
+				TreeView strom = Find<TreeView>(main, "treeView1");
+				strom.SelectedNode = strom.Nodes[0].Nodes[1].Nodes[0];
+				Find<AlbeLio.CPNavigace>(main, "cpNavigace1").VybratRok(2024);
+				Find<ListView>(main, "lvPrikazy").Items[0].Selected = true;
+				dialogs.Start();
+				typeof(MainForm).GetMethod("menuOtevritPrikaz_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(main, new object[] { main.Menu.MenuItems[2].MenuItems[4], EventArgs.Empty });
+				dialogs.Stop();
+				if (dialogs.Failure != null) throw dialogs.Failure;
+				Assert.Equal("vyúčtován", Find<ListView>(main, "lvPrikazy").Items[0].SubItems[4].Text);
+			});
+			if (dialogs.Failure != null) throw dialogs.Failure;
+			Assert.Equal("2|3000|100", Rows("select p.stav, cast(p.zaloha as int), cast(sum(r.vydaje) as int) from prikazy p join prikazy_radky r on r.prikaz = p.id group by p.stav, p.zaloha"));
+		}
+
+		[Fact]
+		public void TheMealAllowanceFollowsTheHoursOfEachDayLessTheFreeMealsAndTheBalanceIsRounded()
+		{
+			// hours of the trip → the day's allowance with one free meal (0 free meals in the last)
+			string[][] pripady = {
+				new[] { "2024-03-05 08:00:00.000", "2024-03-05 12:00:00.000", "1", "0" },
+				new[] { "2024-03-05 08:00:00.000", "2024-03-05 16:00:00.000", "1", "42" },
+				new[] { "2024-03-05 07:00:00.000", "2024-03-05 20:30:00.000", "1", "137.8" },
+				new[] { "2024-03-05 03:00:00.000", "2024-03-05 23:00:00.000", "1", "249.75" },
+				new[] { "2024-03-05 08:00:00.000", "2024-03-06 14:00:00.000", "0", "424" } };
+			foreach (string[] pripad in pripady)
+			{
+				Sql("delete from prikazy delete from prikazy_prubeh delete from prikazy_radky delete from auta");
+				Objednavka(pripad[0], pripad[1]);
+				Sql("update prikazy set jidlo = " + pripad[2]);
+				Assert.Equal("0", Convert.ToString(Execution.Sql.ExecToValue("cp_vyuctovani", Convert.ToInt32(Rows("select id from prikazy")))));
+				Assert.Equal(pripad[0] + " " + pripad[3], pripad[0] + " " + Rows("select cast(sum(stravne) as float) from prikazy_radky"));
+			}
+
+			// 2 × 200 km by the private car and 424 Kč are 3580.8 Kč; less an advance of 3000.2 the
+			// balance of 580.6 is kept, rounded to crowns or to 50 hellers, arithmetically, up or down
+			Sql("update prikazy set zaloha = 3000.2");
+			foreach (string pravidlo in new[] { "0|1|580.6", "1|1|581", "3|1|580", "2|0|581", "3|0|580.5" })
+			{
+				string[] p = pravidlo.Split('|');
+				Sql("update prikazy set zaokrouhleni = " + p[0] + ", zaokrtyp = " + p[1]);
+				System.Xml.XPath.XPathNodeIterator soucty = Execution.Sql.ExecToXPathIterator("cp_radkysum", "/row", Convert.ToInt32(Rows("select id from prikazy")));
+				soucty.MoveNext();
+				Assert.Equal(pravidlo, p[0] + "|" + p[1] + "|" + Convert.ToDouble(soucty.Current.GetAttribute("doplatek", ""), System.Globalization.CultureInfo.InvariantCulture)
+					.ToString(System.Globalization.CultureInfo.InvariantCulture));
+			}
 		}
 
 		/// <summary>Shows the contacts panel from the travel-order menu, behind its licence check.</summary>
