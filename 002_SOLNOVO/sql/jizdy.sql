@@ -393,7 +393,7 @@ CREATE TABLE [dbo].[prikazy] (
 	[zemek] int NOT NULL DEFAULT 200,
 	[datumkonec] datetime NULL,
 	[jinyucel] nvarchar(200) NULL,
-	[prostredek] int NULL,
+	[prostredek] int NOT NULL DEFAULT 1,
 	[auto] int NULL,
 	[silnicnidan] bit NOT NULL DEFAULT 0,
 	[vydaje] money NULL,

@@ -93,6 +93,65 @@ namespace SOLNOVO.Tests
 					+ "left join auta a on a.id = p.auto left join cp_ucely u on u.id = p.ucel"));
 		}
 
+		[Fact]
+		public void AnOrderKeepsSeveralMeetingPlacesNewPurposesAndFellowTravellersWithTheirOrders()
+		{
+			Sql("insert into prikazy (kontakt, firma, rok, datum, pocatek, jednani, konec) "
+				+ "select id, firma, 2024, '2024-04-10 00:00:00.000', N'Praha', N'Brno', N'Praha' from kontakty where prijmeni = N'Novák'");
+			Dialogs dialogs = new Dialogs(typeof(Form), form =>
+			{
+				if (form is SOLNOVO.CP.SeznamUcely)
+				{
+					Find<TextBox>(form, "textNazev").Text = "Školení";
+					Click(form, "fcmdPridat");
+					Click(form, "fcmdZavrit");
+				}
+				else if (form is SOLNOVO.CP.MistaJednani)
+				{
+					Find<TextBox>(form, "textMisto").Text = "Olomouc";
+					Click(form, "fcmdPridat");
+					Click(form, "fcmdZavrit");
+				}
+				else if (form is SOLNOVO.CP.Spolucestujici)
+				{
+					Find<ListBox>(form, "listZamestnanci").SelectedIndex = 0;
+					Click(form, "buttonPridat");
+					Click(form, "buttonOK");
+				}
+				else if (form is SOLNOVO.CP.Prikaz)
+				{
+					Click(form, "buttonUcely");
+					ComboBox ucely = Find<ComboBox>(form, "comboUcely");
+					Assert.Equal(2, ucely.Items.Count);
+					ucely.SelectedIndex = 1;
+					Click(form, "buttonMista");
+					Assert.True(Find<ListBox>(form, "listMista").Visible);
+					Assert.Equal(2, Find<ListBox>(form, "listMista").Items.Count);
+					Click(form, "buttonSpolucestujici");
+					Assert.Equal("Svoboda Petr", Find<TextBox>(form, "textSpolucestujici").Text);
+					Click(form, "buttonOK");
+				}
+			});
+			Prikazy(main =>
+			{
+				TreeView strom = Find<TreeView>(main, "treeView1");
+				strom.SelectedNode = strom.Nodes[0].Nodes[1].Nodes[0];
+				Find<AlbeLio.CPNavigace>(main, "cpNavigace1").VybratRok(2024);
+				Find<ListView>(main, "lvPrikazy").Items[0].Selected = true;
+				dialogs.Start();
+				typeof(MainForm).GetMethod("menuOtevritPrikaz_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(main, new object[] { main.Menu.MenuItems[2].MenuItems[3], EventArgs.Empty });
+				dialogs.Stop();
+				if (dialogs.Failure != null) throw dialogs.Failure;
+			});
+			Assert.Equal(new[] { "Mají se vytvořit cestovní příkazy pro spolucestující ?" }, dialogs.Messages.ToArray());
+			// the fellow traveller got an order of his own with the same places
+			Assert.Equal("Novák|Praha|Brno|Praha|Školení;Svoboda|Praha|Brno|Praha|Školení",
+				Rows("select k.prijmeni, pocatek, jednani, konec, u.nazev from prikazy p join kontakty k on k.id = p.kontakt "
+					+ "left join cp_ucely u on u.id = p.ucel order by p.id"));
+			Assert.Equal("Brno;Olomouc;Brno;Olomouc", Rows("select misto from prikazy_mista order by prikaz, id"));
+		}
+
 		/// <summary>
 		/// Novák's domestic order of 5 March 2024 by his private car (6 l/100 km, Natural 95) to Brno
 		/// and back, with the 2024 rates (140, 212 and 333 Kč, 70, 35 and 25 % per free meal), one
@@ -112,7 +171,7 @@ namespace SOLNOVO.Tests
 		}
 
 		[Fact]
-		public void ADomesticOrderIsSettledFromItsCourseEditedAndCancelled()
+		public void ADomesticOrderIsSettledFromItsCourseEditedCancelledAndSettledAgain()
 		{
 			Objednavka("2024-03-05 07:00:00.000", "2024-03-05 20:30:00.000");
 			Dialogs dialogs = new Dialogs(typeof(Form), form =>
@@ -122,6 +181,12 @@ namespace SOLNOVO.Tests
 					Assert.Equal("Brno", Find<SG2005.Grid>(form, "grid1")[2, 1].Value);
 					Click(form, "buttonOK");
 				}
+				else if (form is SOLNOVO.CP.Moznosti)
+				{
+					Find<ListBox>(form, "lbProstredky").SelectedIndex = 0;
+					Click(form, "fcmdOK");
+				}
+
 				else if (form is SOLNOVO.CP.Prikaz)
 				{
 					// the settlement starts once the form has loaded
@@ -138,11 +203,27 @@ namespace SOLNOVO.Tests
 					Assert.Equal(1120.0, (double)radky[2, 5].Value, 2);
 					Assert.Equal(458.4, (double)radky[2, 6].Value, 2);
 					Assert.Equal(3294.6, (double)celkem[0, 9].Value, 2);
-					// fares and an advance
+					// other expenses and an advance
 					GridTests.Edit(radky, 4, 11, "100");
 					GridTests.Edit(celkem, 1, 9, "3000");
 					Assert.Equal(394.6, (double)celkem[3, 9].Value, 2);
-					Click(form, "buttonZavrit");
+					// a leg added after the first by train, and removed again
+					GridTests.Click(radky, 2, 4);
+					Click(form, "buttonRadekPridat");
+					Assert.Equal(8, radky.RowsCount);
+					GridTests.Click(radky, 4, 4);
+					Click(form, "buttonRadekOdebrat");
+					Assert.Equal(6, radky.RowsCount);
+					// a domestic order keeps its receipt and document numbers in two boxes
+					Find<TextBox>(form, "vpDoklad").Text = "Účtenka 15";
+					Find<TextBox>(form, "textDokladCislo").Text = "VPD 7";
+					// cancelled, then settled again from the same course
+					Click(form, "buttonStorno");
+					Assert.Equal("1", Find<TextBox>(form, "cpstav").Text);
+					Assert.Equal("", Rows("select id from prikazy_radky"));
+					Click(form, "buttonStorno");
+					Assert.Equal("2", Find<TextBox>(form, "cpstav").Text);
+					Click(form, "buttonOK");
 				}
 			});
 			Prikazy(main =>
@@ -159,7 +240,8 @@ namespace SOLNOVO.Tests
 				Assert.Equal("vyúčtován", Find<ListView>(main, "lvPrikazy").Items[0].SubItems[4].Text);
 			});
 			if (dialogs.Failure != null) throw dialogs.Failure;
-			Assert.Equal("2|3000|100", Rows("select p.stav, cast(p.zaloha as int), cast(sum(r.vydaje) as int) from prikazy p join prikazy_radky r on r.prikaz = p.id group by p.stav, p.zaloha"));
+			Assert.Equal("2|3000|Účtenka 15|VPD 7|2", Rows("select p.stav, cast(p.zaloha as int), p.doklady, p.dokladcislo, count(*) from prikazy p "
+				+ "join prikazy_radky r on r.prikaz = p.id group by p.stav, p.zaloha, p.doklady, p.dokladcislo"));
 		}
 
 		[Fact]
@@ -193,6 +275,46 @@ namespace SOLNOVO.Tests
 				Assert.Equal(pravidlo, p[0] + "|" + p[1] + "|" + Convert.ToDouble(soucty.Current.GetAttribute("doplatek", ""), System.Globalization.CultureInfo.InvariantCulture)
 					.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			}
+		}
+
+		[Fact]
+		public void TheMealRateTablesAndTheCountryListAreShownAndTheAgreedRatesSetForEveryPeriod()
+		{
+			Dialogs dialogs = new Dialogs(typeof(Form), form =>
+			{
+				if (form is SOLNOVO.CP.Stravne)
+				{
+					SG2005.Grid zakonne = Find<SG2005.Grid>(form, "gridStravne");
+					// the periods 2020 to 2025 and the entry row; 2024: 140, 212 and 333 Kč
+					Assert.Equal(8, zakonne.RowsCount);
+					Assert.Equal(140m, zakonne[5, 3].Value);
+					Assert.Equal(333m, zakonne[5, 5].Value);
+					Find<TextBox>(form, "s5").Text = "150";
+					Find<TextBox>(form, "s12").Text = "230";
+					Find<TextBox>(form, "s18").Text = "360";
+					Find<TextBox>(form, "k5").Text = "70";
+					Find<TextBox>(form, "k12").Text = "35";
+					Find<TextBox>(form, "k18").Text = "25";
+					Click(form, "buttonSet07");
+					Click(form, "buttonOK");
+				}
+				else if (form is SOLNOVO.CP.Zeme)
+				{
+					SG2005.Grid zeme = Find<SG2005.Grid>(form, "grid1");
+					Assert.Equal("Česká republika", zeme[1, 1].Value);
+					Assert.True(zeme.RowsCount > 100);
+					form.Close();
+				}
+			});
+			Prikazy(main =>
+			{
+				dialogs.Start();
+				typeof(MainForm).GetMethod("menuStravne_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
+				typeof(MainForm).GetMethod("menuZeme_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });
+				dialogs.Stop();
+				if (dialogs.Failure != null) throw dialogs.Failure;
+			});
+			Assert.Equal("6|150|360", Rows("select count(*), cast(min(sazba5) as int), cast(max(sazba18) as int) from sjednane"));
 		}
 
 		/// <summary>Shows the contacts panel from the travel-order menu, behind its licence check.</summary>
