@@ -247,10 +247,12 @@ namespace SOLNOVO.Tests
 		[Fact]
 		public void TheMealAllowanceFollowsTheHoursOfEachDayLessTheFreeMealsAndTheBalanceIsRounded()
 		{
-			// hours of the trip → the day's allowance with one free meal (0 free meals in the last)
+			// hours of the trip → the day's allowance with one free meal (0 free meals in the last); 12 hours
+			// are still the 5 to 12 hours' rate
 			string[][] pripady = {
 				new[] { "2024-03-05 08:00:00.000", "2024-03-05 12:00:00.000", "1", "0" },
 				new[] { "2024-03-05 08:00:00.000", "2024-03-05 16:00:00.000", "1", "42" },
+				new[] { "2024-03-05 08:00:00.000", "2024-03-05 20:00:00.000", "1", "42" },
 				new[] { "2024-03-05 07:00:00.000", "2024-03-05 20:30:00.000", "1", "137.8" },
 				new[] { "2024-03-05 03:00:00.000", "2024-03-05 23:00:00.000", "1", "249.75" },
 				new[] { "2024-03-05 08:00:00.000", "2024-03-06 14:00:00.000", "0", "424" } };
