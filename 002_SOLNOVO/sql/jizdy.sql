@@ -372,6 +372,28 @@ INSERT INTO [dbo].[ceny_phm] VALUES (2025, 3, 35.80)
 INSERT INTO [dbo].[ceny_phm] VALUES (2025, 5, 39.70)
 INSERT INTO [dbo].[ceny_phm] VALUES (2025, 6, 34.70)
 GO
+-- a car's basic rate per km and fuel price in a year (its own price, or the decree's average for
+-- its fuel) and its consumption norm
+CREATE PROCEDURE [dbo].[auto_sazby] @auto int, @rok int, @nahrada_km money = NULL OUTPUT, @cena money = NULL OUTPUT, @spotreba float = NULL OUTPUT
+AS
+select @nahrada_km = nahrada_km from sazby where rok = (select max(rok) from sazby where rok <= @rok)
+select @spotreba = isnull(a.spotreba, 0), @cena = case when a.cenyphm = 1 then a.cenalitr
+  else (select c.cena from ceny_phm c where c.palivo = a.palivo and c.rok = (select max(rok) from ceny_phm where rok <= @rok)) end
+from auta a where a.id = @auto
+GO
+-- 1 when the car may not be driven on the day: a banned or unused period, a banned weekday,
+-- outside its service
+CREATE PROCEDURE [dbo].[auto_zakaz] @auto int, @datum datetime, @zakaz int = NULL OUTPUT
+AS
+declare @dt int
+set @dt = (datepart(weekday, @datum) + 5) % 7 + 1
+select @zakaz = case when exists (select * from auta_zakazy where auto = @auto and @datum >= datumod and (datumdo is null or @datum <= datumdo))
+  or exists (select * from auta_vyluky where auto = @auto and @datum >= datumod and (datumdo is null or @datum <= datumdo))
+  or exists (select * from auta a where a.id = @auto and (a.datumod > @datum or a.datumdo < @datum
+    or (@dt = 1 and a.po = 1) or (@dt = 2 and a.ut = 1) or (@dt = 3 and a.st = 1) or (@dt = 4 and a.ct = 1)
+    or (@dt = 5 and a.pa = 1) or (@dt = 6 and a.so = 1) or (@dt = 7 and a.ne = 1)))
+  then 1 else 0 end
+GO
 -- travel orders of the contacts: stav 1 before the trip, 2 settled; typ 1 domestic, 0 foreign
 CREATE TABLE [dbo].[prikazy] (
 	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,

@@ -49,7 +49,7 @@ namespace SOLNOVO.CP
 			}
 			string id = (currentId == null) ? "" : currentId.Trim();
 			lbZeme.Items.Clear();
-			XPathNodeIterator zeme = Execution.Sql.ExecToXPathIterator("zeme_list", "/*", new object[] {});
+			XPathNodeIterator zeme = Execution.Sql.ExecToXPathIterator("zeme", "/*", new object[] {});
 			while (zeme.MoveNext())
 			{
 				int index = lbZeme.Items.Add(new ListItem(zeme.Current.GetAttribute("nazev", ""), zeme.Current.GetAttribute("id", "")));
