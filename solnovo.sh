@@ -3,10 +3,19 @@
 # program (./solnovo.sh start).
 set -euo pipefail
 cd "$(dirname "$0")"
-packages="mono-complete xvfb libgdiplus xdg-utils"
+packages="mono-complete xvfb libgdiplus xdg-utils cups-daemon cups-client"
 if ! dpkg -s $packages >/dev/null 2>&1; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $packages >/dev/null
+fi
+# Mono previews a print only on a valid printer: a CUPS queue "Nahled" that discards what is printed
+if ! lpstat -p Nahled >/dev/null 2>&1; then
+  sed -i 's/^#FileDevice No/FileDevice Yes/' /etc/cups/cups-files.conf
+  pkill -x cupsd || true
+  /usr/sbin/cupsd
+  for i in $(seq 50); do lpstat -r | grep -q "is running" && break; sleep 0.1; done
+  lpadmin -p Nahled -E -v file:///dev/null -m raw 2>/dev/null
+  lpadmin -d Nahled
 fi
 dotnet build SOLNOVO.sln -nologo -v:q
 # the code builds paths with \ and parses Czech numbers and dates

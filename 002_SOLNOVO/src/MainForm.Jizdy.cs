@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Xml.XPath;
 
@@ -198,6 +199,79 @@ namespace SOLNOVO
 				akce.Trasa = (TrasaBuffer)_trasy[lbTrasy.SelectedIndex];
 			}
 			if (ActionRaised != null) ActionRaised(this, akce);
+		}
+
+		/// <summary>
+		/// The log book of the car and the month chosen on the left, printed or previewed by month
+		/// (frmTiskKnihaJizd), or blank pages for it (frmTiskPrazdnaKnihaJizd); both forms take the
+		/// car, its name and plate (read from KnihaJizd_Set), the company and the month through the
+		/// same properties.
+		/// </summary>
+		private void menuTiskKJ_Click(object sender, System.EventArgs e)
+		{
+			if (lbAuta.SelectedItem == null)
+			{
+				MessageBox.Show("Vyberte auto v knize jízd.", "Tisk knihy jízd");
+				return;
+			}
+			int auto = Convert.ToInt32(((ListItem)lbAuta.SelectedItem).Value);
+			DateTime od = new DateTime(cymeTix.VybranyRok, cymeTix.VybranyMesic, 1);
+			SqlDataReader hlavicka = Execution.Sql.ExecToRow("KnihaJizd_Set", auto, 0, od, od.AddMonths(1).AddDays(-1));
+			hlavicka.Read();
+			Hashtable vlastnosti = new Hashtable();
+			vlastnosti["Vozidlo"] = Convert.ToString(hlavicka["znacka"]);
+			vlastnosti["SPZ"] = Convert.ToString(hlavicka["spz"]);
+			hlavicka.Close();
+			vlastnosti["Firma"] = ((ListItem)cmbFirma.SelectedItem).Name;
+			vlastnosti["MesicNazev"] = new System.Globalization.CultureInfo("cs-CZ").DateTimeFormat.GetMonthName(od.Month);
+			vlastnosti["Mesic"] = od.Month;
+			vlastnosti["Rok"] = od.Year;
+			vlastnosti["IDAuto"] = auto;
+			vlastnosti["IDRidic"] = 0;
+			using (Form tisk = sender == menuTiskKJ ? (Form)new Tisk.frmTiskKnihaJizd() : new Tisk.frmTiskPrazdnaKnihaJizd())
+			{
+				foreach (DictionaryEntry vlastnost in vlastnosti)
+					tisk.GetType().GetProperty((string)vlastnost.Key).SetValue(tisk, vlastnost.Value, null);
+				tisk.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// The report wizard: ReportMain picks the report, ReportSet its settings and shows it, each
+		/// by the step the other leaves; a window closed without its buttons ends the wizard. Going
+		/// on with no report picked leaves no report (Detail refuses the index) and goes back.
+		/// </summary>
+		private void menuSestavyKJ_Click(object sender, System.EventArgs e)
+		{
+			ReportSetUp report = new ReportSetUp();
+			while (report.Step != WizardStep.End)
+			{
+				WizardStep krok = report.Step;
+				if (krok == WizardStep.Step1)
+				{
+					using (ReportMain main = new ReportMain()) report = main.ShowForm(report);
+				}
+				else
+				{
+					try { ReportDetail detail = report.Detail; }
+					catch (ArgumentOutOfRangeException)
+					{
+						MessageBox.Show("Vyberte sestavu.", "Sestavy knihy jízd");
+						report.Step = WizardStep.Step1;
+						continue;
+					}
+					using (ReportSet set = new ReportSet()) report = set.ShowForm(report);
+				}
+				if (report.Step == krok) break;
+			}
+		}
+
+		/// <summary>The km driven by each car in the months of a year (Reporty).</summary>
+		private void menuReporty_Click(object sender, System.EventArgs e)
+		{
+			Reporty reporty = new Reporty();
+			reporty.MdiParent = this;
+			reporty.Show();
 		}
 
 		/// <summary>

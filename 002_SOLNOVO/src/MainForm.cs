@@ -81,6 +81,11 @@ namespace SOLNOVO
 		private System.Windows.Forms.MenuItem menuJizdaZpet;
 		private System.Windows.Forms.MenuItem menuObratitTrasu;
 		private System.Windows.Forms.MenuItem menuVlozitTrasu;
+		private System.Windows.Forms.MenuItem menuItem5;
+		private System.Windows.Forms.MenuItem menuTiskKJ;
+		private System.Windows.Forms.MenuItem menuTiskPrazdneKJ;
+		private System.Windows.Forms.MenuItem menuSestavyKJ;
+		private System.Windows.Forms.MenuItem menuReporty;
 		private System.Windows.Forms.StatusBarPanel statusUpozorneni;
 		private System.Windows.Forms.StatusBarPanel statusMesic;
 		private System.Windows.Forms.StatusBarPanel statusRok;
@@ -159,6 +164,11 @@ namespace SOLNOVO
 			this.menuJizdaZpet = new System.Windows.Forms.MenuItem();
 			this.menuObratitTrasu = new System.Windows.Forms.MenuItem();
 			this.menuVlozitTrasu = new System.Windows.Forms.MenuItem();
+			this.menuItem5 = new System.Windows.Forms.MenuItem();
+			this.menuTiskKJ = new System.Windows.Forms.MenuItem();
+			this.menuTiskPrazdneKJ = new System.Windows.Forms.MenuItem();
+			this.menuSestavyKJ = new System.Windows.Forms.MenuItem();
+			this.menuReporty = new System.Windows.Forms.MenuItem();
 			this.statusUpozorneni = new System.Windows.Forms.StatusBarPanel();
 			this.statusMesic = new System.Windows.Forms.StatusBarPanel();
 			this.statusRok = new System.Windows.Forms.StatusBarPanel();
@@ -273,7 +283,12 @@ namespace SOLNOVO
 				this.menuSmazatRadek,
 				this.menuJizdaZpet,
 				this.menuObratitTrasu,
-				this.menuVlozitTrasu});
+				this.menuVlozitTrasu,
+				this.menuItem5,
+				this.menuTiskKJ,
+				this.menuTiskPrazdneKJ,
+				this.menuSestavyKJ,
+				this.menuReporty});
 			this.menuKnihaJizd.Text = "&Kniha jízd";
 			// 
 			// menuZobrazitKJ
@@ -346,6 +361,35 @@ namespace SOLNOVO
 			this.menuVlozitTrasu.Index = 10;
 			this.menuVlozitTrasu.Text = "Vložit vybranou obvyklou trasu";
 			this.menuVlozitTrasu.Click += new System.EventHandler(this.menuAkce_Click);
+			// 
+			// menuItem5
+			// 
+			this.menuItem5.Index = 11;
+			this.menuItem5.Text = "-";
+			// 
+			// menuTiskKJ
+			// 
+			this.menuTiskKJ.Index = 12;
+			this.menuTiskKJ.Text = "&Tisk knihy jízd...";
+			this.menuTiskKJ.Click += new System.EventHandler(this.menuTiskKJ_Click);
+			// 
+			// menuTiskPrazdneKJ
+			// 
+			this.menuTiskPrazdneKJ.Index = 13;
+			this.menuTiskPrazdneKJ.Text = "Tisk &prázdné knihy jízd...";
+			this.menuTiskPrazdneKJ.Click += new System.EventHandler(this.menuTiskKJ_Click);
+			// 
+			// menuSestavyKJ
+			// 
+			this.menuSestavyKJ.Index = 14;
+			this.menuSestavyKJ.Text = "&Sestavy knihy jízd...";
+			this.menuSestavyKJ.Click += new System.EventHandler(this.menuSestavyKJ_Click);
+			// 
+			// menuReporty
+			// 
+			this.menuReporty.Index = 15;
+			this.menuReporty.Text = "Přehled &ujetých km za rok";
+			this.menuReporty.Click += new System.EventHandler(this.menuReporty_Click);
 			// 
 			// menuPrikazy
 			// 

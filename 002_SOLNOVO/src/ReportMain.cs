@@ -2,9 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using FDTrackLib.Reso;
-using FDTrackLib.Util;
-using FDTrackLib.Enum;
 
 namespace SOLNOVO
 {
@@ -210,7 +207,7 @@ namespace SOLNOVO
 			// ListBox throws.
 			listKJ.SelectedIndex = _report.SelectedKJ;
 
-			if (_report.Type == ReportType.kniha_jizd)
+			if (_report.Type == ReportType.KJ)
 				tabControl1.SelectedTab = tabKJ;
 			else
 				tabControl1.SelectedTab = tabCP;

@@ -454,6 +454,7 @@ namespace SOLNOVO
 				comboRok.SelectedIndex = comboRok.Items.Count - 1;
 				optionYear.Checked = true;
 			}
+			else
 			// Order matters. Setting the year re-derives the month range, and setting the month
 			// forces the month option on. The saved dates are restored after that, and the option
 			// flags come last so they win.

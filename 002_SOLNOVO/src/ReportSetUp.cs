@@ -178,10 +178,9 @@ namespace SOLNOVO
 				if (this._selectedMonth)
 				{
 					this._dateFrom = new DateTime(this._yearIndex + 2000, this._monthIndex + 1, 1);
-					// The end is the first day of the next month, not the last day of the month:
-					// MonthIndex 2 with YearIndex 24 gives Mar 1 2024 to Apr 1 2024. Year mode
-					// ends on Dec 31 instead.
-					this._dateTo = this._dateFrom.AddMonths(1);
+					// The end is the last day of the month, as in year mode (Dec 31):
+					// MonthIndex 2 with YearIndex 24 gives Mar 1 2024 to Mar 31 2024.
+					this._dateTo = this._dateFrom.AddMonths(1).AddDays(-1);
 				}
 			}
 		}

@@ -290,13 +290,15 @@ namespace SOLNOVO.Tests
 					return;
 				}
 			}
-			// only the topmost window is worked in, as a user does; a form under a dialog waits
+			// only the topmost window is worked in, as a user does; a form under a dialog waits, and a
+			// dialog closed and shown again (as a reused print preview) is worked again
 			Form top = null;
 			foreach (Form form in Application.OpenForms)
 				if (form.Visible) top = form;
 			if (top != null && _dialog.IsInstanceOfType(top) && !_handled.Contains(top))
 			{
 				_handled.Add(top);
+				top.Closed += (s, a) => _handled.Remove(top);
 				// outside the tick, so that the message boxes the steps open get answered
 				top.BeginInvoke(new MethodInvoker(() =>
 				{

@@ -345,13 +345,13 @@ namespace SOLNOVO.Tests
 
 		/// <summary>
 		/// Opens the log book from the main window on March 2024; the steps get the program's dialogs
-		/// it opens.
+		/// it opens and the print previews.
 		/// </summary>
-		private static Dialogs KnihaJizd(Action<MainForm, Jizdy, Grid> work, Action<Form> steps = null)
+		internal static Dialogs KnihaJizd(Action<MainForm, Jizdy, Grid> work, Action<Form> steps = null)
 		{
 			Dialogs dialogs = new Dialogs(typeof(Form), form =>
 			{
-				if (steps != null && !(form is MainForm) && !(form is Jizdy) && !(form is frmInicializace) && form.GetType().Assembly == typeof(Jizdy).Assembly)
+				if (steps != null && !(form is MainForm) && !(form is Jizdy) && !(form is frmInicializace) && (form.GetType().Assembly == typeof(Jizdy).Assembly || form is PrintPreviewDialog))
 					steps(form);
 			});
 			Ui.Run(() =>
@@ -390,7 +390,7 @@ namespace SOLNOVO.Tests
 		}
 
 		/// <summary>An item of the Kniha jízd menu.</summary>
-		private static void Akce(MainForm main, int item)
+		internal static void Akce(MainForm main, int item)
 		{
 			main.Menu.MenuItems[1].MenuItems[item].PerformClick();
 			Application.DoEvents();
