@@ -394,7 +394,9 @@ select @zakaz = case when exists (select * from auta_zakazy where auto = @auto a
     or (@dt = 5 and a.pa = 1) or (@dt = 6 and a.so = 1) or (@dt = 7 and a.ne = 1)))
   then 1 else 0 end
 GO
--- travel orders of the contacts: stav 1 before the trip, 2 settled; typ 1 domestic, 0 foreign
+-- travel orders of the contacts: stav 1 before the trip, 2 settled; typ 1 domestic, 0 foreign; abroad
+-- the meal allowance is reduced for each free meal by 70, 35 or 25 % (kracenizp1, 6, 12) as the
+-- Labour Code says
 CREATE TABLE [dbo].[prikazy] (
 	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[kontakt] int NULL,
@@ -452,9 +454,9 @@ CREATE TABLE [dbo].[prikazy] (
 	[jidlo] int NOT NULL DEFAULT 0,
 	[snizeni] int NOT NULL DEFAULT 0,
 	[kapesne] int NOT NULL DEFAULT 0,
-	[kracenizp1] int NULL,
-	[kracenizp6] int NULL,
-	[kracenizp12] int NULL,
+	[kracenizp1] int NULL DEFAULT 70,
+	[kracenizp6] int NULL DEFAULT 35,
+	[kracenizp12] int NULL DEFAULT 25,
 	[jidlozp] int NOT NULL DEFAULT 0,
 	[zaloha] money NOT NULL DEFAULT 0
 )
@@ -468,7 +470,18 @@ CREATE TABLE [dbo].[prikazy_prubeh] (
 	[od] datetime NULL,
 	[do] datetime NULL,
 	[prostredek] int NULL,
-	[km] int NULL
+	[km] int NULL,
+	[zeme] int NULL,
+	[zeme_do] int NULL
+)
+GO
+-- the transit countries of a foreign order: the trip crosses from zeme_z through zeme to zeme_do
+CREATE TABLE [dbo].[prikazy_tranzit] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[prikaz] int NOT NULL,
+	[zeme_z] int NOT NULL,
+	[zeme_do] int NOT NULL,
+	[zeme] int NOT NULL
 )
 GO
 -- the settlement of a domestic order, a row per leg: reimbursements, fares, meal allowance (the
@@ -492,7 +505,55 @@ CREATE TABLE [dbo].[prikazy_radky] (
 	[sazbadne] money NULL,
 	[stravne] money NULL,
 	[noclezne] money NULL,
-	[vydaje] money NULL
+	[vydaje] money NULL,
+	[zeme] int NULL,
+	[mena] int NULL,
+	[cena_l] money NULL,
+	[cena_mena] int NULL,
+	[jizdne_mena] int NULL,
+	[noclezne_mena] int NULL,
+	[vydaje_mena] int NULL,
+	[zisk] money NULL,
+	[zisk_mena] int NULL,
+	[kapesne_proc] float NULL,
+	[kapesne] money NULL
+)
+GO
+-- the advances of a foreign order: an amount in a currency at a rate for a unit (zakolik), paid in
+-- cash (zpusob 1), in advance (2, for the kind druh: 1 fares, 2 lodging, 3 expenses, 4 expenses from
+-- profit) or by card (3)
+CREATE TABLE [dbo].[prikazy_zalohy] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[prikaz] int NOT NULL,
+	[castka] money NULL,
+	[mena] int NOT NULL DEFAULT 100,
+	[kurz] float NULL,
+	[zakolik] int NOT NULL DEFAULT 1,
+	[zpusob] int NOT NULL DEFAULT 1,
+	[druh] int NULL,
+	[ucel] nvarchar(50) NULL,
+	[datum] datetime NULL,
+	[doklad] nvarchar(50) NULL
+)
+GO
+-- the settlement of a foreign order's advances by currency: the balance converted into the
+-- currency namenu (the same keeps it) at the rate for a unit, and the part paid in the currency;
+-- the sums cp_zalohyprehled computes are kept beside them
+CREATE TABLE [dbo].[prikazy_meny] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[prikaz] int NOT NULL,
+	[mena] int NOT NULL,
+	[namenu] int NULL,
+	[kurz] float NULL,
+	[zakolik] int NOT NULL DEFAULT 1,
+	[datum] datetime NULL,
+	[valuty] money NULL,
+	[predem] money NULL,
+	[prubeh] money NULL,
+	[zaloha] money NULL,
+	[prepocteno] money NULL,
+	[poprepoctu] money NULL,
+	[vkc] money NULL
 )
 GO
 -- the fellow travellers of an order, each with the order made for him (prikaz_spolu) once created
@@ -528,14 +589,14 @@ CREATE TABLE [dbo].[zeme] (
 GO
 INSERT INTO [dbo].[zeme] VALUES (200, N'Česká republika')
 GO
--- currencies (1 the Czech crown)
+-- currencies (100 the Czech crown)
 CREATE TABLE [dbo].[meny] (
 	[id] int NOT NULL PRIMARY KEY,
 	[zkratka] nvarchar(3) NOT NULL,
 	[nazev] nvarchar(50) NOT NULL
 )
 GO
-INSERT INTO [dbo].[meny] VALUES (1, N'CZK', N'Česká koruna')
+INSERT INTO [dbo].[meny] VALUES (100, N'CZK', N'Česká koruna')
 INSERT INTO [dbo].[meny] VALUES (2, N'EUR', N'Euro')
 INSERT INTO [dbo].[meny] VALUES (3, N'USD', N'Americký dolar')
 INSERT INTO [dbo].[meny] VALUES (4, N'GBP', N'Britská libra')
@@ -779,7 +840,8 @@ INSERT INTO [dbo].[zeme] VALUES (600, N'Austrálie')
 INSERT INTO [dbo].[zeme] VALUES (601, N'Nový Zéland')
 GO
 -- the foreign meal allowance of a country (zeme): the basic rate (sazba) in a currency (meny) from
--- datumod to datumdo (CP/Stravne, grid.zahranicni.xml); no rows shipped yet
+-- datumod to datumdo (CP/Stravne, grid.zahranicni.xml): the decree's rates (vyhláška č. 401/2023 Sb.)
+-- of the neighbouring countries, valid on until a later row; the others are entered in Stravne
 CREATE TABLE [dbo].[zahrstravne] (
 	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[zeme] int NOT NULL,
@@ -788,6 +850,11 @@ CREATE TABLE [dbo].[zahrstravne] (
 	[sazba] money NULL,
 	[mena] int NULL
 )
+GO
+INSERT INTO [dbo].[zahrstravne] ([zeme], [datumod], [sazba], [mena]) VALUES (201, '2024-01-01 00:00:00.000', 45, 2)
+INSERT INTO [dbo].[zahrstravne] ([zeme], [datumod], [sazba], [mena]) VALUES (202, '2024-01-01 00:00:00.000', 45, 2)
+INSERT INTO [dbo].[zahrstravne] ([zeme], [datumod], [sazba], [mena]) VALUES (203, '2024-01-01 00:00:00.000', 45, 2)
+INSERT INTO [dbo].[zahrstravne] ([zeme], [datumod], [sazba], [mena]) VALUES (204, '2024-01-01 00:00:00.000', 40, 2)
 GO
 CREATE TABLE [dbo].[settings] (
 	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,

@@ -67,7 +67,8 @@ namespace SOLNOVO
 		}
 
 		/// <summary>
-		/// The order's row is created for the contact and year first; the form then edits it.
+		/// The order's row is created for the contact and year first; the form then edits it. A
+		/// foreign order (licensed apart) may choose the countries of its places.
 		/// </summary>
 		private void menuNovyPrikaz_Click(object sender, System.EventArgs e)
 		{
@@ -76,7 +77,7 @@ namespace SOLNOVO
 				return;
 			}
 			int prikaz = Convert.ToInt32(Execution.Sql.ExecToValue("cp_novy", _kontakt.KontaktID, _kontakt.FirmaID, _kontakt.Year));
-			using (SOLNOVO.CP.Prikaz formular = new SOLNOVO.CP.Prikaz(prikaz, true, _kontakt.FirmaID, false, false))
+			using (SOLNOVO.CP.Prikaz formular = new SOLNOVO.CP.Prikaz(prikaz, true, _kontakt.FirmaID, sender == menuNovyZahranicni, false))
 			{
 				formular.ShowForm();
 			}

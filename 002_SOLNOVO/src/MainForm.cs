@@ -101,6 +101,7 @@ namespace SOLNOVO
 		private System.Windows.Forms.MenuItem menuZobrazitCP;
 		private System.Windows.Forms.MenuItem menuItem3;
 		private System.Windows.Forms.MenuItem menuNovyPrikaz;
+		private System.Windows.Forms.MenuItem menuNovyZahranicni;
 		private System.Windows.Forms.MenuItem menuOtevritPrikaz;
 		private System.Windows.Forms.MenuItem menuVyuctovatPrikaz;
 		private System.Windows.Forms.MenuItem menuItem4;
@@ -184,6 +185,7 @@ namespace SOLNOVO
 			this.menuZobrazitCP = new System.Windows.Forms.MenuItem();
 			this.menuItem3 = new System.Windows.Forms.MenuItem();
 			this.menuNovyPrikaz = new System.Windows.Forms.MenuItem();
+			this.menuNovyZahranicni = new System.Windows.Forms.MenuItem();
 			this.menuOtevritPrikaz = new System.Windows.Forms.MenuItem();
 			this.menuVyuctovatPrikaz = new System.Windows.Forms.MenuItem();
 			this.menuItem4 = new System.Windows.Forms.MenuItem();
@@ -399,6 +401,7 @@ namespace SOLNOVO
 				this.menuZobrazitCP,
 				this.menuItem3,
 				this.menuNovyPrikaz,
+				this.menuNovyZahranicni,
 				this.menuOtevritPrikaz,
 				this.menuVyuctovatPrikaz,
 				this.menuItem4,
@@ -423,32 +426,38 @@ namespace SOLNOVO
 			this.menuNovyPrikaz.Text = "&Nový tuzemský příkaz";
 			this.menuNovyPrikaz.Click += new System.EventHandler(this.menuNovyPrikaz_Click);
 			// 
+			// menuNovyZahranicni
+			// 
+			this.menuNovyZahranicni.Index = 3;
+			this.menuNovyZahranicni.Text = "Nový &zahraniční příkaz";
+			this.menuNovyZahranicni.Click += new System.EventHandler(this.menuNovyPrikaz_Click);
+			// 
 			// menuOtevritPrikaz
 			// 
-			this.menuOtevritPrikaz.Index = 3;
+			this.menuOtevritPrikaz.Index = 4;
 			this.menuOtevritPrikaz.Text = "&Otevřít příkaz";
 			this.menuOtevritPrikaz.Click += new System.EventHandler(this.menuOtevritPrikaz_Click);
 			// 
 			// menuVyuctovatPrikaz
 			// 
-			this.menuVyuctovatPrikaz.Index = 4;
+			this.menuVyuctovatPrikaz.Index = 5;
 			this.menuVyuctovatPrikaz.Text = "&Vyúčtovat příkaz";
 			this.menuVyuctovatPrikaz.Click += new System.EventHandler(this.menuOtevritPrikaz_Click);
 			// 
 			// menuItem4
 			// 
-			this.menuItem4.Index = 5;
+			this.menuItem4.Index = 6;
 			this.menuItem4.Text = "-";
 			// 
 			// menuStravne
 			// 
-			this.menuStravne.Index = 6;
+			this.menuStravne.Index = 7;
 			this.menuStravne.Text = "Sazby &stravného...";
 			this.menuStravne.Click += new System.EventHandler(this.menuStravne_Click);
 			// 
 			// menuZeme
 			// 
-			this.menuZeme.Index = 7;
+			this.menuZeme.Index = 8;
 			this.menuZeme.Text = "Seznam &zemí...";
 			this.menuZeme.Click += new System.EventHandler(this.menuZeme_Click);
 			// 
@@ -712,6 +721,7 @@ namespace SOLNOVO
 			NaplnPripojeni();
 			menuKnihaJizd.Enabled = _limity.JizdyEnabled;
 			menuPrikazy.Enabled = _limity.PrikazyEnabled;
+			menuNovyZahranicni.Enabled = _limity.ZahranicniCP;
 			menuMapy.Enabled = _limity.Mapy;
 			statusLicence.Text = "Kniha jízd: " + _limity.JizdyText + ", cestovní příkazy: " + _limity.PrikazyText;
 			statusVerze.Text = "Verze " + _appVersion;

@@ -140,7 +140,7 @@ namespace SOLNOVO.Tests
 				Find<ListView>(main, "lvPrikazy").Items[0].Selected = true;
 				dialogs.Start();
 				typeof(MainForm).GetMethod("menuOtevritPrikaz_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(main, new object[] { main.Menu.MenuItems[2].MenuItems[3], EventArgs.Empty });
+					.Invoke(main, new object[] { main.Menu.MenuItems[2].MenuItems[4], EventArgs.Empty });
 				dialogs.Stop();
 				if (dialogs.Failure != null) throw dialogs.Failure;
 			});
@@ -234,7 +234,7 @@ namespace SOLNOVO.Tests
 				Find<ListView>(main, "lvPrikazy").Items[0].Selected = true;
 				dialogs.Start();
 				typeof(MainForm).GetMethod("menuOtevritPrikaz_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(main, new object[] { main.Menu.MenuItems[2].MenuItems[4], EventArgs.Empty });
+					.Invoke(main, new object[] { main.Menu.MenuItems[2].MenuItems[5], EventArgs.Empty });
 				dialogs.Stop();
 				if (dialogs.Failure != null) throw dialogs.Failure;
 				Assert.Equal("vyúčtován", Find<ListView>(main, "lvPrikazy").Items[0].SubItems[4].Text);
