@@ -8,7 +8,8 @@ CREATE TABLE [dbo].[firmy] (
 	[adresa2] nvarchar(100) NULL,
 	[adresa3] nvarchar(10) NULL,
 	[rozpoctova] bit NOT NULL DEFAULT 0,
-	[typceny] bit NOT NULL DEFAULT 0
+	[typceny] bit NOT NULL DEFAULT 0,
+	[ccs] nvarchar(10) NULL
 )
 GO
 CREATE TABLE [dbo].[kontakty] (
@@ -855,6 +856,81 @@ INSERT INTO [dbo].[zahrstravne] ([zeme], [datumod], [sazba], [mena]) VALUES (201
 INSERT INTO [dbo].[zahrstravne] ([zeme], [datumod], [sazba], [mena]) VALUES (202, '2024-01-01 00:00:00.000', 45, 2)
 INSERT INTO [dbo].[zahrstravne] ([zeme], [datumod], [sazba], [mena]) VALUES (203, '2024-01-01 00:00:00.000', 45, 2)
 INSERT INTO [dbo].[zahrstravne] ([zeme], [datumod], [sazba], [mena]) VALUES (204, '2024-01-01 00:00:00.000', 40, 2)
+GO
+-- the imported files: GPS data (typ 1) and fuel-card files (typ 2, CCS), with the company, the rows
+-- loaded and failed, and a card file's totals
+CREATE TABLE [dbo].[importy] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[stav] int NOT NULL DEFAULT 1,
+	[typ] int NOT NULL,
+	[soubor] nvarchar(255) NULL,
+	[datum] datetime NULL,
+	[firma] int NULL,
+	[ok] int NULL,
+	[chyb] int NULL,
+	[pocet] nvarchar(8) NULL,
+	[suma] nvarchar(14) NULL
+)
+GO
+-- the purchases of an imported fuel-card file, with the car they belong to and, once saved, the
+-- trip that took them into the log book
+CREATE TABLE [dbo].[import_ccs] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[import] int NOT NULL,
+	[firma] int NULL,
+	[karta] nvarchar(22) NULL,
+	[spz] nvarchar(31) NULL,
+	[poznamka] nvarchar(31) NULL,
+	[datum] datetime NULL,
+	[zeme_kod] nvarchar(2) NULL,
+	[zeme] nvarchar(20) NULL,
+	[stanice] nvarchar(12) NULL,
+	[misto] nvarchar(38) NULL,
+	[zbozi_kod] nvarchar(4) NULL,
+	[zbozi] nvarchar(35) NULL,
+	[mnozstvi] float NULL,
+	[mena] nvarchar(3) NULL,
+	[dph] float NULL,
+	[cena_j] money NULL,
+	[cena] money NULL,
+	[dph_castka] money NULL,
+	[cena_kc] money NULL,
+	[tacho] int NULL,
+	[auto] int NULL,
+	[ulozit] bit NOT NULL DEFAULT 1,
+	[jizda] int NULL
+)
+GO
+-- the points of imported GPS data (FLEETEWARE), as the device writes them
+CREATE TABLE [dbo].[import_gps] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[import] int NOT NULL,
+	[zaznam] nvarchar(20) NULL,
+	[cas] nvarchar(30) NULL,
+	[lat] nvarchar(20) NULL,
+	[lon] nvarchar(20) NULL,
+	[rychlost] nvarchar(20) NULL,
+	[x] nvarchar(20) NULL,
+	[y] nvarchar(20) NULL,
+	[fix] nvarchar(20) NULL,
+	[sat] nvarchar(20) NULL,
+	[hdop] nvarchar(20) NULL,
+	[inp] nvarchar(20) NULL,
+	[col] nvarchar(20) NULL,
+	[msg] nvarchar(200) NULL,
+	[km] nvarchar(20) NULL,
+	[golat] nvarchar(20) NULL,
+	[golon] nvarchar(20) NULL
+)
+GO
+-- the cells of a file of another GPS device while it is imported
+CREATE TABLE [dbo].[import_csv] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[uid] nvarchar(40) NOT NULL,
+	[radek] int NOT NULL,
+	[sloupec] int NOT NULL,
+	[hodnota] nvarchar(255) NULL
+)
 GO
 CREATE TABLE [dbo].[settings] (
 	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,

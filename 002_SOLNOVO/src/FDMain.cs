@@ -98,7 +98,7 @@ namespace SOLNOVO
     /// </summary>
     public enum ImportType
     {
-        CSS,
+        CCS,
         Shell,
         Benzina
     }

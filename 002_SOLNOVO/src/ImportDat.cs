@@ -6,7 +6,6 @@ using System.Resources;
 using System.IO;
 using System.Text;
 using FlatControls;
-using FDN2005.XP.Common;
 
 namespace SOLNOVO
 {

@@ -182,16 +182,25 @@ namespace SOLNOVO
 				firma.Name, auto.Name, cymeTix.VybranyMesic, cymeTix.VybranyRok, (int)_typyAut[lbAuta.SelectedIndex] - 1));
 		}
 
+		/// <summary>
+		/// Whether the menu item clicked is the one given: while a window inside it is maximized, the
+		/// main window shows a merged copy of its menu, whose items raise the clicks.
+		/// </summary>
+		private static bool Polozka(object sender, MenuItem polozka)
+		{
+			return sender == polozka || (sender is MenuItem && ((MenuItem)sender).Text == polozka.Text);
+		}
+
 		private void menuAkce_Click(object sender, System.EventArgs e)
 		{
 			ActionEventArgs akce;
-			if (sender == menuVyjmout) akce = new ActionEventArgs(ActionType.Cut);
-			else if (sender == menuKopirovat) akce = new ActionEventArgs(ActionType.Copy);
-			else if (sender == menuVlozit) akce = new ActionEventArgs(ActionType.Paste);
-			else if (sender == menuPridatRadek) akce = new ActionEventArgs(ActionType.AddRow);
-			else if (sender == menuSmazatRadek) akce = new ActionEventArgs(ActionType.DeleteRow);
-			else if (sender == menuJizdaZpet) akce = new ActionEventArgs(ActionType.AddBack);
-			else if (sender == menuObratitTrasu) akce = new ActionEventArgs(ActionType.Rewerse);
+			if (Polozka(sender, menuVyjmout)) akce = new ActionEventArgs(ActionType.Cut);
+			else if (Polozka(sender, menuKopirovat)) akce = new ActionEventArgs(ActionType.Copy);
+			else if (Polozka(sender, menuVlozit)) akce = new ActionEventArgs(ActionType.Paste);
+			else if (Polozka(sender, menuPridatRadek)) akce = new ActionEventArgs(ActionType.AddRow);
+			else if (Polozka(sender, menuSmazatRadek)) akce = new ActionEventArgs(ActionType.DeleteRow);
+			else if (Polozka(sender, menuJizdaZpet)) akce = new ActionEventArgs(ActionType.AddBack);
+			else if (Polozka(sender, menuObratitTrasu)) akce = new ActionEventArgs(ActionType.Rewerse);
 			else
 			{
 				if (lbTrasy.SelectedIndex == -1) return;
@@ -228,7 +237,7 @@ namespace SOLNOVO
 			vlastnosti["Rok"] = od.Year;
 			vlastnosti["IDAuto"] = auto;
 			vlastnosti["IDRidic"] = 0;
-			using (Form tisk = sender == menuTiskKJ ? (Form)new Tisk.frmTiskKnihaJizd() : new Tisk.frmTiskPrazdnaKnihaJizd())
+			using (Form tisk = Polozka(sender, menuTiskKJ) ? (Form)new Tisk.frmTiskKnihaJizd() : new Tisk.frmTiskPrazdnaKnihaJizd())
 			{
 				foreach (DictionaryEntry vlastnost in vlastnosti)
 					tisk.GetType().GetProperty((string)vlastnost.Key).SetValue(tisk, vlastnost.Value, null);

@@ -77,7 +77,7 @@ namespace SOLNOVO
 				return;
 			}
 			int prikaz = Convert.ToInt32(Execution.Sql.ExecToValue("cp_novy", _kontakt.KontaktID, _kontakt.FirmaID, _kontakt.Year));
-			using (SOLNOVO.CP.Prikaz formular = new SOLNOVO.CP.Prikaz(prikaz, true, _kontakt.FirmaID, sender == menuNovyZahranicni, false))
+			using (SOLNOVO.CP.Prikaz formular = new SOLNOVO.CP.Prikaz(prikaz, true, _kontakt.FirmaID, Polozka(sender, menuNovyZahranicni), false))
 			{
 				formular.ShowForm();
 			}
@@ -93,7 +93,7 @@ namespace SOLNOVO
 			}
 			ListViewItem item = lvPrikazy.SelectedItems[0];
 			int prikaz = Convert.ToInt32(item.Text);
-			using (SOLNOVO.CP.Prikaz formular = new SOLNOVO.CP.Prikaz(prikaz, false, _kontakt.FirmaID, item.Tag.Equals("0"), sender == menuVyuctovatPrikaz))
+			using (SOLNOVO.CP.Prikaz formular = new SOLNOVO.CP.Prikaz(prikaz, false, _kontakt.FirmaID, item.Tag.Equals("0"), Polozka(sender, menuVyuctovatPrikaz)))
 			{
 				formular.ShowForm();
 			}

@@ -86,6 +86,12 @@ namespace SOLNOVO
 		private System.Windows.Forms.MenuItem menuTiskPrazdneKJ;
 		private System.Windows.Forms.MenuItem menuSestavyKJ;
 		private System.Windows.Forms.MenuItem menuReporty;
+		private System.Windows.Forms.MenuItem menuItem6;
+		private System.Windows.Forms.MenuItem menuNahledCCS;
+		private System.Windows.Forms.MenuItem menuImportCCS;
+		private System.Windows.Forms.MenuItem menuImportGPS;
+		private System.Windows.Forms.MenuItem menuImportFleetware;
+		private System.Windows.Forms.MenuItem menuImportJineGPS;
 		private System.Windows.Forms.StatusBarPanel statusUpozorneni;
 		private System.Windows.Forms.StatusBarPanel statusMesic;
 		private System.Windows.Forms.StatusBarPanel statusRok;
@@ -170,6 +176,12 @@ namespace SOLNOVO
 			this.menuTiskPrazdneKJ = new System.Windows.Forms.MenuItem();
 			this.menuSestavyKJ = new System.Windows.Forms.MenuItem();
 			this.menuReporty = new System.Windows.Forms.MenuItem();
+			this.menuItem6 = new System.Windows.Forms.MenuItem();
+			this.menuNahledCCS = new System.Windows.Forms.MenuItem();
+			this.menuImportCCS = new System.Windows.Forms.MenuItem();
+			this.menuImportGPS = new System.Windows.Forms.MenuItem();
+			this.menuImportFleetware = new System.Windows.Forms.MenuItem();
+			this.menuImportJineGPS = new System.Windows.Forms.MenuItem();
 			this.statusUpozorneni = new System.Windows.Forms.StatusBarPanel();
 			this.statusMesic = new System.Windows.Forms.StatusBarPanel();
 			this.statusRok = new System.Windows.Forms.StatusBarPanel();
@@ -290,7 +302,11 @@ namespace SOLNOVO
 				this.menuTiskKJ,
 				this.menuTiskPrazdneKJ,
 				this.menuSestavyKJ,
-				this.menuReporty});
+				this.menuReporty,
+				this.menuItem6,
+				this.menuNahledCCS,
+				this.menuImportCCS,
+				this.menuImportGPS});
 			this.menuKnihaJizd.Text = "&Kniha jízd";
 			// 
 			// menuZobrazitKJ
@@ -392,6 +408,43 @@ namespace SOLNOVO
 			this.menuReporty.Index = 15;
 			this.menuReporty.Text = "Přehled &ujetých km za rok";
 			this.menuReporty.Click += new System.EventHandler(this.menuReporty_Click);
+			// 
+			// menuItem6
+			// 
+			this.menuItem6.Index = 16;
+			this.menuItem6.Text = "-";
+			// 
+			// menuNahledCCS
+			// 
+			this.menuNahledCCS.Index = 17;
+			this.menuNahledCCS.Text = "&Náhled souboru CCS...";
+			this.menuNahledCCS.Click += new System.EventHandler(this.menuImportCCS_Click);
+			// 
+			// menuImportCCS
+			// 
+			this.menuImportCCS.Index = 18;
+			this.menuImportCCS.Text = "&Import nákupů PHM (CCS)...";
+			this.menuImportCCS.Click += new System.EventHandler(this.menuImportCCS_Click);
+			// 
+			// menuImportGPS
+			// 
+			this.menuImportGPS.Index = 19;
+			this.menuImportGPS.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuImportFleetware,
+				this.menuImportJineGPS});
+			this.menuImportGPS.Text = "Import &GPS dat";
+			// 
+			// menuImportFleetware
+			// 
+			this.menuImportFleetware.Index = 0;
+			this.menuImportFleetware.Text = "&FLEETEWARE...";
+			this.menuImportFleetware.Click += new System.EventHandler(this.menuImportGPS_Click);
+			// 
+			// menuImportJineGPS
+			// 
+			this.menuImportJineGPS.Index = 1;
+			this.menuImportJineGPS.Text = "&Jiné zařízení...";
+			this.menuImportJineGPS.Click += new System.EventHandler(this.menuImportGPS_Click);
 			// 
 			// menuPrikazy
 			// 

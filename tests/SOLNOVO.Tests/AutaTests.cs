@@ -252,7 +252,7 @@ namespace SOLNOVO.Tests
 		/// <summary>
 		/// Picks the file in the program's open-file dialog as a user does: its name, then Open.
 		/// </summary>
-		private static void Open(Form dialog, string file)
+		internal static void Open(Form dialog, string file)
 		{
 			List<Control> controls = new List<Control> { dialog };
 			for (int i = 0; i < controls.Count; i++)

@@ -345,13 +345,13 @@ namespace SOLNOVO.Tests
 
 		/// <summary>
 		/// Opens the log book from the main window on March 2024; the steps get the program's dialogs
-		/// it opens and the print previews.
+		/// it opens and those of Windows Forms (print previews, file dialogs).
 		/// </summary>
 		internal static Dialogs KnihaJizd(Action<MainForm, Jizdy, Grid> work, Action<Form> steps = null)
 		{
 			Dialogs dialogs = new Dialogs(typeof(Form), form =>
 			{
-				if (steps != null && !(form is MainForm) && !(form is Jizdy) && !(form is frmInicializace) && (form.GetType().Assembly == typeof(Jizdy).Assembly || form is PrintPreviewDialog))
+				if (steps != null && !(form is MainForm) && !(form is Jizdy) && !(form is frmInicializace) && (form.GetType().Assembly == typeof(Jizdy).Assembly || form.GetType().Assembly == typeof(Form).Assembly))
 					steps(form);
 			});
 			Ui.Run(() =>

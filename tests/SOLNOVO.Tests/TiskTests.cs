@@ -49,7 +49,9 @@ namespace SOLNOVO.Tests
 		private static List<List<string>> Tisk(int polozka, Action<Form> steps)
 		{
 			List<List<string>> nahledy = new List<List<string>>();
-			KnihaJizd((main, jizdy, grid) => Akce(main, polozka), form =>
+			// clicked on a copy of the item, as the main window's menu merged with the maximized log
+			// book raises it
+			KnihaJizd((main, jizdy, grid) => main.Menu.MenuItems[1].MenuItems[polozka].CloneMenu().PerformClick(), form =>
 			{
 				if (form is PrintPreviewDialog)
 					nahledy.Add(Stranky(form));
