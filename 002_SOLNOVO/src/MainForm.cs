@@ -67,6 +67,9 @@ namespace SOLNOVO
 		private System.Windows.Forms.MenuItem menuKnihaJizd;
 		private System.Windows.Forms.MenuItem menuPrikazy;
 		private System.Windows.Forms.MenuItem menuMapy;
+		private System.Windows.Forms.MenuItem menuZobrazitMapu;
+		private System.Windows.Forms.MenuItem menuMapaKJ;
+		private System.Windows.Forms.MenuItem menuMapaCP;
 		private System.Windows.Forms.StatusBar statusBar;
 		private System.Windows.Forms.StatusBarPanel statusLicence;
 		private System.Windows.Forms.StatusBarPanel statusVerze;
@@ -157,6 +160,9 @@ namespace SOLNOVO
 			this.menuKnihaJizd = new System.Windows.Forms.MenuItem();
 			this.menuPrikazy = new System.Windows.Forms.MenuItem();
 			this.menuMapy = new System.Windows.Forms.MenuItem();
+			this.menuZobrazitMapu = new System.Windows.Forms.MenuItem();
+			this.menuMapaKJ = new System.Windows.Forms.MenuItem();
+			this.menuMapaCP = new System.Windows.Forms.MenuItem();
 			this.statusBar = new System.Windows.Forms.StatusBar();
 			this.statusLicence = new System.Windows.Forms.StatusBarPanel();
 			this.statusVerze = new System.Windows.Forms.StatusBarPanel();
@@ -518,7 +524,29 @@ namespace SOLNOVO
 			// 
 			this.menuMapy.Enabled = false;
 			this.menuMapy.Index = 3;
+			this.menuMapy.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.menuZobrazitMapu,
+				this.menuMapaKJ,
+				this.menuMapaCP});
 			this.menuMapy.Text = "&Mapy";
+			// 
+			// menuZobrazitMapu
+			// 
+			this.menuZobrazitMapu.Index = 0;
+			this.menuZobrazitMapu.Text = "&Zobrazit mapu";
+			this.menuZobrazitMapu.Click += new System.EventHandler(this.menuMapy_Click);
+			// 
+			// menuMapaKJ
+			// 
+			this.menuMapaKJ.Index = 1;
+			this.menuMapaKJ.Text = "Trasa do &knihy jízd";
+			this.menuMapaKJ.Click += new System.EventHandler(this.menuMapy_Click);
+			// 
+			// menuMapaCP
+			// 
+			this.menuMapaCP.Index = 2;
+			this.menuMapaCP.Text = "Trasa do &cestovního příkazu";
+			this.menuMapaCP.Click += new System.EventHandler(this.menuMapy_Click);
 			// 
 			// menuNapoveda
 			// 
@@ -775,7 +803,7 @@ namespace SOLNOVO
 			menuKnihaJizd.Enabled = _limity.JizdyEnabled;
 			menuPrikazy.Enabled = _limity.PrikazyEnabled;
 			menuNovyZahranicni.Enabled = _limity.ZahranicniCP;
-			menuMapy.Enabled = _limity.Mapy;
+			menuMapy.Enabled = _limity.Mapy && !_limity.MapMissing;
 			statusLicence.Text = "Kniha jízd: " + _limity.JizdyText + ", cestovní příkazy: " + _limity.PrikazyText;
 			statusVerze.Text = "Verze " + _appVersion;
 		}

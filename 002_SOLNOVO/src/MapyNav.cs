@@ -887,7 +887,7 @@ namespace SOLNOVO
 			MainForm._autotrasaNaLevyKlik = chAutotrasaNaKliknuti.Checked;
 			MainForm._automatickyPrepocetAutotrasy = chAutomatickyPrepocetAutotrasy.Checked;
 			MainForm._autoZvetseniAutotrasy = chAutoZvetseniAutotrasy.Checked;
-			MainForm._nabizetVestaveneObjekty = chAutoZvetseniAutotrasy.Checked;
+			MainForm._nabizetVestaveneObjekty = chNabizetVestaveneObjekty.Checked;
 			// Applies the CP mode state to the controls once at load, since the designer does not
 			// raise CheckedChanged.
 			chCPRezim_CheckedChanged(null, null);
