@@ -100,6 +100,32 @@ namespace SOLNOVO
 			NaplnPrikazy(prikaz);
 		}
 
+		/// <summary>
+		/// Prints travel orders (PrintCP): the selected one, the contact's orders of the selected
+		/// one's months (of this month without one) or a blank form.
+		/// </summary>
+		private void menuTiskPrikazu_Click(object sender, System.EventArgs e)
+		{
+			bool prazdny = Polozka(sender, menuTiskPrazdnehoPrikazu);
+			if (!prazdny && (_kontakt == null || (lvPrikazy.SelectedItems.Count == 0 && Polozka(sender, menuTiskPrikazu))))
+			{
+				return;
+			}
+			int prikaz = 0, typ = 1, stav = 1;
+			if (!prazdny && lvPrikazy.SelectedItems.Count > 0)
+			{
+				ListViewItem item = lvPrikazy.SelectedItems[0];
+				prikaz = Convert.ToInt32(item.Text);
+				typ = Convert.ToInt32(item.Tag);
+				stav = item.SubItems[4].Text.Equals("vyúčtován") ? 2 : 1;
+			}
+			SOLNOVO.CP.PrintType druh = prazdny ? SOLNOVO.CP.PrintType.Empty : Polozka(sender, menuTiskPrikazu) ? SOLNOVO.CP.PrintType.Item : SOLNOVO.CP.PrintType.List;
+			using (SOLNOVO.CP.PrintCP tisk = new SOLNOVO.CP.PrintCP(prikaz, typ, stav, typ, druh, _kontakt == null ? 0 : _kontakt.KontaktID))
+			{
+				tisk.ShowDialog(this);
+			}
+		}
+
 		private void menuStravne_Click(object sender, System.EventArgs e)
 		{
 			using (SOLNOVO.CP.Stravne stravne = new SOLNOVO.CP.Stravne(true))

@@ -113,6 +113,9 @@ namespace SOLNOVO
 		private System.Windows.Forms.MenuItem menuNovyZahranicni;
 		private System.Windows.Forms.MenuItem menuOtevritPrikaz;
 		private System.Windows.Forms.MenuItem menuVyuctovatPrikaz;
+		private System.Windows.Forms.MenuItem menuTiskPrikazu;
+		private System.Windows.Forms.MenuItem menuTiskPrikazuPracovnika;
+		private System.Windows.Forms.MenuItem menuTiskPrazdnehoPrikazu;
 		private System.Windows.Forms.MenuItem menuItem4;
 		private System.Windows.Forms.MenuItem menuStravne;
 		private System.Windows.Forms.MenuItem menuZeme;
@@ -206,6 +209,9 @@ namespace SOLNOVO
 			this.menuNovyZahranicni = new System.Windows.Forms.MenuItem();
 			this.menuOtevritPrikaz = new System.Windows.Forms.MenuItem();
 			this.menuVyuctovatPrikaz = new System.Windows.Forms.MenuItem();
+			this.menuTiskPrikazu = new System.Windows.Forms.MenuItem();
+			this.menuTiskPrikazuPracovnika = new System.Windows.Forms.MenuItem();
+			this.menuTiskPrazdnehoPrikazu = new System.Windows.Forms.MenuItem();
 			this.menuItem4 = new System.Windows.Forms.MenuItem();
 			this.menuStravne = new System.Windows.Forms.MenuItem();
 			this.menuZeme = new System.Windows.Forms.MenuItem();
@@ -463,6 +469,9 @@ namespace SOLNOVO
 				this.menuNovyZahranicni,
 				this.menuOtevritPrikaz,
 				this.menuVyuctovatPrikaz,
+				this.menuTiskPrikazu,
+				this.menuTiskPrikazuPracovnika,
+				this.menuTiskPrazdnehoPrikazu,
 				this.menuItem4,
 				this.menuStravne,
 				this.menuZeme});
@@ -503,20 +512,38 @@ namespace SOLNOVO
 			this.menuVyuctovatPrikaz.Text = "&Vyúčtovat příkaz";
 			this.menuVyuctovatPrikaz.Click += new System.EventHandler(this.menuOtevritPrikaz_Click);
 			// 
+			// menuTiskPrikazu
+			// 
+			this.menuTiskPrikazu.Index = 6;
+			this.menuTiskPrikazu.Text = "&Tisk příkazu...";
+			this.menuTiskPrikazu.Click += new System.EventHandler(this.menuTiskPrikazu_Click);
+			// 
+			// menuTiskPrikazuPracovnika
+			// 
+			this.menuTiskPrikazuPracovnika.Index = 7;
+			this.menuTiskPrikazuPracovnika.Text = "Tisk příkazů &pracovníka...";
+			this.menuTiskPrikazuPracovnika.Click += new System.EventHandler(this.menuTiskPrikazu_Click);
+			// 
+			// menuTiskPrazdnehoPrikazu
+			// 
+			this.menuTiskPrazdnehoPrikazu.Index = 8;
+			this.menuTiskPrazdnehoPrikazu.Text = "Tisk prázdného příka&zu...";
+			this.menuTiskPrazdnehoPrikazu.Click += new System.EventHandler(this.menuTiskPrikazu_Click);
+			// 
 			// menuItem4
 			// 
-			this.menuItem4.Index = 6;
+			this.menuItem4.Index = 9;
 			this.menuItem4.Text = "-";
 			// 
 			// menuStravne
 			// 
-			this.menuStravne.Index = 7;
+			this.menuStravne.Index = 10;
 			this.menuStravne.Text = "Sazby &stravného...";
 			this.menuStravne.Click += new System.EventHandler(this.menuStravne_Click);
 			// 
 			// menuZeme
 			// 
-			this.menuZeme.Index = 8;
+			this.menuZeme.Index = 11;
 			this.menuZeme.Text = "Seznam &zemí...";
 			this.menuZeme.Click += new System.EventHandler(this.menuZeme_Click);
 			// 

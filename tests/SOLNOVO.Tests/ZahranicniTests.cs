@@ -28,7 +28,7 @@ namespace SOLNOVO.Tests
 		/// A foreign order by the private car Praha – Vídeň – Praha on 5 and 6 March 2024 (16 hours
 		/// abroad each day); with legs, its course with the times already entered.
 		/// </summary>
-		private static int Objednavka(bool prubeh)
+		internal static int Objednavka(bool prubeh)
 		{
 			Sql("insert into prikazy (kontakt, firma, rok, datum, hodina, pocatek, zemep, jednani, zemej, konec, zemek, datumkonec, prostredek, auto, "
 				+ "sazba5, sazba12, sazba18, kraceni5, kraceni12, kraceni18, kapesne, typ) select k.id, k.firma, 2024, '2024-03-05 00:00:00.000', "
@@ -53,7 +53,7 @@ namespace SOLNOVO.Tests
 		/// Runs the menu's handler given with the contact and year 2024 picked in the contacts panel
 		/// (its item of the Cestovní příkazy menu as the sender), while the dialogs are worked.
 		/// </summary>
-		private static void Nabidka(Dialogs dialogs, string handler, int item)
+		internal static void Nabidka(Dialogs dialogs, string handler, int item)
 		{
 			Ui.Run(() =>
 			{

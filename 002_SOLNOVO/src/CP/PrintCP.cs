@@ -687,7 +687,7 @@ namespace SOLNOVO.CP
 					Slovy3="devětset "+Slovy3;
 				}
 			}
-			if (Jednot==Jednotky.Split(Convert.ToChar(127)))
+			if (Convert.ToInt32(Cislo)==0)
 			{
 				Slovy3="";
 			}
@@ -818,12 +818,12 @@ namespace SOLNOVO.CP
 			// A summary print needs print type 2, more than one ticked order, and a passing
 			// CheckStravne. With print type 2 and exactly one ticked order, that order is printed
 			// singly and replaces _prikaz.
-			if (property.ParamString("typtisk").ToString().Equals("2") && _list.Count > 1) {
+			if (property2.ParamString("typtisk").ToString().Equals("2") && _list.Count > 1) {
 				if (!this.CheckStravne()) return;
 				SouhrnZCP();
 				return;
 			}
-			if (property.ParamString("typtisk").ToString().Equals("2") && _list.Count == 1) 
+			if (property2.ParamString("typtisk").ToString().Equals("2") && _list.Count == 1) 
 				_prikaz = Convert.ToInt32(_list[0]);
 
 			XslTransform myXslt = new XslTransform();
@@ -1069,7 +1069,7 @@ namespace SOLNOVO.CP
 			string tiskCp = property.ParamString("tiskcp").ToString();
 			string tiskVc = property.ParamString("tiskvc").ToString();
 			string tiskUp = property.ParamString("tiskup").ToString();
-			string pageBreak = property.ParamString("tiskcp").ToString();
+			string pageBreak = property.ParamString("tiskcp").ToString().Equals("1")? "always" : "";
 			xsltArgs.AddParam("cp", "", tiskCp);
 			xsltArgs.AddParam("vp", "", tiskVc);
 			xsltArgs.AddParam("upraveno", "", tiskUp);
@@ -1384,7 +1384,7 @@ namespace SOLNOVO.CP
 				SouhrnTCP();
 				return;
 			}
-			if (property.ParamString("typtisk").ToString().Equals("2") && _list.Count == 1) 
+			if (property2.ParamString("typtisk").ToString().Equals("2") && _list.Count == 1) 
 				_prikaz = Convert.ToInt32(_list[0]);
 
 			XslTransform myXslt = new XslTransform();
