@@ -932,6 +932,238 @@ CREATE TABLE [dbo].[import_csv] (
 	[hodnota] nvarchar(255) NULL
 )
 GO
+-- road-tax returns of a company for a year: regular (R), corrective (O) and supplementary (D), in
+-- the order made; the header of the form (section I) and its signatures
+CREATE TABLE [dbo].[priznani] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[firma] int NOT NULL,
+	[rok] int NOT NULL,
+	[typ] nvarchar(1) NOT NULL DEFAULT 'R',
+	[kod] nvarchar(2) NOT NULL DEFAULT 'A',
+	[koddatum] datetime NULL,
+	[fu] nvarchar(100) NULL,
+	[up] nvarchar(100) NULL,
+	[dic] nvarchar(20) NULL,
+	[rc] nvarchar(20) NULL,
+	[prijmeni] nvarchar(50) NULL,
+	[rodne] nvarchar(50) NULL,
+	[titul] nvarchar(20) NULL,
+	[jmeno] nvarchar(50) NULL,
+	[obchodni] nvarchar(100) NULL,
+	[dodatek] nvarchar(50) NULL,
+	[obec] nvarchar(100) NULL,
+	[psc] nvarchar(10) NULL,
+	[ulice] nvarchar(100) NULL,
+	[stat] nvarchar(50) NULL,
+	[telefon] nvarchar(30) NULL,
+	[fax] nvarchar(30) NULL,
+	[ucet] nvarchar(30) NULL,
+	[smerovy] nvarchar(10) NULL,
+	[prilohy] nvarchar(5) NULL,
+	[datum] datetime NULL,
+	[podavatel] nvarchar(100) NULL,
+	[sestavil] nvarchar(100) NULL,
+	[poradce] nvarchar(20) NULL,
+	[datumzjisteni] datetime NULL
+)
+GO
+-- the vehicles of the road tax: a row of a return (priznani) or of the advances of a company's
+-- period (firma, rok, obdobi 1-4); annual rate (rocni) by the months used (m1-m12, counted per
+-- period in num1-num5) or daily rate by the days in num1-num5; the tax computed by dan_vypocet
+CREATE TABLE [dbo].[danradky] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[priznani] int NULL,
+	[firma] int NULL,
+	[rok] int NULL,
+	[obdobi] int NULL,
+	[auto] int NULL,
+	[typ] nvarchar(1) NULL,
+	[spz] nvarchar(20) NULL,
+	[druh] int NOT NULL DEFAULT 1,
+	[objem] int NULL,
+	[napravy] int NULL,
+	[hmotnost] int NULL,
+	[registrace] datetime NULL,
+	[pred1989] bit NOT NULL DEFAULT 0,
+	[armada] bit NOT NULL DEFAULT 0,
+	[limity] int NULL,
+	[rocni] bit NOT NULL DEFAULT 1,
+	[num1] int NOT NULL DEFAULT 0,
+	[num2] int NOT NULL DEFAULT 0,
+	[num3] int NOT NULL DEFAULT 0,
+	[num4] int NOT NULL DEFAULT 0,
+	[num5] int NOT NULL DEFAULT 0,
+	[m1] bit NOT NULL DEFAULT 0,
+	[m2] bit NOT NULL DEFAULT 0,
+	[m3] bit NOT NULL DEFAULT 0,
+	[m4] bit NOT NULL DEFAULT 0,
+	[m5] bit NOT NULL DEFAULT 0,
+	[m6] bit NOT NULL DEFAULT 0,
+	[m7] bit NOT NULL DEFAULT 0,
+	[m8] bit NOT NULL DEFAULT 0,
+	[m9] bit NOT NULL DEFAULT 0,
+	[m10] bit NOT NULL DEFAULT 0,
+	[m11] bit NOT NULL DEFAULT 0,
+	[m12] bit NOT NULL DEFAULT 0,
+	[d270] nvarchar(5) NULL,
+	[snizeni6] nvarchar(10) NULL,
+	[sleva] nvarchar(5) NULL,
+	[osvobozeni] nvarchar(1) NULL,
+	[osvobozenipocet] nvarchar(5) NULL,
+	[prominuti] nvarchar(20) NULL,
+	[sazba] money NULL,
+	[snizeni] int NULL,
+	[sazbasniz] money NULL,
+	[dan] money NULL,
+	[osvobozeno] money NULL,
+	[slevakc] money NULL,
+	[dancelkem] money NULL
+)
+GO
+-- the company's cars offered for a new return or for the advances (DanAuta), ticked or not
+CREATE TABLE [dbo].[danauta] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[firma] int NOT NULL,
+	[rok] int NOT NULL,
+	[auto] int NOT NULL,
+	[vybrano] bit NOT NULL DEFAULT 1
+)
+GO
+-- the advances of road tax paid by a company in a year (DanZalohy)
+CREATE TABLE [dbo].[danzalohy] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[firma] int NOT NULL,
+	[rok] int NOT NULL,
+	[datum] datetime NULL,
+	[castka] money NULL
+)
+GO
+-- the annual rates of road tax (zákon č. 16/1993 Sb., § 6) in the years rokod to rokdo: a car
+-- (druh 1) by its engine volume in cm3, other vehicles by their axles and their weight in kg
+-- (above od, up to do)
+CREATE TABLE [dbo].[dan_sazby] (
+	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[rokod] int NOT NULL,
+	[rokdo] int NOT NULL,
+	[druh] int NULL,
+	[napravy] int NULL,
+	[od] int NOT NULL,
+	[do] int NOT NULL,
+	[sazba] money NOT NULL
+)
+GO
+INSERT INTO [dbo].[dan_sazby] ([rokod], [rokdo], [druh], [napravy], [od], [do], [sazba]) VALUES (2008, 2021, 1, NULL, 0, 800, 1200)
+INSERT INTO [dbo].[dan_sazby] ([rokod], [rokdo], [druh], [napravy], [od], [do], [sazba]) VALUES (2008, 2021, 1, NULL, 800, 1250, 1800)
+INSERT INTO [dbo].[dan_sazby] ([rokod], [rokdo], [druh], [napravy], [od], [do], [sazba]) VALUES (2008, 2021, 1, NULL, 1250, 1500, 2400)
+INSERT INTO [dbo].[dan_sazby] ([rokod], [rokdo], [druh], [napravy], [od], [do], [sazba]) VALUES (2008, 2021, 1, NULL, 1500, 2000, 3000)
+INSERT INTO [dbo].[dan_sazby] ([rokod], [rokdo], [druh], [napravy], [od], [do], [sazba]) VALUES (2008, 2021, 1, NULL, 2000, 3000, 3600)
+INSERT INTO [dbo].[dan_sazby] ([rokod], [rokdo], [druh], [napravy], [od], [do], [sazba]) VALUES (2008, 2021, 1, NULL, 3000, 1000000, 4200)
+INSERT INTO [dbo].[dan_sazby] ([rokod], [rokdo], [druh], [napravy], [od], [do], [sazba]) VALUES (2008, 2021, NULL, 2, 0, 1000, 1800)
+INSERT INTO [dbo].[dan_sazby] ([rokod], [rokdo], [druh], [napravy], [od], [do], [sazba]) VALUES (2008, 2021, NULL, 2, 1000, 2000, 2700)
+INSERT INTO [dbo].[dan_sazby] ([rokod], [rokdo], [druh], [napravy], [od], [do], [sazba]) VALUES (2008, 2021, NULL, 2, 2000, 3500, 3900)
+INSERT INTO [dbo].[dan_sazby] ([rokod], [rokdo], [druh], [napravy], [od], [do], [sazba]) VALUES (2008, 2021, NULL, 2, 3500, 5000, 5400)
+INSERT INTO [dbo].[dan_sazby] ([rokod], [rokdo], [druh], [napravy], [od], [do], [sazba]) VALUES (2008, 2021, NULL, 2, 5000, 6500, 7200)
+INSERT INTO [dbo].[dan_sazby] ([rokod], [rokdo], [druh], [napravy], [od], [do], [sazba]) VALUES (2008, 2021, NULL, 2, 6500, 8000, 9000)
+GO
+-- the road tax of a vehicle row: the annual rate of its kind (dan_sazby), from 2008 reduced by 48, 40
+-- or 25 % in the first, second and third 36 months from the month of its first registration; for
+-- each month used (annual rate: from 2008 the months ticked, counted per period into num1-num5;
+-- before, the months given per period) or for the days used (daily rate: 1/365 of the annual one
+-- a day); less the exemption for its months or days and the discount in %
+CREATE PROCEDURE [dbo].[dan_vypocet] @id int
+AS
+declare @rok int, @druh int, @objem int, @napravy int, @hmotnost int, @reg datetime, @rocni int, @sazba money,
+  @m int, @dan float, @red float, @prvni float, @pouzito int, @osvob float, @sleva float, @leden datetime, @dni int
+select @rok = rok, @druh = druh, @objem = objem, @napravy = napravy, @hmotnost = hmotnost, @reg = registrace, @rocni = cast(rocni as int)
+from danradky where id = @id
+if @rocni = 1 and @rok >= 2008
+  update danradky set num1 = cast(m1 as int) + cast(m2 as int) + cast(m3 as int), num2 = cast(m4 as int) + cast(m5 as int) + cast(m6 as int),
+    num3 = cast(m7 as int) + cast(m8 as int) + cast(m9 as int), num4 = cast(m10 as int) + cast(m11 as int), num5 = cast(m12 as int)
+  where id = @id
+select @sazba = isnull((select top 1 s.sazba from dan_sazby s where @rok between s.rokod and s.rokdo
+  and ((@druh = 1 and s.druh = 1 and @objem > s.od and @objem <= s.do)
+    or (@druh <> 1 and s.druh is null and s.napravy = @napravy and @hmotnost > s.od and @hmotnost <= s.do))), 0)
+set @leden = convert(datetime, cast(@rok * 10000 + 101 as nvarchar(8)))
+set @dan = 0
+set @prvni = null
+set @m = 1
+while @m <= 13
+begin
+  -- month 13 stands for the whole year of a daily rate, with the reduction of January
+  set @red = case when @rok < 2008 or @reg is null then 0
+    when datediff(month, @reg, dateadd(month, case when @m = 13 then 0 else @m - 1 end, @leden)) < 36 then 0.48
+    when datediff(month, @reg, dateadd(month, case when @m = 13 then 0 else @m - 1 end, @leden)) < 72 then 0.40
+    when datediff(month, @reg, dateadd(month, case when @m = 13 then 0 else @m - 1 end, @leden)) < 108 then 0.25 else 0 end
+  select @pouzito = case when @m = 13 then 1 - @rocni when @rocni = 0 then 0 when @rok >= 2008 then case @m
+    when 1 then cast(m1 as int)
+    when 2 then cast(m2 as int)
+    when 3 then cast(m3 as int)
+    when 4 then cast(m4 as int)
+    when 5 then cast(m5 as int)
+    when 6 then cast(m6 as int)
+    when 7 then cast(m7 as int)
+    when 8 then cast(m8 as int)
+    when 9 then cast(m9 as int)
+    when 10 then cast(m10 as int)
+    when 11 then cast(m11 as int)
+    when 12 then cast(m12 as int) end
+    else case when @m <= 3 then case when num1 >= @m then 1 else 0 end when @m <= 6 then case when num2 >= @m - 3 then 1 else 0 end
+      when @m <= 9 then case when num3 >= @m - 6 then 1 else 0 end when @m <= 11 then case when num4 >= @m - 9 then 1 else 0 end
+      else case when num5 >= 1 then 1 else 0 end end end,
+    @dni = num1 + num2 + num3 + num4 + num5
+  from danradky where id = @id
+  if @pouzito = 1
+  begin
+    set @dan = @dan + @sazba * (1 - @red) * case when @m = 13 then @dni / 365.0 else 1 / 12.0 end
+    if @prvni is null set @prvni = @red
+  end
+  set @m = @m + 1
+end
+set @prvni = isnull(@prvni, 0)
+select @osvob = case when osvobozeni is null or osvobozeni = '' then 0
+    else @sazba * (1 - @prvni) * cast(isnull(nullif(osvobozenipocet, ''), '0') as int) / case when @rocni = 1 then 12.0 else 365.0 end end,
+  @sleva = cast(isnull(nullif(sleva, ''), '0') as float)
+from danradky where id = @id
+if @osvob > @dan set @osvob = @dan
+set @sleva = round((round(@dan, 2) - round(@osvob, 2)) * @sleva / 100, 2)
+update danradky set sazba = @sazba, snizeni = round(@prvni * 100, 0), sazbasniz = round(@sazba * (1 - @prvni), 2), dan = round(@dan, 2),
+  osvobozeno = round(@osvob, 2), slevakc = @sleva, dancelkem = round(@dan, 2) - round(@osvob, 2) - @sleva
+where id = @id
+GO
+-- the rows of the cars ticked in danauta for a return, or for an advance period (only its months),
+-- each with its months in service in the year, computed
+CREATE PROCEDURE [dbo].[dan_autaradky] @priznani int, @firma int, @rok int, @obdobi int
+AS
+declare @id int, @prvni datetime
+set @id = isnull((select max(id) from danradky), 0)
+insert into danradky (priznani, firma, rok, obdobi, auto, spz, druh, objem, napravy, hmotnost, registrace, pred1989, limity,
+  m1, m2, m3, m4, m5, m6, m7, m8, m9, m10, m11, m12)
+select @priznani, @firma, @rok, @obdobi, a.id, a.spz, isnull(a.druh, 1), a.objem, a.napravy, a.hmotnost, a.registrace, a.pred1989, a.limity,
+  case when isnull(@obdobi, 1) = 1 then 1 else 0 end, case when isnull(@obdobi, 1) = 1 then 1 else 0 end, case when isnull(@obdobi, 1) = 1 then 1 else 0 end,
+  case when isnull(@obdobi, 2) = 2 then 1 else 0 end, case when isnull(@obdobi, 2) = 2 then 1 else 0 end, case when isnull(@obdobi, 2) = 2 then 1 else 0 end,
+  case when isnull(@obdobi, 3) = 3 then 1 else 0 end, case when isnull(@obdobi, 3) = 3 then 1 else 0 end, case when isnull(@obdobi, 3) = 3 then 1 else 0 end,
+  case when isnull(@obdobi, 4) = 4 then 1 else 0 end, case when isnull(@obdobi, 4) = 4 then 1 else 0 end, case when isnull(@obdobi, 5) = 5 then 1 else 0 end
+from danauta d join auta a on a.id = d.auto where d.firma = @firma and d.rok = @rok and d.vybrano = 1 order by a.spz, a.id
+set @prvni = convert(datetime, cast(@rok * 10000 + 101 as nvarchar(8)))
+update danradky set m1 = 0 where id > @id and exists (select * from auta a where a.id = danradky.auto and (a.datumod >= dateadd(month, 1, @prvni) or a.datumdo < dateadd(month, 0, @prvni)))
+update danradky set m2 = 0 where id > @id and exists (select * from auta a where a.id = danradky.auto and (a.datumod >= dateadd(month, 2, @prvni) or a.datumdo < dateadd(month, 1, @prvni)))
+update danradky set m3 = 0 where id > @id and exists (select * from auta a where a.id = danradky.auto and (a.datumod >= dateadd(month, 3, @prvni) or a.datumdo < dateadd(month, 2, @prvni)))
+update danradky set m4 = 0 where id > @id and exists (select * from auta a where a.id = danradky.auto and (a.datumod >= dateadd(month, 4, @prvni) or a.datumdo < dateadd(month, 3, @prvni)))
+update danradky set m5 = 0 where id > @id and exists (select * from auta a where a.id = danradky.auto and (a.datumod >= dateadd(month, 5, @prvni) or a.datumdo < dateadd(month, 4, @prvni)))
+update danradky set m6 = 0 where id > @id and exists (select * from auta a where a.id = danradky.auto and (a.datumod >= dateadd(month, 6, @prvni) or a.datumdo < dateadd(month, 5, @prvni)))
+update danradky set m7 = 0 where id > @id and exists (select * from auta a where a.id = danradky.auto and (a.datumod >= dateadd(month, 7, @prvni) or a.datumdo < dateadd(month, 6, @prvni)))
+update danradky set m8 = 0 where id > @id and exists (select * from auta a where a.id = danradky.auto and (a.datumod >= dateadd(month, 8, @prvni) or a.datumdo < dateadd(month, 7, @prvni)))
+update danradky set m9 = 0 where id > @id and exists (select * from auta a where a.id = danradky.auto and (a.datumod >= dateadd(month, 9, @prvni) or a.datumdo < dateadd(month, 8, @prvni)))
+update danradky set m10 = 0 where id > @id and exists (select * from auta a where a.id = danradky.auto and (a.datumod >= dateadd(month, 10, @prvni) or a.datumdo < dateadd(month, 9, @prvni)))
+update danradky set m11 = 0 where id > @id and exists (select * from auta a where a.id = danradky.auto and (a.datumod >= dateadd(month, 11, @prvni) or a.datumdo < dateadd(month, 10, @prvni)))
+update danradky set m12 = 0 where id > @id and exists (select * from auta a where a.id = danradky.auto and (a.datumod >= dateadd(month, 12, @prvni) or a.datumdo < dateadd(month, 11, @prvni)))
+while 1 = 1
+begin
+  set @id = (select min(id) from danradky where id > @id)
+  if @id is null break
+  exec dan_vypocet @id = @id
+end
+GO
 CREATE TABLE [dbo].[settings] (
 	[id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[sql_build] int NOT NULL

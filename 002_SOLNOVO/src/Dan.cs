@@ -1746,6 +1746,8 @@ namespace SOLNOVO {
             // fills the grid and passes _rok.
             _filler.Control("wrapper", wrapper);
             _filler.Param("rok", _rok);
+            if (_firma > 0)
+                _filler.Param("seznamFirem", _firma);
             _filler.Select();
             Check();
         }

@@ -246,6 +246,20 @@ namespace SOLNOVO
 		}
 
 		/// <summary>
+		/// The road-tax returns (Dan) of the company and year of the open log book's panel (else of
+		/// last year, whose return is due), or the sample pages of the return (frmSilnicniDan).
+		/// </summary>
+		private void menuSilnicniDan_Click(object sender, System.EventArgs e)
+		{
+			using (Form dan = Polozka(sender, menuVzorDane) ? (Form)new Tisk.frmSilnicniDan()
+				: new Dan(_jizdy == null || cmbFirma.SelectedItem == null ? 0 : Convert.ToInt32(((ListItem)cmbFirma.SelectedItem).Value),
+					_jizdy == null ? DateTime.Now.Year - 1 : cymeTix.VybranyRok))
+			{
+				dan.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
 		/// The report wizard: ReportMain picks the report, ReportSet its settings and shows it, each
 		/// by the step the other leaves; a window closed without its buttons ends the wizard. Going
 		/// on with no report picked leaves no report (Detail refuses the index) and goes back.

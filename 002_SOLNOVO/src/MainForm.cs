@@ -93,6 +93,9 @@ namespace SOLNOVO
 		private System.Windows.Forms.MenuItem menuNahledCCS;
 		private System.Windows.Forms.MenuItem menuImportCCS;
 		private System.Windows.Forms.MenuItem menuImportGPS;
+		private System.Windows.Forms.MenuItem menuItem7;
+		private System.Windows.Forms.MenuItem menuSilnicniDan;
+		private System.Windows.Forms.MenuItem menuVzorDane;
 		private System.Windows.Forms.MenuItem menuImportFleetware;
 		private System.Windows.Forms.MenuItem menuImportJineGPS;
 		private System.Windows.Forms.StatusBarPanel statusUpozorneni;
@@ -189,6 +192,9 @@ namespace SOLNOVO
 			this.menuNahledCCS = new System.Windows.Forms.MenuItem();
 			this.menuImportCCS = new System.Windows.Forms.MenuItem();
 			this.menuImportGPS = new System.Windows.Forms.MenuItem();
+			this.menuItem7 = new System.Windows.Forms.MenuItem();
+			this.menuSilnicniDan = new System.Windows.Forms.MenuItem();
+			this.menuVzorDane = new System.Windows.Forms.MenuItem();
 			this.menuImportFleetware = new System.Windows.Forms.MenuItem();
 			this.menuImportJineGPS = new System.Windows.Forms.MenuItem();
 			this.statusUpozorneni = new System.Windows.Forms.StatusBarPanel();
@@ -318,7 +324,10 @@ namespace SOLNOVO
 				this.menuItem6,
 				this.menuNahledCCS,
 				this.menuImportCCS,
-				this.menuImportGPS});
+				this.menuImportGPS,
+				this.menuItem7,
+				this.menuSilnicniDan,
+				this.menuVzorDane});
 			this.menuKnihaJizd.Text = "&Kniha jízd";
 			// 
 			// menuZobrazitKJ
@@ -445,6 +454,23 @@ namespace SOLNOVO
 				this.menuImportFleetware,
 				this.menuImportJineGPS});
 			this.menuImportGPS.Text = "Import &GPS dat";
+			// 
+			// menuItem7
+			// 
+			this.menuItem7.Index = 20;
+			this.menuItem7.Text = "-";
+			// 
+			// menuSilnicniDan
+			// 
+			this.menuSilnicniDan.Index = 21;
+			this.menuSilnicniDan.Text = "Silniční &daň...";
+			this.menuSilnicniDan.Click += new System.EventHandler(this.menuSilnicniDan_Click);
+			// 
+			// menuVzorDane
+			// 
+			this.menuVzorDane.Index = 22;
+			this.menuVzorDane.Text = "&Vzor přiznání k silniční dani...";
+			this.menuVzorDane.Click += new System.EventHandler(this.menuSilnicniDan_Click);
 			// 
 			// menuImportFleetware
 			// 

@@ -160,7 +160,7 @@ namespace daReport
 
 		private void Text(Graphics g, XmlElement prvek, float x, float y, ArrayList texty)
 		{
-			string text = Regex.Replace(prvek.InnerText, @"\{(\w+)\}", delegate(Match m) { return Convert.ToString(_parametry[m.Groups[1].Value]); });
+			string text = Regex.Replace(prvek.InnerText, @"\{([\w-]+)\}", delegate(Match m) { return Convert.ToString(_parametry[m.Groups[1].Value]); });
 			RectangleF misto = new RectangleF(x + Cislo(prvek, "x", 0), y + Cislo(prvek, "y", 0), Cislo(prvek, "w", 1000), Vyska(prvek));
 			using (Font font = new Font("Arial", Cislo(prvek, "size", 9), prvek.GetAttribute("bold") == "1" ? FontStyle.Bold : FontStyle.Regular))
 			{

@@ -65,7 +65,7 @@ namespace SOLNOVO.Tests
 		}
 
 		/// <summary>The pages of a print preview's document, each the texts drawn on it joined by |; the preview is closed.</summary>
-		private static List<string> Stranky(Form nahled)
+		internal static List<string> Stranky(Form nahled)
 		{
 			PrintDocument dokument = ((PrintPreviewDialog)nahled).Document;
 			dokument.PrintController = new PreviewPrintController();
