@@ -568,8 +568,8 @@ namespace SOLNOVO.CP
 				Jednot=Jednotky.Split(Convert.ToChar(127));
 				Slovy3=Jednot[Convert.ToInt32(Cislo.Substring(Cislo.Length-1,1))];
 			}
-			// This tests the numeric value, not the length, so "009" skips the tens step and "000"
-			// yields only the index 0 word.
+			// This tests the numeric value, not the length, so "009" skips the tens step; a group
+			// "000" is left empty at the end.
 			if (Convert.ToInt32(Cislo)>9)
 			{
 				if (Convert.ToInt32(Cislo.Substring(Cislo.Length-2,1))==1)
