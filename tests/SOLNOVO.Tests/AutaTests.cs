@@ -55,8 +55,11 @@ namespace SOLNOVO.Tests
 				Assert.False(Find<TextBox>(auta, "ftxtObjemMotoru").Visible);
 				Find<TextBox>(auta, "pocetNaprav").Text = "2";
 				Find<TextBox>(auta, "hmotnost").Text = "3500";
-				Find<TextBox>(auta, "ftxtSpotreba1").Text = "6,5";
-				Find<TextBox>(auta, "ftxtSpotrebaTotal").Text = "7,25";
+				// the norms of the technical papers; saving gives the greyed average
+				Tab(auta, 1);
+				Find<TextBox>(auta, "ftxtSpotreba1").Text = "7,5";
+				Find<TextBox>(auta, "ftxtSpotreba2").Text = "5,2";
+				Find<TextBox>(auta, "ftxtSpotreba3").Text = "6,1";
 
 				// diesel takes LPG away, petrol gives it back
 				Tab(auta, 2);
@@ -79,7 +82,8 @@ namespace SOLNOVO.Tests
 				Assert.Equal("Servis", Find<ComboBox>(auta, "fcmdAutoZarazenoDo").Text);
 				Assert.Equal("Novák Jan", Find<ComboBox>(auta, "fcmdUrcenyRidic").Text);
 				Assert.Equal("Nákladní automobil", Find<ComboBox>(auta, "fcmbDruh").Text);
-				Assert.Equal("6,5", Find<TextBox>(auta, "ftxtSpotreba1").Text);
+				Assert.Equal("7,5", Find<TextBox>(auta, "ftxtSpotreba1").Text);
+				Assert.Equal("6,27", Find<TextBox>(auta, "ftxtSpotrebaTotal").Text);
 				Assert.True(Find<RadioButton>(auta, "fradioPalivo4").Checked);
 				Tab(auta, 2);
 				Assert.True(Find<GroupBox>(auta, "groupLPG").Visible);
@@ -98,7 +102,7 @@ namespace SOLNOVO.Tests
 			});
 
 			Assert.Equal(new[] { Demo, "Došlo ke změnám. Mají se tyto změny uložit ?" }, dialogs.Messages.ToArray());
-			Assert.Equal("Fabia||1|Autodíly a.s.|1|||||3|0|1|;Octavia|1AB 2345|3|Doprava s.r.o.|2|2|3500|6.5|7.25|4|1|1|12",
+			Assert.Equal("Fabia||1|Autodíly a.s.|1|||||3|0|1|;Octavia|1AB 2345|3|Doprava s.r.o.|2|2|3500|7.5|6.27|4|1|1|12",
 				Rows("select znacka, spz, typ, f.nazev, druh, napravy, hmotnost, spotreba1, spotreba, palivo, lpg, lpgjizda, lpgkm from auta a join firmy f on f.id = a.firma order by znacka"));
 		}
 
@@ -241,6 +245,21 @@ namespace SOLNOVO.Tests
 			Assert.Equal(expected, Rows("select " + columns + " from " + table));
 			GridTests.Click(grid, 1, grid.ColumnsCount - 1);
 			Assert.Equal("0", Rows("select count(*) from " + table));
+		}
+
+		/// <summary>
+		/// Soubor → Seznam aut as a user gives the car shown its consumption: the norms of its
+		/// technical papers on the Spotřeba tab, then OK.
+		/// </summary>
+		internal static void Normy(params string[] normy)
+		{
+			Nabidka(0, 2, new Dialogs(typeof(SeznamAuta), auta =>
+			{
+				Tab(auta, 1);
+				for (int i = 0; i < normy.Length; i++)
+					Find<TextBox>(auta, "ftxtSpotreba" + (i + 1)).Text = normy[i];
+				Click(auta, "fcmdOK");
+			}), new DialogResult[0]);
 		}
 
 		private static void Tab(Form auta, int index)

@@ -23,7 +23,8 @@ namespace SOLNOVO.Tests
 			Sql("delete from jizdy delete from auta delete from auta_firmy delete from auta_tacho delete from karty delete from kontakty delete from firmy "
 				+ "delete from importy delete from import_ccs delete from import_csv");
 			Sql("insert into firmy (nazev) values (N'Alfa s.r.o.') "
-				+ "insert into auta (firma, znacka, spz, typ, spotreba, palivo) select id, N'Octavia', N'1A2 3456', 3, 6.5, 6 from firmy");
+				+ "insert into auta (firma, znacka, spz, typ, palivo) select id, N'Octavia', N'1A2 3456', 3, 6 from firmy");
+			AutaTests.Normy("6,5");
 			Directory.CreateDirectory(Slozka);
 		}
 

@@ -30,10 +30,11 @@ namespace SOLNOVO.Tests
 		/// <summary>A company car: 6.5 l/100 km, leaving at 7:30 with 30 minutes' breaks.</summary>
 		private static void FiremniAuto()
 		{
-			Sql("insert into auta (firma, znacka, spz, typ, spotreba, palivo, sledovani, casvyjezdu, casprestavky) "
-				+ "select id, N'Octavia', N'1A2 3456', 3, 6.5, 6, 2, '2024-01-01 07:30:00.000', '2024-01-01 00:30:00.000' from firmy "
+			Sql("insert into auta (firma, znacka, spz, typ, palivo, sledovani, casvyjezdu, casprestavky) "
+				+ "select id, N'Octavia', N'1A2 3456', 3, 6, 2, '2024-01-01 07:30:00.000', '2024-01-01 00:30:00.000' from firmy "
 				+ "insert into auta_tacho (auto, datum, stav) select id, '2024-03-01 00:00:00.000', 10000 from auta "
 				+ "insert into auta_nadrz (auto, datum, stav) select id, '2024-03-01 00:00:00.000', 40 from auta");
+			AutaTests.Normy("6,5");
 		}
 
 		/// <summary>A stored trip of the car on a day of March 2024, departing at the hour given.</summary>
@@ -118,7 +119,8 @@ namespace SOLNOVO.Tests
 		[Fact]
 		public void APrivateCarsTripIsReimbursedWithTheTrailerIncreaseAndAPrivateTripIsNot()
 		{
-			Sql("insert into auta (firma, znacka, spz, typ, spotreba, palivo, privesne) select id, N'Focus', N'2B3 4567', 1, 6, 3, 1 from firmy");
+			Sql("insert into auta (firma, znacka, spz, typ, palivo, privesne) select id, N'Focus', N'2B3 4567', 1, 3, 1 from firmy");
+			AutaTests.Normy("6");
 			KnihaJizd((main, jizdy, grid) =>
 			{
 				// columns: 6 reimbursement and the fuel price, 8 driver, 9 trailer

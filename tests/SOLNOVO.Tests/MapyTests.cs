@@ -55,7 +55,8 @@ namespace SOLNOVO.Tests
 		{
 			Sql("delete from jizdy delete from auta delete from kontakty delete from firmy");
 			Sql("insert into firmy (nazev) values (N'Alfa s.r.o.') "
-				+ "insert into auta (firma, znacka, spz, typ, spotreba, palivo) select id, N'Octavia', N'1A2 3456', 3, 6.5, 6 from firmy");
+				+ "insert into auta (firma, znacka, spz, typ, palivo) select id, N'Octavia', N'1A2 3456', 3, 6 from firmy");
+			AutaTests.Normy("6,5");
 			KnihaJizd((main, jizdy, grid) =>
 			{
 				MapyNav navigace = Navigace(main);

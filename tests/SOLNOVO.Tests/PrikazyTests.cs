@@ -57,7 +57,8 @@ namespace SOLNOVO.Tests
 		[Fact]
 		public void ADomesticOrderIsCreatedFilledRefusedWithoutAPlaceOrACarAndSaved()
 		{
-			Sql("insert into auta (firma, znacka, spz, typ, spotreba, palivo) select id, N'Octavia', N'1A2 3456', 3, 6.5, 6 from firmy");
+			Sql("insert into auta (firma, znacka, spz, typ, palivo) select id, N'Octavia', N'1A2 3456', 3, 6 from firmy");
+			AutaTests.Normy("6,5");
 			Dialogs dialogs = new Dialogs(typeof(Form), form =>
 			{
 				if (!(form is SOLNOVO.CP.Prikaz)) return;
@@ -159,8 +160,9 @@ namespace SOLNOVO.Tests
 		/// </summary>
 		private static void Objednavka(string odjezd, string prijezd)
 		{
-			Sql("insert into auta (firma, znacka, spz, typ, spotreba, palivo) select id, N'Focus', N'2B3 4567', 1, 6, 3 from firmy "
-				+ "insert into prikazy (kontakt, firma, rok, datum, hodina, pocatek, jednani, konec, datumkonec, prostredek, auto, "
+			Sql("insert into auta (firma, znacka, spz, typ, palivo) select id, N'Focus', N'2B3 4567', 1, 3 from firmy");
+			AutaTests.Normy("6");
+			Sql("insert into prikazy (kontakt, firma, rok, datum, hodina, pocatek, jednani, konec, datumkonec, prostredek, auto, "
 				+ "sazba5, sazba12, sazba18, kraceni5, kraceni12, kraceni18, jidlo) select k.id, k.firma, 2024, '2024-03-05 00:00:00.000', "
 				+ "'" + odjezd + "', N'Praha', N'Brno', N'Praha', '" + prijezd.Substring(0, 10) + " 00:00:00.000', 6, a.id, 140, 212, 333, 70, 35, 25, 1 "
 				+ "from kontakty k, auta a where k.prijmeni = N'Novák' "

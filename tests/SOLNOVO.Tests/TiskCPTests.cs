@@ -24,7 +24,8 @@ namespace SOLNOVO.Tests
 				+ "delete from prikazy_meny delete from prikazy_smeny delete from prikazy_tranzit delete from prikazy_spolu delete from auta delete from kontakty delete from firmy");
 			Sql("insert into firmy (nazev, adresa1, adresa2, adresa3) values (N'Alfa s.r.o.', N'Dlouhá 5', N'Praha 1', N'110 00') "
 				+ "insert into kontakty (firma, jmeno, prijmeni, cislo) select id, N'Jan', N'Novák', N'17' from firmy "
-				+ "insert into auta (firma, znacka, spz, typ, spotreba, palivo) select id, N'Focus', N'2B3 4567', 1, 6.5, 6 from firmy");
+				+ "insert into auta (firma, znacka, spz, typ, palivo) select id, N'Focus', N'2B3 4567', 1, 6 from firmy");
+			AutaTests.Normy("6,5");
 			File.Delete(Html);
 		}
 

@@ -30,8 +30,9 @@ namespace SOLNOVO.Tests
 		/// <summary>The car of the kind given (3 a company car), 6.5 l/100 km of diesel, with 10000 km on 1 January 2024.</summary>
 		private static void Auto(int typ, int prives)
 		{
-			Sql("insert into auta (firma, znacka, spz, typ, spotreba, palivo, privesne) select id, N'Octavia', N'1A2 3456', " + typ + ", 6.5, 6, " + prives + " from firmy "
+			Sql("insert into auta (firma, znacka, spz, typ, palivo, privesne) select id, N'Octavia', N'1A2 3456', " + typ + ", 6, " + prives + " from firmy "
 				+ "insert into auta_tacho (auto, datum, stav) select id, '2024-01-01 00:00:00.000', 10000 from auta");
+			AutaTests.Normy("6,5");
 		}
 
 		/// <summary>A trip of the car by Jan Novák from 8 to 10 o'clock; nakup is the litres and price bought.</summary>

@@ -21,7 +21,8 @@ namespace SOLNOVO.Tests
 				+ "delete from prikazy_meny delete from prikazy_smeny delete from prikazy_tranzit delete from auta delete from kontakty delete from firmy");
 			Sql("insert into firmy (nazev) values (N'Alfa s.r.o.') "
 				+ "insert into kontakty (firma, jmeno, prijmeni) select id, N'Jan', N'Novák' from firmy "
-				+ "insert into auta (firma, znacka, spz, typ, spotreba, palivo) select id, N'Focus', N'2B3 4567', 1, 6.5, 6 from firmy");
+				+ "insert into auta (firma, znacka, spz, typ, palivo) select id, N'Focus', N'2B3 4567', 1, 6 from firmy");
+			AutaTests.Normy("6,5");
 		}
 
 		/// <summary>
