@@ -395,6 +395,21 @@ select @zakaz = case when exists (select * from auta_zakazy where auto = @auto a
     or (@dt = 5 and a.pa = 1) or (@dt = 6 and a.so = 1) or (@dt = 7 and a.ne = 1)))
   then 1 else 0 end
 GO
+-- a car's odometer at the start of the day @od: the last state entered on or before that day and
+-- the trips since, else back from its first state after it less the trips before that state
+CREATE PROCEDURE [dbo].[auto_tacho] @auto int, @od datetime, @tacho float = NULL OUTPUT
+AS
+declare @a datetime, @e datetime
+select top 1 @a = datum, @tacho = stav from auta_tacho where auto = @auto and datediff(day, datum, @od) >= 0 order by datum desc
+if @a is null
+  select top 1 @e = datum, @tacho = stav from auta_tacho where auto = @auto order by datum
+if @e is null
+  select @tacho = isnull(@tacho, 0) + isnull(sum(isnull(delka, 0) + isnull(delka2, 0)), 0) from jizdy
+  where auto = @auto and datediff(day, @od, datum) < 0 and (@a is null or zacatek >= @a)
+else
+  select @tacho = @tacho - isnull(sum(isnull(delka, 0) + isnull(delka2, 0)), 0) from jizdy
+  where auto = @auto and datediff(day, @od, datum) >= 0 and zacatek < @e
+GO
 -- travel orders of the contacts: stav 1 before the trip, 2 settled; typ 1 domestic, 0 foreign; abroad
 -- the meal allowance is reduced for each free meal by 70, 35 or 25 % (kracenizp1, 6, 12) as the
 -- Labour Code says

@@ -289,10 +289,13 @@ namespace SOLNOVO
 			}
 		}
 
-		/// <summary>The km driven by each car in the months of a year (Reporty).</summary>
+		/// <summary>
+		/// The km driven by each car in the months of the year of the open log book's panel, else
+		/// of this year (Reporty).
+		/// </summary>
 		private void menuReporty_Click(object sender, System.EventArgs e)
 		{
-			Reporty reporty = new Reporty();
+			Reporty reporty = new Reporty(_jizdy == null ? DateTime.Now.Year : cymeTix.VybranyRok);
 			reporty.MdiParent = this;
 			reporty.Show();
 		}

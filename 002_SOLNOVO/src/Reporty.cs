@@ -17,9 +17,11 @@ namespace SOLNOVO
 		private ReportGrid report;
 		private Label label1;
 		private System.ComponentModel.Container components = null;
+		private int _rok;
 
-		public Reporty()
+		public Reporty(int rok)
 		{
+			_rok = rok;
 			InitializeComponent();
 		}
 
@@ -105,8 +107,8 @@ namespace SOLNOVO
 			// The ReportGrid is created on Load rather than in the constructor, so grid1 exists
 			// when it is bound.
 			this.report = new ReportGrid(this.grid1, "report.jizdycelkem.xml", "rp_sumkmrok");
-			// Always loads year 2005.
-			this.report.Select((int)2005);
+			this.report.Select(_rok);
+			label1.Text = "Přehled ujetých km za rok " + _rok;
         }
 	}
 }

@@ -162,6 +162,7 @@ namespace SOLNOVO.Tests
 			File.WriteAllLines(gps, new[] { "05.03.2024;08:00;09:30;Praha - Kladno;35", "06.03.2024;07:00;08:00;Praha - Beroun;30",
 				"06.03.2024;15:00;16:00;Beroun - Praha;30", "07.03.2024;10:00;12:00;Praha - Mladá Boleslav;60" });
 			string[] soubory = { gps, Path.Combine(Slozka, "neni.csv") };
+			Sql("insert into kontakty (firma, jmeno, prijmeni) select id, N'Jan', N'Novák' from firmy update auta set ridic = (select max(id) from kontakty)");
 			int n = 0;
 			string jizdy = null;
 			Dialogs dialogs = KnihaJizd((main, kniha, grid) =>
@@ -204,7 +205,8 @@ namespace SOLNOVO.Tests
 				}
 			});
 			Assert.Equal("4|Praha - Kladno|Octavia 1A2 3456", jizdy);
-			Assert.Equal(4, Convert.ToInt32(Rows("select count(*) from jizdy")));
+			// the car's driver, as by hand
+			Assert.Equal("4|4", Rows("select count(*), count(k.id) from jizdy j left join kontakty k on k.id = j.ridic"));
 			Assert.Equal("0", Rows("select count(*) from import_csv"));
 			Assert.StartsWith("\"" + soubory[1] + "\" does not exist.", Assert.Single(dialogs.Messages));
 		}

@@ -302,7 +302,9 @@ namespace SOLNOVO.Tests
 					Click(form, "fcmdOK");
 					return;
 				}
-				// the trip of the 4th, 8:00 to 9:00, on the 5th and the banned 8th, then on the 6th deleting the trip in the way
+				// the trip of the 4th, 8:00 to 9:00, with its purpose and a driver picked, on the 5th and the banned 8th, then on the 6th deleting the trip in the way
+				Assert.Equal("Služební jízda", Find<ComboBox>(form, "ucel").Text);
+				Find<ComboBox>(form, "ridic").SelectedIndex = 0;
 				Den(form, 5);
 				Den(form, 8);
 				Click(form, "buttonIns");
@@ -319,8 +321,8 @@ namespace SOLNOVO.Tests
 			Assert.Equal(new[] { "", "05.03.2024 - v tuto dobu je jiná jízda;08.03.2024 - v tento den auto nesmí jezdit" }, zpravy[0]);
 			Assert.Equal(new[] { "06.03.2024 - jízda vložena", "" }, zpravy[1]);
 			Assert.Equal(new[] { "05.03.2024 - jízda vložena", "" }, zpravy[2]);
-			Assert.Equal("04|Praha, Kladno|08:00;05|Praha, Kladno|08:00;05|Praha, Mělník|09:00;06|Praha, Kladno|08:00",
-				Rows("select convert(nvarchar(2), datum, 103), trasa, convert(nvarchar(5), odjezd, 108) from jizdy order by zacatek, id"));
+			Assert.Equal("04|Praha, Kladno|08:00|2|;05|Praha, Kladno|08:00|2|Novák;05|Praha, Mělník|09:00|2|;06|Praha, Kladno|08:00|2|Novák",
+				Rows("select convert(nvarchar(2), datum, 103), trasa, convert(nvarchar(5), odjezd, 108), ucel, k.prijmeni from jizdy j left join kontakty k on k.id = j.ridic order by zacatek, j.id"));
 		}
 
 		[Fact]

@@ -27,11 +27,11 @@ namespace SOLNOVO.Tests
 				+ "insert into kontakty (firma, jmeno, prijmeni) select id, N'Jan', N'Novák' from firmy");
 		}
 
-		/// <summary>The car of the kind given (3 a company car), 6.5 l/100 km of diesel, with 10000 km on 1 January 2024.</summary>
+		/// <summary>The car of the kind given (3 a company car), 6.5 l/100 km of diesel, with 10000 km on 29 February 2024, its first state.</summary>
 		private static void Auto(int typ, int prives)
 		{
 			Sql("insert into auta (firma, znacka, spz, typ, palivo, privesne) select id, N'Octavia', N'1A2 3456', " + typ + ", 6, " + prives + " from firmy "
-				+ "insert into auta_tacho (auto, datum, stav) select id, '2024-01-01 00:00:00.000', 10000 from auta");
+				+ "insert into auta_tacho (auto, datum, stav) select id, '2024-02-29 00:00:00.000', 10000 from auta");
 			AutaTests.Normy("6,5");
 		}
 
@@ -128,10 +128,12 @@ namespace SOLNOVO.Tests
 				Find<CheckBox>(form, "chNetisknoutMesic").Checked = true;
 				Click(form, "fcmdNahled");
 			});
-			// 41 rows: 33 fit on a page under the four texts of the header and the columns' headers
+			// 40 rows: 33 fit on a page under the four texts of the header and the columns' headers
 			Assert.Equal(2, nahledy[0].Count);
 			Assert.StartsWith("Kniha jízd - březen 2024|", nahledy[0][0]);
 			Assert.Equal(4 + 11 + 33 * 11, nahledy[0][0].Split('|').Length);
+			// the second page: the columns' headers, the other 7 rows and the five texts after the table
+			Assert.Equal(11 + 7 * 11 + 5, nahledy[0][1].Split('|').Length);
 			Assert.EndsWith("|Podpis řidiče: ..............................", nahledy[0][1]);
 			Assert.StartsWith("Kniha jízd |", nahledy[1][0]);
 		}
@@ -143,6 +145,8 @@ namespace SOLNOVO.Tests
 			Jizda("2024-03-05", 2, "Praha, Brno", 200, "40, 1600", "null");
 			Jizda("2024-03-31", 1, "Praha, Beroun", 30, "null, null", "null");
 			Jizda("2024-04-01", 2, "Praha, Kolín", 60, "null, null", "null");
+			// the odometer's first state lies within the month: it counts back from there
+			Sql("update auta_tacho set datum = '2024-03-02 00:00:00.000'");
 			string html = Execution.Path + "Kniha_jizd.htm";
 			File.Delete(html);
 			int vyber = 0;
@@ -168,7 +172,8 @@ namespace SOLNOVO.Tests
 			});
 			Nabidka(1, 14, dialogs, new DialogResult[0]);
 			string text = File.ReadAllText(html);
-			Assert.Contains("Praha, Brno", text);
+			Assert.Contains("Praha, Brno</td><td class=\"b c\">200</td><td class=\"b c\">10\u00a0200</td>", text);
+			Assert.Contains("Tachometr na začátku:</td><td>10\u00a0000 km", text);
 			Assert.DoesNotContain("Praha, Beroun", text);
 			Assert.DoesNotContain("Praha, Kolín", text);
 			Assert.Contains("<th class=\"b-vpravo\">Cena (Kč)</th>", text);
@@ -198,25 +203,22 @@ namespace SOLNOVO.Tests
 		public void TheYearlySummaryListsEachCarsKmByMonthAndTheirTotal()
 		{
 			Auto(3, 0);
-			Jizda("2005-01-10", 2, "Praha, Brno", 100, "null, null", "null");
-			Jizda("2005-03-05", 2, "Praha, Kolín", 50, "null, null", "null");
-			Jizda("2006-03-05", 2, "Praha, Kolín", 70, "null, null", "null");
-			Ui.Run(() =>
+			Jizda("2024-01-10", 2, "Praha, Brno", 100, "null, null", "null");
+			Jizda("2024-03-05", 2, "Praha, Kolín", 50, "null, null", "null");
+			Jizda("2025-03-05", 2, "Praha, Kolín", 70, "null, null", "null");
+			// the year of the log book's panel
+			KnihaJizd((main, jizdy, kniha) =>
 			{
-				using (MainForm main = new MainForm())
-				{
-					main.Show();
-					Application.DoEvents();
-					Akce(main, 15);
-					Grid grid = Find<Grid>(main.MdiChildren[0], "grid1");
-					Assert.Equal(3, grid.RowsCount);
-					Assert.Equal("Octavia", grid[1, 1].Value);
-					Assert.Equal(100.0, grid[1, 3].Value);
-					Assert.Equal(50.0, grid[1, 5].Value);
-					Assert.Equal(150.0, grid[1, 15].Value);
-					Assert.Equal(150.0, grid[2, 15].Value);
-					main.Close();
-				}
+				Akce(main, 15);
+				Form reporty = Array.Find(main.MdiChildren, okno => okno is Reporty);
+				Assert.Equal("Přehled ujetých km za rok 2024", Find<Label>(reporty, "label1").Text);
+				Grid grid = Find<Grid>(reporty, "grid1");
+				Assert.Equal(3, grid.RowsCount);
+				Assert.Equal("Octavia", grid[1, 1].Value);
+				Assert.Equal(100.0, grid[1, 3].Value);
+				Assert.Equal(50.0, grid[1, 5].Value);
+				Assert.Equal(150.0, grid[1, 15].Value);
+				Assert.Equal(150.0, grid[2, 15].Value);
 			});
 		}
 	}

@@ -178,13 +178,18 @@ namespace SOLNOVO.Import
 			}
 			System.Collections.Queue ok = new System.Collections.Queue();
 			System.Collections.Queue notok = new System.Collections.Queue();
+			// the trips get the car's driver, as a trip entered by hand does
+			int auto = Convert.ToInt32(((ListItem)fcmbAuto.SelectedItem).Value);
+			System.Data.SqlClient.SqlDataReader car = Execution.Sql.ExecToRow("carproperty", auto, DateTime.Today.Year, DateTime.Today.Month);
+			object ridic = car.Read() ? car["ridic"] : DBNull.Value;
+			car.Close();
 			XPathNodeIterator jizdy = Execution.Sql.ExecToXPathIterator(_select, "/*", _data);
 			while (jizdy.MoveNext())
 			{
 				string datum = jizdy.Current.GetAttribute("datum", "");
 				System.Data.SqlClient.SqlDataReader read = Execution.Sql.ExecToRow("jizda_fromform", _firma,
-					Convert.ToInt32(((ListItem)fcmbAuto.SelectedItem).Value), jizdy.Current.GetAttribute("trasa", ""), jizdy.Current.GetAttribute("delka", ""),
-					2, DBNull.Value, datum, DateTime.Parse(datum + " " + jizdy.Current.GetAttribute("odjezd", "")),
+					auto, jizdy.Current.GetAttribute("trasa", ""), jizdy.Current.GetAttribute("delka", ""),
+					2, ridic, datum, DateTime.Parse(datum + " " + jizdy.Current.GetAttribute("odjezd", "")),
 					DateTime.Parse(datum + " " + jizdy.Current.GetAttribute("prijezd", "")), 1);
 				if (read.Read())
 				{

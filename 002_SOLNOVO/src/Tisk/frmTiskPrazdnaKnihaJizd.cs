@@ -648,8 +648,8 @@ namespace SOLNOVO.Tisk {
 
             daReport.DaPrintDocument report=new daReport.DaPrintDocument();
 
-            // Twenty columns, matching the twenty empty strings in each row. The loop below runs
-            // from 0 to numRadku.Value inclusive, so a value of 50 gives 51 blank rows.
+            // Twenty columns, matching the twenty empty strings in each row; one blank row for
+            // each row asked for.
             DataTable dataJizdy=new DataTable("dataJizdy");
             dataJizdy.Columns.Add(new DataColumn("datum"));
             dataJizdy.Columns.Add(new DataColumn("prijezdodjezd"));
@@ -673,7 +673,7 @@ namespace SOLNOVO.Tisk {
             dataJizdy.Columns.Add(new DataColumn("kontakt_jmeno"));      // jméno kontaktu
 
             // prázdné řádky podle zadaného počtu
-            for (int i = 0; i <= numRadku.Value; i++)
+            for (int i = 0; i < numRadku.Value; i++)
                 dataJizdy.Rows.Add(new object[]{ "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "" });
             
             report.AddData(dataJizdy);
