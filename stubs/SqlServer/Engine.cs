@@ -40,6 +40,7 @@ namespace SqlServerStandIn
         sealed class Var
         {
             public ColumnType Type;
+            public string Decl;   // the declared type, null for a client's parameter
             public object Value;
         }
 
@@ -257,7 +258,7 @@ namespace SqlServerStandIn
                 foreach (Tuple<string, string, List<Tok>> d in ((DeclareStmt)s).Vars)
                 {
                     ColumnType t = TypeOf(d.Item2) ?? ColumnType.NVarChar;
-                    Var v = new Var { Type = t };
+                    Var v = new Var { Type = t, Decl = d.Item2 };
                     b.Vars[d.Item1] = v;
                     if (d.Item3 != null) v.Value = ToClr(Eval(b, d.Item3), t);
                 }
@@ -288,7 +289,52 @@ namespace SqlServerStandIn
             return v;
         }
 
-        TSql.Ctx NewCtx(Batch b) { return new TSql.Ctx { RowCount = b.State.RowCount, TranCount = b.State.TranCount }; }
+        TSql.Ctx NewCtx(Batch b)
+        {
+            return new TSql.Ctx
+            {
+                RowCount = b.State.RowCount, TranCount = b.State.TranCount,
+                VarDecl = name => { Var v; return b.Vars.TryGetValue(name, out v) ? v.Decl : null; },
+                ColumnDecl = (table, column) => Columns(b, table).FirstOrDefault(c => c.Key.Equals(column, StringComparison.OrdinalIgnoreCase)).Value
+            };
+        }
+
+        /// <summary>The columns of a table with their declared types.</summary>
+        static List<KeyValuePair<string, string>> Columns(Batch b, string table)
+        {
+            List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
+            using (SqliteCommand cmd = b.State.Conn.CreateCommand())
+            {
+                cmd.CommandText = "SELECT name, type FROM pragma_table_info($t)";
+                cmd.Parameters.AddWithValue("$t", table);
+                using (SqliteDataReader r = cmd.ExecuteReader())
+                    while (r.Read()) list.Add(new KeyValuePair<string, string>(r.GetString(0), r.GetString(1)));
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// SQL Server keeps a money value with four decimals and a decimal one at its scale: the
+        /// table's triggers round what an INSERT or UPDATE writes into such columns.
+        /// </summary>
+        void ScaleTriggers(Batch b, string table)
+        {
+            List<string> names = new List<string>(), sets = new List<string>();
+            foreach (KeyValuePair<string, string> c in Columns(b, table))
+            {
+                int? scale = TSql.DeclScale(c.Value, true);
+                if (scale == null) continue;
+                names.Add(TSql.Emit(new Tok(TokKind.Quoted, c.Key)));
+                sets.Add(names[names.Count - 1] + " = round(" + names[names.Count - 1] + ", " + scale + ")");
+            }
+            string t = TSql.Emit(new Tok(TokKind.Quoted, table)), name = "stand_in_scale_" + table.Replace("\"", "");
+            Exec(b.State.Conn, "DROP TRIGGER IF EXISTS \"" + name + "_i\"");
+            Exec(b.State.Conn, "DROP TRIGGER IF EXISTS \"" + name + "_u\"");
+            if (sets.Count == 0) return;
+            string body = " BEGIN UPDATE " + t + " SET " + string.Join(", ", sets) + " WHERE rowid = new.rowid; END";
+            Exec(b.State.Conn, "CREATE TRIGGER \"" + name + "_i\" AFTER INSERT ON " + t + body);
+            Exec(b.State.Conn, "CREATE TRIGGER \"" + name + "_u\" AFTER UPDATE OF " + string.Join(", ", names) + " ON " + t + body);
+        }
 
         SqliteCommand Command(Batch b, string sql, TSql.Ctx ctx)
         {
@@ -748,6 +794,7 @@ namespace SqlServerStandIn
                 long seed;
                 string sql = TSql.CreateTable(t, ctx, out table, out seed);
                 NonQuery(b, sql, ctx, false);
+                ScaleTriggers(b, table);
                 if (seed != 1)
                     NonQuery(b, "INSERT INTO sqlite_sequence (name, seq) VALUES ('" + table.Replace("'", "''") + "', " + (seed - 1) + ")", NewCtx(b), false);
                 return;
@@ -807,6 +854,7 @@ namespace SqlServerStandIn
                     string col = TSql.ColumnDef(def, ctx, out seed);
                     NonQuery(b, "ALTER TABLE " + TSql.Emit(table) + " ADD COLUMN " + col, ctx, false);
                 }
+                ScaleTriggers(b, table.Text);
                 return;
             }
             if (s[k].Is("DROP") && k + 1 < s.Count && s[k + 1].Is("COLUMN"))
@@ -1159,7 +1207,7 @@ namespace SqlServerStandIn
                 if (given[i] != null) v = ToDb(given[i].Value);
                 else if (decl[i].Default != null) v = Eval(pb, decl[i].Default);
                 else throw new SqlError(201, "Procedure or function '" + name + "' expects parameter '" + decl[i].Name + "', which was not supplied.");
-                pb.Vars[decl[i].Name] = new Var { Type = type, Value = ToClr(v, type) };
+                pb.Vars[decl[i].Name] = new Var { Type = type, Decl = decl[i].Type, Value = ToClr(v, type) };
             }
             // SET options set in the body last until its end
             bool noCount = b.State.NoCount;

@@ -430,12 +430,16 @@ namespace SqlServerStandIn
             public HashSet<string> Vars = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             public long RowCount;
             public int TranCount;
+            public Func<string, string> VarDecl;               // a variable's declared type
+            public Func<string, string, string> ColumnDecl;    // a column's declared type (table, column)
+            public Dictionary<string, string> Tables = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);   // alias → table
         }
 
         /// <summary>Translates a T-SQL statement or expression (tokens) into SQLite's dialect.</summary>
         public static string Translate(List<Tok> toks, Ctx ctx)
         {
             List<Tok> s = StripSchemas(toks);
+            ctx.Tables = TableNames(s);
             int i = 0;
             List<Node> tree = BuildTree(s, ref i, false, false);
             return RenderLevel(tree, ctx, false);
@@ -650,13 +654,16 @@ namespace SqlServerStandIn
                 List<Node> a = args[0];
                 int asAt = a.FindLastIndex(n => n.Tok != null && n.Tok.Is("AS"));
                 if (asAt > 0)
-                    return "tsql_convert('" + TypeText(a.GetRange(asAt + 1, a.Count - asAt - 1)) + "', " + RenderLevel(a.GetRange(0, asAt), ctx, false) + ")";
+                {
+                    string type = TypeText(a.GetRange(asAt + 1, a.Count - asAt - 1));
+                    return "tsql_convert('" + type + "', " + RenderLevel(a.GetRange(0, asAt), ctx, false) + ", 0" + Decimals(type, a.GetRange(0, asAt), ctx) + ")";
+                }
             }
             if (u == "CONVERT" && args.Count >= 2)
             {
-                string r = "tsql_convert('" + TypeText(args[0]) + "', " + RenderLevel(args[1], ctx, false);
-                if (args.Count > 2) r += ", " + RenderLevel(args[2], ctx, false);
-                return r + ")";
+                string type = TypeText(args[0]);
+                return "tsql_convert('" + type + "', " + RenderLevel(args[1], ctx, false) + ", " + (args.Count > 2 ? RenderLevel(args[2], ctx, false) : "0")
+                    + Decimals(type, args[1], ctx) + ")";
             }
             if (u == "SCOPE_IDENTITY" && args.Count == 0) return "last_insert_rowid()";
             if (u == "OBJECT_ID" && args.Count >= 1)
@@ -677,6 +684,93 @@ namespace SqlServerStandIn
             if (u == "ISNULL" || u == "LEFT" || u == "RIGHT") fname = "tsql_" + name.Text.ToLowerInvariant();   // keywords in SQLite
             if (u == "COUNT" && kids.Count == 1 && kids[0].Tok != null && kids[0].Tok.IsOp("*")) return fname + "(*)";
             return fname + "(" + string.Join(", ", parts) + ")";
+        }
+
+        /// <summary>
+        /// For a conversion into text: ", n" when the value is money (n = 2) or decimal (n = its scale),
+        /// whose text SQL Server writes with n decimals; else nothing.
+        /// </summary>
+        static string Decimals(string type, List<Node> value, Ctx ctx)
+        {
+            int par = type.IndexOf('(');
+            if (!TextTypes.Contains(par < 0 ? type : type.Substring(0, par))) return "";
+            int? n = DeclScale(ValueDecl(value, ctx), false);
+            return n == null ? "" : ", " + n;
+        }
+
+        /// <summary>
+        /// The declared type of a variable, a column, a CAST or CONVERT, or of the first argument of
+        /// ROUND, ISNULL, ABS, SUM, MIN or MAX over one of them; null for anything else.
+        /// </summary>
+        static string ValueDecl(List<Node> e, Ctx ctx)
+        {
+            if (e.Count == 1 && e[0].Tok == null && !e[0].IsCase) return ValueDecl(e[0].Kids, ctx);
+            if (e.Count == 1 && e[0].Tok != null && e[0].Tok.Kind == TokKind.Var) return ctx.VarDecl == null ? null : ctx.VarDecl(e[0].Tok.Text);
+            if (e.Count == 2 && e[0].Tok != null && e[0].Tok.Kind == TokKind.Word && e[1].Tok == null && !e[1].IsCase)
+            {
+                List<List<Node>> args = SplitArgs(e[1].Kids);
+                if (args.Count == 0) return null;
+                switch (e[0].Tok.Upper)
+                {
+                    case "CAST":
+                        int asAt = args[0].FindLastIndex(n => n.Tok != null && n.Tok.Is("AS"));
+                        return asAt > 0 ? TypeText(args[0].GetRange(asAt + 1, args[0].Count - asAt - 1)) : null;
+                    case "CONVERT": return TypeText(args[0]);
+                    case "ROUND": case "ISNULL": case "ABS": case "SUM": case "MIN": case "MAX": return ValueDecl(args[0], ctx);
+                }
+                return null;
+            }
+            if (ctx.ColumnDecl == null) return null;
+            if (e.Count == 3 && e[0].Tok != null && e[0].Tok.Name != null && e[1].Tok != null && e[1].Tok.IsOp(".") && e[2].Tok != null && e[2].Tok.Name != null)
+            {
+                string table;
+                return ctx.ColumnDecl(ctx.Tables.TryGetValue(e[0].Tok.Name, out table) ? table : e[0].Tok.Name, e[2].Tok.Name);
+            }
+            if (e.Count == 1 && e[0].Tok != null && e[0].Tok.Name != null)
+                foreach (string table in new HashSet<string>(ctx.Tables.Values, StringComparer.OrdinalIgnoreCase))
+                {
+                    string decl = ctx.ColumnDecl(table, e[0].Tok.Name);
+                    if (decl != null) return decl;
+                }
+            return null;
+        }
+
+        /// <summary>
+        /// The decimals of a money or decimal type: as stored (money 4, decimal its scale) or as
+        /// converted into text (money 2); null for other types.
+        /// </summary>
+        public static int? DeclScale(string decl, bool stored)
+        {
+            if (decl == null) return null;
+            string d = decl.Replace(" ", "").ToLowerInvariant();
+            if (d == "money" || d == "smallmoney") return stored ? 4 : 2;
+            if (!d.StartsWith("decimal") && !d.StartsWith("numeric")) return null;
+            int comma = d.IndexOf(',');
+            return comma < 0 ? 0 : int.Parse(d.Substring(comma + 1).TrimEnd(')'), CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>The tables a statement names after FROM, JOIN, a comma of a FROM list, UPDATE or INTO, by their aliases and names.</summary>
+        static Dictionary<string, string> TableNames(List<Tok> t)
+        {
+            Dictionary<string, string> map = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            HashSet<int> from = new HashSet<int>();
+            int depth = 0;
+            for (int i = 0; i < t.Count; i++)
+            {
+                Tok x = t[i];
+                if (x.IsOp("(")) { depth++; continue; }
+                if (x.IsOp(")")) { from.Remove(depth--); continue; }
+                if (x.Is("FROM")) from.Add(depth);
+                else if (x.Is("WHERE") || x.Is("GROUP") || x.Is("ORDER") || x.Is("HAVING") || x.Is("UNION") || x.Is("ON")) from.Remove(depth);
+                bool names = x.Is("FROM") || x.Is("JOIN") || x.Is("UPDATE") || x.Is("INTO") || (x.IsOp(",") && from.Contains(depth));
+                if (!names || i + 1 >= t.Count || t[i + 1].Name == null) continue;
+                string table = t[i + 1].Text;
+                map[table] = table;
+                int j = i + 2;
+                if (j < t.Count && t[j].Is("AS")) j++;
+                if (j < t.Count && (t[j].Kind == TokKind.Quoted || (t[j].Kind == TokKind.Word && !Keywords.Contains(t[j].Text)))) map[t[j].Text] = table;
+            }
+            return map;
         }
 
         // ---------------------------------------------------------------- DDL
@@ -908,7 +1002,7 @@ namespace SqlServerStandIn
         }
 
         /// <summary>CONVERT/CAST to a T-SQL type; returns the value in its SQLite storage form.</summary>
-        public static object ConvertTo(string type, object v, long style)
+        public static object ConvertTo(string type, object v, long style, long decimals = -1)
         {
             if (v == null) return null;
             string baseType = type;
@@ -986,7 +1080,7 @@ namespace SqlServerStandIn
                                     break;
                             }
                         }
-                        else s = Str(v);
+                        else s = decimals >= 0 ? Convert.ToDouble(Num(v), CultureInfo.InvariantCulture).ToString("F" + decimals, CultureInfo.InvariantCulture) : Str(v);
                         if (baseType != "text" && baseType != "ntext")
                         {
                             if (len < 0 && par < 0) len = 30;
@@ -1136,6 +1230,7 @@ namespace SqlServerStandIn
             }, false);
             c.CreateFunction("tsql_convert", (string t, object v) => ConvertTo(t, V(v), 0), true);
             c.CreateFunction("tsql_convert", (string t, object v, object st) => ConvertTo(t, V(v), V(st) == null ? 0 : Convert.ToInt64(st, CultureInfo.InvariantCulture)), true);
+            c.CreateFunction("tsql_convert", (string t, object v, object st, long n) => ConvertTo(t, V(v), V(st) == null ? 0 : Convert.ToInt64(st, CultureInfo.InvariantCulture), n), true);
             c.CreateFunction("tsql_objname", (string n) =>
             {
                 if (n == null) return null;

@@ -59,6 +59,8 @@ namespace SOLNOVO.Tests
 		{
 			Sql("insert into auta (firma, znacka, spz, typ, palivo) select id, N'Octavia', N'1A2 3456', 3, 6 from firmy");
 			AutaTests.Normy("6,5");
+			// the company's agreed meal rates, as Sazby stravného keeps them
+			Sql("delete from sjednane insert into sjednane (stravne, sazba5, sazba12, sazba18, kraceni5, kraceni12, kraceni18) select id, 150, 230, 360, 70, 35, 25 from stravne");
 			Dialogs dialogs = new Dialogs(typeof(Form), form =>
 			{
 				if (!(form is SOLNOVO.CP.Prikaz)) return;
@@ -89,8 +91,8 @@ namespace SOLNOVO.Tests
 			});
 			if (dialogs.Failure != null) throw dialogs.Failure;
 			Assert.Equal(new[] { "Musíte zadat počáteční místo cesty.", "Musíte zadat vozidlo pro tuto pracovní cestu." }, dialogs.Messages.ToArray());
-			Assert.Equal("2024|Praha|Brno|Praha|5|Octavia|Jednání se zákazníkem|1|1",
-				Rows("select p.rok, pocatek, jednani, konec, prostredek, a.znacka, u.nazev, p.stav, p.typ from prikazy p "
+			Assert.Equal("2024|Praha|Brno|Praha|5|Octavia|Jednání se zákazníkem|1|1|230",
+				Rows("select p.rok, pocatek, jednani, konec, prostredek, a.znacka, u.nazev, p.stav, p.typ, cast(p.sazba12 as int) from prikazy p "
 					+ "left join auta a on a.id = p.auto left join cp_ucely u on u.id = p.ucel"));
 		}
 

@@ -98,12 +98,12 @@ namespace SOLNOVO.Tests
 		{
 			ZahranicniTests.Objednavka(true);
 			Sql("update prikazy set doklady = N'CZK 0451;EUR 0452;', cislo = N'ZC-1' "
-				+ "insert into prikazy_zalohy (prikaz, castka, mena, kurz, zakolik, zpusob, datum) select id, 100, 2, 25.2, 1, 1, '2024-03-04 00:00:00.000' from prikazy");
+				+ "insert into prikazy_zalohy (prikaz, castka, mena, kurz, zakolik, zpusob, datum) select id, 58, 2, 25.2, 1, 1, '2024-03-04 00:00:00.000' from prikazy");
 			int prikaz = Convert.ToInt32(Rows("select id from prikazy"));
 			Execution.Sql.ExecToValue("cpz_vyuctovani", prikaz);
 			string html = Tisk(6, Upraveno);
-			foreach (string text in new[] { "ZC-1", "Rakousko", "hranice Česká republika / Rakousko", "45 EUR", "18 EUR", "301,86 CZK", "2921,58", "126",
-				"Doplatek 26 EUR", "DVACETŠEST00/100", "0452", "DVATISÍCEDEVĚTSETDVACETJEDNA58/100", "0451" })
+			foreach (string text in new[] { "ZC-1", "Rakousko", "hranice Česká republika / Rakousko", "30,00 EUR", "12,00 EUR", "301,86 CZK", "2921,58", "84,00",
+				"Doplatek 26,00 EUR", "DVACETŠEST00/100", "0452", "DVATISÍCEDEVĚTSETDVACETJEDNA58/100", "0451" })
 				Assert.Contains(text, html);
 		}
 

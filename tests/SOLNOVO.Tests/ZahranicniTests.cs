@@ -137,15 +137,17 @@ namespace SOLNOVO.Tests
 					ComboBox meny = Find<ComboBox>(form, "comboMeny");
 					for (int i = 0; i < meny.Items.Count; i++)
 						if (((ListItem)meny.Items[i]).Name == "EUR") meny.SelectedIndex = i;
-					Find<TextBox>(form, "castka").Text = "100";
+					Find<TextBox>(form, "castka").Text = "8,04";
 					Find<TextBox>(form, "kurs").Text = "25,2";
 					Find<RadioButton>(form, "rKarta").Checked = true;
+					Find<ComboBox>(form, "comboUcel").Text = "Ubytování";
 					prepocet = Find<Label>(form, "labelKc").Text;
 					Click(form, "buttonOk");
 				}
 				else if (form is SOLNOVO.CP.Zaloha)
 				{
-					// the rate for 100 units
+					// the rate for 100 units; the purpose stays
+					Assert.Equal("Ubytování", Find<ComboBox>(form, "comboUcel").Text);
 					Find<ComboBox>(form, "flatComboBox3").SelectedIndex = 2;
 					prepocet += "|" + Find<Label>(form, "labelKc").Text;
 					Click(form, "buttonOk");
@@ -155,13 +157,17 @@ namespace SOLNOVO.Tests
 					Find<TabControl>(form, "tabPrikaz").SelectedTab = Find<TabPage>(form, "tabZalohy");
 					Click(form, "buttonZalohaAdd");
 					Grid zalohy = Find<Grid>(form, "gridZalohy");
-					Assert.Equal("100|EUR|25,2|2520", zalohy[2, 0].Value + "|" + zalohy[2, 1].Value + "|" + zalohy[2, 2].Value + "|" + zalohy[2, 3].Value);
+					Assert.Equal("8,04|EUR|25,2|202,61", zalohy[2, 0].Value + "|" + zalohy[2, 1].Value + "|" + zalohy[2, 2].Value + "|" + zalohy[2, 3].Value);
 					GridTests.Click(zalohy, 2, 4);
 					Click(form, "buttonZalohaSet");
-					Assert.Equal("za 100|25,2", zalohy[3, 2].Value + "|" + zalohy[2, 3].Value);
+					Assert.Equal("za 100|2,03", zalohy[3, 2].Value + "|" + zalohy[2, 3].Value);
 					Assert.Equal("Úbytek z výpisu platební karty", zalohy[2, 5].Value);
-					// the advance counts in the euro column of the settlement: 126 − 100 €
-					Assert.Equal("26", Find<Grid>(form, "gridPrepocty")[5, 2].Value);
+					// the advance counts in the euro column of the settlement: 84 − 8.04 €, kept at its
+					// cents, so the rate typed in leaves the euros unchanged by hand
+					Grid prepocty = Find<Grid>(form, "gridPrepocty");
+					Assert.Equal("75,96", prepocty[5, 2].Value);
+					GridTests.Edit(prepocty, 7, 2, "25,2");
+					Assert.Equal("0", Rows("select count(valuty) from prikazy_meny"));
 					GridTests.Click(zalohy, 2, 4);
 					Click(form, "buttonZalohaDel");
 					Assert.Equal(2, zalohy.RowsCount);
@@ -169,7 +175,7 @@ namespace SOLNOVO.Tests
 				}
 			});
 			Otevrit(dialogs, false);
-			Assert.Equal("Částka přepočítaná na Kč: 2520,00|Částka přepočítaná na Kč: 25,20", prepocet);
+			Assert.Equal("Částka přepočítaná na Kč: 202,61|Částka přepočítaná na Kč: 2,03", prepocet);
 			Assert.Equal("", Rows("select id from prikazy_zalohy"));
 		}
 
@@ -201,21 +207,21 @@ namespace SOLNOVO.Tests
 						System.Threading.Thread.Sleep(10);
 					}
 					Grid naroky = Find<Grid>(form, "gridNaroky");
-					// 16 hours in Austria each day: 45 € and 40 % pocket money; 120 km each way at home
-					// and 60 abroad, by the private car: 5.60 Kč/km and 6.5 l at 38.70 Kč
-					Assert.Equal("203|EUR|45|0,4|18", naroky[4, 3].Value + "|" + naroky[5, 3].Value + "|" + naroky[4, 10].Value + "|" + naroky[4, 11].Value + "|" + naroky[4, 12].Value);
+					// 16 hours in Austria each day: two thirds of 45 € and 40 % pocket money; 120 km each
+					// way at home and 60 abroad, by the private car: 5.60 Kč/km and 6.5 l at 38.70 Kč
+					Assert.Equal("203|EUR|30|0,4|12", naroky[4, 3].Value + "|" + naroky[5, 3].Value + "|" + naroky[4, 10].Value + "|" + naroky[4, 11].Value + "|" + naroky[4, 12].Value);
 					Assert.Equal(672.0, (double)naroky[2, 6].Value, 2);
 					Assert.Equal(301.86, (double)naroky[2, 7].Value, 2);
-					Assert.Equal("Celkem CZK|2921,58|Celkem EUR|126", naroky[10, 1].Value + "|" + naroky[10, 16].Value + "|" + naroky[11, 1].Value + "|" + naroky[11, 17].Value);
+					Assert.Equal("Celkem CZK|2921,58|Celkem EUR|84", naroky[10, 1].Value + "|" + naroky[10, 16].Value + "|" + naroky[11, 1].Value + "|" + naroky[11, 17].Value);
 					// lodging abroad in euros
 					GridTests.Edit(naroky, 6, 13, "30");
-					Assert.Equal("156", Convert.ToString(naroky[11, 17].Value));
+					Assert.Equal("114", Convert.ToString(naroky[11, 17].Value));
 					Grid prepocty = Find<Grid>(form, "gridPrepocty");
-					Assert.Equal("CZK|EUR|2921,58|156", prepocty[0, 1].Value + "|" + prepocty[0, 2].Value + "|" + prepocty[5, 1].Value + "|" + prepocty[5, 2].Value);
+					Assert.Equal("CZK|EUR|2921,58|114,00", prepocty[0, 1].Value + "|" + prepocty[0, 2].Value + "|" + prepocty[5, 1].Value + "|" + prepocty[5, 2].Value);
 					// the euros converted into crowns at 25.20
 					GridTests.Edit(prepocty, 7, 2, "25,2");
 					GridTests.Edit(prepocty, 6, 2, 1);
-					Assert.Equal("3931,2|6852,78", prepocty[9, 2].Value + "|" + prepocty[10, 1].Value);
+					Assert.Equal("2872,80|5794,38", prepocty[9, 2].Value + "|" + prepocty[10, 1].Value);
 					// 250 Kč changed for 10 € abroad
 					Grid smeny = Find<Grid>(form, "gridSmeny");
 					GridTests.Edit(smeny, 1, 2, "250");
@@ -245,32 +251,33 @@ namespace SOLNOVO.Tests
 		{
 			int prikaz = Objednavka(false);
 			Sql("update prikazy set datumkonec = '2024-03-05 00:00:00.000', prostredek = 1, auto = null");
-			// Praha – Germany from 8 to 12 – Poland from 12 to 23 – Praha: 15 hours abroad, most in Poland
+			// Praha – Germany from 8 to 12 – Poland from 12 to 23 – Praha: 15 hours abroad, most in Poland:
+			// two thirds of its 40 €
 			Usek("06:00", "08:00", 200);
 			Usek("08:00", "12:00", 202);
 			Usek("12:00", "13:00", 204);
 			Usek("21:00", "23:00", 204);
 			Usek("23:00", "23:59", 200);
 			Execution.Sql.ExecToValue("cpz_vyuctovani", prikaz);
-			Assert.Equal("200||;202||;204||;204|40|16;200||", Rows("select zeme, cast(stravne as int), cast(kapesne as int) from prikazy_radky order by id"));
-			// Germany from 8 to 17, Poland from 17 to 20: 12 hours, two thirds of the German 45 €; and 6
+			Assert.Equal("200||;202||;204||;204|26|10;200||", Rows("select zeme, cast(stravne as int), cast(kapesne as int) from prikazy_radky order by id"));
+			// Germany from 8 to 17, Poland from 17 to 20: 12 hours, a third of the German 45 €; and 6
 			// hours at home, the domestic 140 Kč
 			Sql("update prikazy_prubeh set do = '2024-03-05 17:00:00.000' where zeme = 202 "
 				+ "update prikazy_prubeh set od = '2024-03-05 17:00:00.000', do = '2024-03-05 18:00:00.000' where id = (select min(id) from prikazy_prubeh where zeme = 204) "
 				+ "update prikazy_prubeh set od = '2024-03-05 19:00:00.000', do = '2024-03-05 20:00:00.000' where id = (select max(id) from prikazy_prubeh where zeme = 204) "
 				+ "update prikazy_prubeh set od = '2024-03-05 20:00:00.000' where id = (select max(id) from prikazy_prubeh)");
 			Execution.Sql.ExecToValue("cpz_vyuctovani", prikaz);
-			Assert.Equal("200||;202|30|12;204||;204||;200|140|", Rows("select zeme, cast(stravne as int), cast(kapesne as int) from prikazy_radky order by id"));
+			Assert.Equal("200||;202|15|6;204||;204||;200|140|", Rows("select zeme, cast(stravne as int), cast(kapesne as int) from prikazy_radky order by id"));
 
 			// advances: 20 € in cash and 1000 zlotys at 580 Kč for 100, and 250 Kč changed for 10 € on
-			// the way; the euros owed are paid in crowns
+			// the way; the euros are settled in crowns
 			Sql("insert into prikazy_zalohy (prikaz, castka, mena, kurz, zakolik) select id, 20, 2, 25, 1 from prikazy "
 				+ "insert into prikazy_zalohy (prikaz, castka, mena, kurz, zakolik) select id, 1000, 6, 580, 100 from prikazy "
 				+ "insert into prikazy_smeny (prikaz, castka, mena_z, castka2, mena_na) select id, 250, 100, 10, 2 from prikazy");
 			System.Xml.XPath.XPathNodeIterator zalohy = Execution.Sql.ExecToXPathIterator("cp_zalohy", "/row", prikaz);
 			zalohy.MoveNext();
 			zalohy.MoveNext();
-			Assert.Equal("za 100|5800", zalohy.Current.GetAttribute("zakolik", "") + "|" + zalohy.Current.GetAttribute("kc", ""));
+			Assert.Equal("za 100|5800,00", zalohy.Current.GetAttribute("zakolik", "") + "|" + zalohy.Current.GetAttribute("kc", ""));
 			Execution.Sql.ExecToXPathIterator("cp_zalohyprehled", "/row", prikaz);
 			Sql("update prikazy_meny set namenu = 100 where mena = 2");
 			System.Xml.XPath.XPathNodeIterator prehled = Execution.Sql.ExecToXPathIterator("cp_zalohyprehled", "/row", prikaz);
@@ -278,8 +285,8 @@ namespace SOLNOVO.Tests
 			while (prehled.MoveNext())
 				vysledek += prehled.Current.GetAttribute("zkratka", "") + " " + prehled.Current.GetAttribute("doplatek", "") + " " + prehled.Current.GetAttribute("prepocteno", "")
 					+ " " + prehled.Current.GetAttribute("upraveno", "") + " " + prehled.Current.GetAttribute("doplatek_kc", "") + ";";
-			// crowns: 140 + 250 Kč and the 12 € owed at 25 Kč; euros: 42 − 30; zlotys: 1000 to return, 5800 Kč
-			Assert.Equal("CZK 390  690 ;EUR 12 300 0 300;PLN -1000  -1000 -5800;", vysledek);
+			// crowns: 140 + 250 Kč less the 9 € returned at 25 Kč; euros: 21 − 30; zlotys: 1000 to return, 5800 Kč
+			Assert.Equal("CZK 390,00  165,00 ;EUR -9,00 -225,00 0,00 -225,00;PLN -1000,00  -1000,00 -5800,00;", vysledek);
 		}
 	}
 }

@@ -458,6 +458,8 @@ namespace SOLNOVO.CP {
 			_filler = new FormFiller( this, "form.zaloha.xml" );
 			_filler.Param( "id", _id );
 			_filler.Select();
+			// The stored purpose comes in the hidden label, which OK fills from the combo.
+			comboUcel.Text = labelUcel.Text;
 
 			// Must follow Select. Text other than "10", "100" or "1000" in labelZakolik selects
 			// "za 1".
