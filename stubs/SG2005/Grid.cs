@@ -1185,6 +1185,12 @@ namespace SG2005
 			return base.IsInputKey(keyData);
 		}
 
+		/// <summary>A character typed on the grid is its input (OnKeyPress starts the edit), not a mnemonic of the form's buttons.</summary>
+		protected override bool IsInputChar(char charCode)
+		{
+			return true;
+		}
+
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
 			base.OnKeyDown(e);

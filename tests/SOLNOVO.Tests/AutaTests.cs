@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using SG2005;
 using SOLNOVO;
@@ -176,6 +177,14 @@ namespace SOLNOVO.Tests
 				Find<RadioButton>(auta, "fradioSledovatStavNadrze").Checked = true;
 				Grids(auta, 4, "gridTachometr", "auta_tacho", "datum, stav", "12500,5", "12/01/2026 00:00:00|12500.5");
 				Grids(auta, 3, "gridNadrz", "auta_nadrz", "datum, stav", "42,5", "12/01/2026 00:00:00|42.5");
+				// a letter typed on a cell starts its edit and runs no button of the form (&Smazat auto)
+				Grid nadrz = Find<Grid>(auta, "gridNadrz");
+				GridTests.Click(nadrz, 1, 2);
+				Message znak = Message.Create(nadrz.Handle, 0x102, (IntPtr)'s', IntPtr.Zero);
+				if (nadrz.PreProcessControlMessage(ref znak) != PreProcessControlState.MessageProcessed)
+					typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(nadrz, new object[] { znak });
+				Application.DoEvents();
+				Assert.Contains(nadrz.Controls.Cast<Control>(), editor => editor is TextBox && editor.Text == "s");
 				Grids(auta, 9, "gridZakazy", "auta_zakazy", "datumod, datumdo", "24.12.2026", "12/01/2026 00:00:00|12/24/2026 00:00:00");
 				Grids(auta, 8, "gridNeuzivani", "auta_vyluky", "datumod, datumdo", "24.12.2026", "12/01/2026 00:00:00|12/24/2026 00:00:00");
 				Grids(auta, 6, "gridNaklady", "auta_naklady", "datum, popis", "pneumatiky", "12/01/2026 00:00:00|pneumatiky");

@@ -171,8 +171,9 @@ namespace SOLNOVO.Tests
 					zalohy.Add(Find<TextBox>(form, "vozidel").Text + "|" + Find<TextBox>(form, "celkem").Text + "|" + Find<TextBox>(form, "celkem2").Text);
 					Grid platby = Find<Grid>(form, "grid1");
 					GridTests.Edit(platby, 1, 1, "15.10.2021");
-					GridTests.Edit(platby, 1, 2, "1703");
-					zalohy.Add(Find<TextBox>(form, "celkem1").Text);
+					GridTests.Edit(platby, 1, 2, "400");
+					// the computed advances under their grid, the payments under theirs
+					zalohy.Add(Find<TextBox>(form, "celkem1").Text + "|" + Find<TextBox>(form, "celkem2").Text);
 					Find<TabControl>(form, "tabControl1").SelectedIndex = 1;
 					Click(form, "butPrint");
 					Zavrit(form, "buttonOK");
@@ -185,8 +186,8 @@ namespace SOLNOVO.Tests
 					Zavrit(form, "buttonClose");
 				}
 			});
-			// the third quarter: the car 390, the van 975 and the car from July 337,50
-			Assert.Equal(new[] { "3|1703|1703", "1703", "1703|4432|15.10.2021" }, zalohy.ToArray());
+			// the third quarter: the car 390, the van 975 and the car from July 337,50; 400 paid on 15.10.
+			Assert.Equal(new[] { "3|1703|0", "1703|400", "400|5735|15.10.2021" }, zalohy.ToArray());
 			string rozpis = File.ReadAllText(html);
 			foreach (string text in new[] { "Alfa s.r.o.", "III. čtvrtletí (červenec - září) roku 2021", "1A2 3456", "3C4 5678", "337,50", "1702,50", "1703" })
 				Assert.Contains(text, rozpis);

@@ -68,6 +68,10 @@ namespace SOLNOVO.Tests
 				Assert.Equal("Kontrola aktualizaci byla dokončena.", status.Panels[0].Text);
 				Assert.True(link.Enabled);
 				Assert.Equal("http://www.updates.example/stahnout", link.Links[0].LinkData);
+				// checked again in the same dialog
+				FirmyTests.Click(form, "cmdDostupnostAktualizaci");
+				Assert.True(link.Enabled);
+				Assert.Single(link.Links);
 				FirmyTests.Click(form, "cmdZavrit");
 			});
 			Assert.Empty(dialogs.Messages);

@@ -620,6 +620,8 @@ namespace SOLNOVO.UpdateApp
         {
             this.tabControl1.SelectedTab = this.tabZjisteniAktualniVerze;
             this.linkAktualizace.Enabled = false;
+            // the link of an earlier check would overlap the one read now
+            this.linkAktualizace.Links.Clear();
 
             this.txtHTML.Text = "";
             string PageContent = "";
