@@ -61,6 +61,8 @@ namespace SOLNOVO.Tests
 			AutaTests.Normy("6,5");
 			// the company's agreed meal rates, as Sazby stravného keeps them
 			Sql("delete from sjednane insert into sjednane (stravne, sazba5, sazba12, sazba18, kraceni5, kraceni12, kraceni18) select id, 150, 230, 360, 70, 35, 25 from stravne");
+			// Svoboda's order made before, at the rates of its day, keeps them
+			Sql("insert into prikazy (kontakt, firma, rok, datum, sazba12) select id, firma, 2024, '2024-01-10 00:00:00.000', 217 from kontakty where prijmeni = N'Svoboda'");
 			Dialogs dialogs = new Dialogs(typeof(Form), form =>
 			{
 				if (!(form is SOLNOVO.CP.Prikaz)) return;
@@ -93,7 +95,8 @@ namespace SOLNOVO.Tests
 			Assert.Equal(new[] { "Musíte zadat počáteční místo cesty.", "Musíte zadat vozidlo pro tuto pracovní cestu." }, dialogs.Messages.ToArray());
 			Assert.Equal("2024|Praha|Brno|Praha|5|Octavia|Jednání se zákazníkem|1|1|230",
 				Rows("select p.rok, pocatek, jednani, konec, prostredek, a.znacka, u.nazev, p.stav, p.typ, cast(p.sazba12 as int) from prikazy p "
-					+ "left join auta a on a.id = p.auto left join cp_ucely u on u.id = p.ucel"));
+					+ "left join auta a on a.id = p.auto left join cp_ucely u on u.id = p.ucel where p.pocatek is not null"));
+			Assert.Equal("217", Rows("select cast(sazba12 as int) from prikazy where pocatek is null"));
 		}
 
 		[Fact]

@@ -109,9 +109,11 @@ namespace SOLNOVO.Tests
 		public void APrivateCarWithATrailerPrintsTheTrailerColumnAndItsReimbursements()
 		{
 			Auto(1, 1);
-			Jizda("2024-03-05", 2, "Praha, Brno", 200, "null, null", "1500");
+			Jizda("2024-03-05", 2, "Praha, Brno", 200, "null, null", "1657.015");
 			string strana = Assert.Single(Assert.Single(Tisk(12, form => Click(form, "fcmdNahled"))));
 			Assert.Contains("|Trasa|Přívěs|Km|", strana);
+			// the reimbursement in crowns with its two decimals, as the log book shows it
+			Assert.Contains("|1657,02|", strana);
 			Assert.Contains("|Ujeto celkem: 200 km, základní náhrada 1", strana);
 			Assert.Contains("náhrady celkem 1", strana);
 			Assert.Contains("pohonná hmota: Nafta|", strana);
