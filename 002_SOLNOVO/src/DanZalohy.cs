@@ -248,8 +248,7 @@ namespace SOLNOVO
 			// grid3
 			// 
 			this.grid3.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
-				| System.Windows.Forms.AnchorStyles.Left) 
-				| System.Windows.Forms.AnchorStyles.Right));
+				| System.Windows.Forms.AnchorStyles.Left)));
 			this.grid3.AutoSizeMinHeight = 10;
 			this.grid3.AutoSizeMinWidth = 10;
 			this.grid3.AutoStretchColumnsToFitWidth = false;
@@ -270,8 +269,7 @@ namespace SOLNOVO
 			// grid1
 			// 
 			this.grid1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
-				| System.Windows.Forms.AnchorStyles.Left) 
-				| System.Windows.Forms.AnchorStyles.Right));
+				| System.Windows.Forms.AnchorStyles.Left)));
 			this.grid1.AutoSizeMinHeight = 10;
 			this.grid1.AutoSizeMinWidth = 10;
 			this.grid1.AutoStretchColumnsToFitWidth = false;
@@ -364,8 +362,7 @@ namespace SOLNOVO
 			// grid2
 			// 
 			this.grid2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
-				| System.Windows.Forms.AnchorStyles.Left) 
-				| System.Windows.Forms.AnchorStyles.Right));
+				| System.Windows.Forms.AnchorStyles.Left)));
 			this.grid2.AutoSizeMinHeight = 10;
 			this.grid2.AutoSizeMinWidth = 10;
 			this.grid2.AutoStretchColumnsToFitWidth = false;

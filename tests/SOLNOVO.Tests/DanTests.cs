@@ -156,6 +156,8 @@ namespace SOLNOVO.Tests
 			string html = Execution.Path + "ReportHTML.htm";
 			File.Delete(html);
 			List<string> zalohy = new List<string>();
+			// the second quarter computed before at 562,50, which its row rounds up
+			Sql("insert into danradky (firma, rok, obdobi, dancelkem) select id, 2021, 2, 562.5 from firmy");
 			Dan(form =>
 			{
 				if (form is DanAuta)
@@ -170,9 +172,13 @@ namespace SOLNOVO.Tests
 					Find<RadioButton>(form, "r3").Checked = true;
 					zalohy.Add(Find<TextBox>(form, "vozidel").Text + "|" + Find<TextBox>(form, "celkem").Text + "|" + Find<TextBox>(form, "celkem2").Text);
 					Grid platby = Find<Grid>(form, "grid1");
+					// both grids side by side and whole at the dialog's own size, as is the breakdown's
+					Assert.True(Find<Grid>(form, "grid3").Right <= platby.Left && platby.Right <= platby.Parent.ClientSize.Width);
+					Grid rozpis = Find<Grid>(form, "grid2");
+					Assert.True(rozpis.Right <= rozpis.Parent.ClientSize.Width);
 					GridTests.Edit(platby, 1, 1, "15.10.2021");
 					GridTests.Edit(platby, 1, 2, "400");
-					// the computed advances under their grid, the payments under theirs
+					// the computed advances under their grid, each period rounded up, the payments under theirs
 					zalohy.Add(Find<TextBox>(form, "celkem1").Text + "|" + Find<TextBox>(form, "celkem2").Text);
 					Find<TabControl>(form, "tabControl1").SelectedIndex = 1;
 					Click(form, "butPrint");
@@ -187,7 +193,7 @@ namespace SOLNOVO.Tests
 				}
 			});
 			// the third quarter: the car 390, the van 975 and the car from July 337,50; 400 paid on 15.10.
-			Assert.Equal(new[] { "3|1703|0", "1703|400", "400|5735|15.10.2021" }, zalohy.ToArray());
+			Assert.Equal(new[] { "3|1703|0", "2266|400", "400|5735|15.10.2021" }, zalohy.ToArray());
 			string rozpis = File.ReadAllText(html);
 			foreach (string text in new[] { "Alfa s.r.o.", "III. čtvrtletí (červenec - září) roku 2021", "1A2 3456", "3C4 5678", "337,50", "1702,50", "1703" })
 				Assert.Contains(text, rozpis);

@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -72,6 +74,9 @@ namespace SOLNOVO.Tests
 				FirmyTests.Click(form, "cmdDostupnostAktualizaci");
 				Assert.True(link.Enabled);
 				Assert.Single(link.Links);
+				// the link clicked: its address goes to the desktop's opener
+				Assert.Equal("http://www.updates.example/stahnout", Opener(() => typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) })));
 				FirmyTests.Click(form, "cmdZavrit");
 			});
 			Assert.Empty(dialogs.Messages);
@@ -129,6 +134,31 @@ namespace SOLNOVO.Tests
 			TabControl tabs = FirmyTests.Find<TabControl>(form, "tabControl1");
 			tabs.SelectedTab = FirmyTests.Find<TabPage>(form, "tabNastaveniProxyServeru");
 			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// Runs the click with an xdg-open first on the PATH that writes down what it is given;
+		/// returns that.
+		/// </summary>
+		private static string Opener(Action click)
+		{
+			string bin = Path.Combine(Path.GetTempPath(), "solnovo-opener"), adresa = Path.Combine(bin, "adresa"), path = Environment.GetEnvironmentVariable("PATH");
+			Directory.CreateDirectory(bin);
+			File.Delete(adresa);
+			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + adresa + ".tmp && mv " + adresa + ".tmp " + adresa + "\n");
+			Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+			Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+			try
+			{
+				click();
+				for (int i = 0; i < 100 && !File.Exists(adresa); i++)
+					System.Threading.Thread.Sleep(100);
+				return File.ReadAllText(adresa).Trim();
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+			}
 		}
 
 		/// <summary>
