@@ -175,7 +175,7 @@ namespace SOLNOVO.CP
             grid2[r, 1] = new Cell("Celkem", typeof(string));
             grid2[r, 1].VisualModel = colModel;
             grid2[r, 1].DataModel.EnableEdit = false;
-            grid2[r, 1].ColumnSpan = 3;
+            grid2[r, 1].ColumnSpan = 1;
             grid2.Columns[1].Width = 204;
             grid2[r, 2] = new Cell(null, typeof(string));
             grid2[r, 2].VisualModel = rworkModel;
