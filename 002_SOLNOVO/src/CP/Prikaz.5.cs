@@ -154,18 +154,23 @@ namespace SOLNOVO.CP
                 gridPrubeh[r + 1, 1].Value = prijezd;
                 gridPrubeh[r, 2].Value = casod;
                 gridPrubeh[r + 1, 2].Value = casdo;
-                gridPrubeh[r, 3].Value = prostredek;
-                gridPrubeh[r, 3].Tag = auto;
-                gridPrubeh[r, 4].Value = delka;
-                gridPrubeh[r, 5].Value = nahrada;
-                gridPrubeh[r + 1, 6].Value = cena;
-                gridPrubeh[r, 6].Value = nahradaPH;
+                gridPrubeh[r, 3].Value = zeme;
+                gridPrubeh[r + 1, 3].Value = menanazev;
+                gridPrubeh[r, 4].Value = prostredek;
+                gridPrubeh[r, 4].Tag = auto;
+                gridPrubeh[r, 5].Value = delka;
+                gridPrubeh[r, 6].Value = cena;
+                gridPrubeh[r + 1, 6].Value = cenamena;
                 gridPrubeh[r, 7].Value = jizdne;
+                gridPrubeh[r + 1, 7].Value = jizdnemena;
                 gridPrubeh[r, 8].Value = kraceni;
-                gridPrubeh[r, 9].Value = stravne;
+                gridPrubeh[r, 9].Value = kapesne;
                 gridPrubeh[r, 10].Value = noclezne;
+                gridPrubeh[r + 1, 10].Value = nocmena;
                 gridPrubeh[r, 11].Value = vydaje;
-                gridPrubeh[r, 12].Value = null;
+                gridPrubeh[r + 1, 11].Value = vydajemena;
+                gridPrubeh[r, 12].Value = vydajezisk;
+                gridPrubeh[r + 1, 12].Value = ziskmena;
             }
         }
 
