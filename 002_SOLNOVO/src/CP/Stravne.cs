@@ -716,7 +716,10 @@ namespace SOLNOVO.CP
 			_filler.Control("wrapperZahr",wrapperZahr);
 			_filler.Select();
 			_filler.ControlValue("listSvet",5,"listbox");
-			tabPageSjednane.Dispose();
+			if(!_show)
+			{
+				tabPageSjednane.Dispose();
+			}
 		}
 
 		private void buttonAll_Click(object sender, EventArgs e)
