@@ -60,7 +60,7 @@ namespace SOLNOVO.CP {
 			// 
 			this.buttonOK.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.buttonOK.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-			this.buttonOK.Location = new System.Drawing.Point(410, 268);
+			this.buttonOK.Location = new System.Drawing.Point(325, 226);
 			this.buttonOK.Name = "buttonOK";
 			this.buttonOK.Size = new System.Drawing.Size(89, 26);
 			this.buttonOK.TabIndex = 6;
