@@ -1737,8 +1737,16 @@ namespace SOLNOVO
 				Message("Zvýšení sazby dle odstavce 8 se uplatňuje pouze u vozidel registrovaných před rokem 1989.");
 				return;
 			}
-			// This rewrites the text to its normal form: the single paragraph from 5, 6 or 7,
+			// This rewrites the text to its normal form: the single paragraph from 5, 6, 7, 9 or 10,
 			// followed by ",8" when the increase applies.
+			if (p9) 
+			{
+				snizeni6.Text = "9";
+			}
+			if (p10) 
+			{
+				snizeni6.Text = "10";
+			}
 			if (p5) 
 			{
 				snizeni6.Text = "5";

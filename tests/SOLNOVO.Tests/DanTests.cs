@@ -110,7 +110,9 @@ namespace SOLNOVO.Tests
 					Find<TextBox>(form, "sleva").Text = "50";
 					Find<TextBox>(form, "snizeni6").Text = "5";
 					Click(form, "buttonOK");
-					Find<TextBox>(form, "snizeni6").Text = "";
+					// registered before 1989: the increase of paragraph 8 joins the reduction of paragraph 9 once
+					Find<CheckBox>(form, "fcheckPred1989").Checked = true;
+					Find<TextBox>(form, "snizeni6").Text = "9,8";
 					Find<RadioButton>(form, "radioDenni").Checked = true;
 					Find<NumericUpDown>(form, "num1").Value = 95;
 					Click(form, "buttonOK");
@@ -147,7 +149,7 @@ namespace SOLNOVO.Tests
 				"Počet dnů daňové povinnosti I musíte zvolit v rozsahu 0 - 90 dnů.", "Chcete smazat zvolený řádek ?" }, dialogs.Messages.ToArray());
 			// a lorry of 5 t for half a year at half price: 1350; the car's tax less a quarter (390); the van (3900) deleted
 			Assert.Equal(new[] { "7485|4", "7095", "3195|3" }, celkem.ToArray());
-			Assert.Equal("1A2 3456|25|1170;3C4 5678||675;4D5 6789|50|1350", Rows("select spz, sleva, cast(dancelkem as int) from danradky order by spz"));
+			Assert.Equal("1A2 3456|25|1170|;3C4 5678||675|;4D5 6789|50|1350|9,8", Rows("select spz, sleva, cast(dancelkem as int), snizeni6 from danradky order by spz"));
 		}
 
 		[Fact]
