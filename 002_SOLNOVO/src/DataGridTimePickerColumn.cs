@@ -109,7 +109,7 @@ namespace SOLNOVO
                 currentTimeValue = DateTime.Parse(this.GetColumnValueAtRow(source, rowNum).ToString());                
             }
                         
-            if (cellIsVisible)
+            if (cellIsVisible && !readOnly && !this.ReadOnly)
             {
                 // A 2-pixel inset on each side keeps the cell border visible. This is why the size
                 // methods add 4 to the picker height.
