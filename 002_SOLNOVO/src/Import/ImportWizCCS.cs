@@ -373,6 +373,8 @@ namespace SOLNOVO.Import
 		/// </summary>
 		private void butNext_Click(object sender, System.EventArgs e)
 		{
+			butNext.Enabled = false;
+			butCancel.Enabled = false;
 			// Must run before Import, because every imported row is stored with _companyID.
 			SaveCompanyID();
 			this.Import();
