@@ -235,6 +235,8 @@ namespace SOLNOVO.Import
 		/// <param name="e"></param>
 		private void butNext_Click(object sender, System.EventArgs e)
 		{
+			butNext.Enabled = false;
+			butCancel.Enabled = false;
 			this.Import();
 			// Closes whether or not the import succeeded; Import reports its own errors.
 			this.Close();
@@ -425,9 +427,9 @@ namespace SOLNOVO.Import
 							}
 							radek++;
 						}
-						// The company passed here is the constructor value _firma, not the combo
-						// selection.
-						ImportGPSG importGPSG = new ImportGPSG(idImportu, _firma);
+						// The company passed here is the one selected in the combo, not the
+						// constructor value _firma.
+						ImportGPSG importGPSG = new ImportGPSG(idImportu, Convert.ToInt32(_filler.ControlValue("seznamFirem")));
 						importGPSG.ShowDialog(this);
 						return;
 					}
