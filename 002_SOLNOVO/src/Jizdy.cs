@@ -758,6 +758,13 @@ namespace SOLNOVO
 
 		private void menuCutData_Click(object sender, System.EventArgs e)
 		{
+			if (grid1[_row,col_misto].DataModel.EnableEdit == false)
+			{
+				MessageBox.Show("Zvolený řádek nelze smazat.", "Smazat jízdu.", 
+					MessageBoxButtons.OK);
+				return;
+			}
+
 			CopyDataToBuffer();
 			DeleteRow();
 		}
@@ -3707,8 +3714,8 @@ namespace SOLNOVO
 			/// <summary>
 			/// With direction set, the counter is primed for walking backwards, so it starts one
 			/// hour below and counts down the minutes. For example, Set(10, 15, true) gives 9 h 45
-			/// min. When mins is 0, the 60 is turned back to 0, so Set(10, 0, true) gives 9 h 0 min
-			/// rather than 9 h 60 min.
+			/// min. When mins is 0, the 60 is turned back to 0 and the hour is kept, so Set(10, 0,
+			/// true) gives 10 h 0 min rather than 9 h 60 min.
 			/// </summary>
 			public void Set(int hours, int mins, bool direction) 
 			{
@@ -3718,6 +3725,7 @@ namespace SOLNOVO
 					_mins = (60 - mins);
 					if (_mins == 60) 
 					{
+						_hours = hours;
 						_mins = 0;
 					}
 				}

@@ -158,8 +158,13 @@ namespace SOLNOVO.Tests
 		{
 			FiremniAuto();
 			Jizda(4, 8, "Praha, Kladno", 120);
-			KnihaJizd((main, jizdy, grid) =>
+			// the car's log book closed on 1 March: its trip is not cut
+			Jizda(1, 8, "Praha, Beroun", 30);
+			Sql("update auta set uzaverka = '2024-03-01 00:00:00.000'");
+			Dialogs dialogs = KnihaJizd((main, jizdy, grid) =>
 			{
+				GridTests.Click(grid, 2, 2);
+				Akce(main, 2);
 				GridTests.Click(grid, 8, 2);
 				Akce(main, 3);
 				GridTests.Click(grid, 10, 2);
@@ -176,7 +181,8 @@ namespace SOLNOVO.Tests
 				Akce(main, 4);
 				Klavesa(grid, Keys.Control | Keys.Delete, 10);
 			});
-			Assert.Equal("05|Kladno; Praha|09:00;06|Kladno; Praha|08:00",
+			Assert.Equal(new[] { "Zvolený řádek nelze smazat.", "Má se zvolený řádek smazat ?" }, dialogs.Messages.ToArray());
+			Assert.Equal("01|Praha, Beroun|08:00;05|Kladno; Praha|09:00;06|Kladno; Praha|08:00",
 				Rows("select convert(nvarchar(2), datum, 103), trasa, convert(nvarchar(5), odjezd, 108) from jizdy order by zacatek"));
 		}
 
