@@ -348,7 +348,9 @@ public class Pracovnici : WF2005.Content
 		if (tNode.Tag != null) {
 			KontaktInfo info = tNode.Tag as KontaktInfo;
 			var dr = Sql.ExecToRow("kontakt_provoz", info.KontaktID, year);
-			// When the contact has no row for the year its icon is left as it was.
+			// When the contact has no row for the year it gets the plain icon for its kind.
+			tNode.ImageIndex = info.Typ==1 ? faPic : saPic;
+			tNode.SelectedImageIndex = tNode.ImageIndex;
 			if (dr.Read()) { // existuje provoz pro kontakt
 				// An na value of 1 switches to the NA variant of the icon for the contact's kind.
 				if (Convert.ToInt16(dr["na"]) == 1) {
