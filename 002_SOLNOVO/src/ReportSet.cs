@@ -449,9 +449,13 @@ namespace SOLNOVO
 			datumOd.ShowCheckBox = false;
 			datumDo.ShowCheckBox = false;
 			lText.Text = _report.Detail.Name;
+			// The listed years end at 2025, so the years up to the report's year are added after them.
+			while( comboRok.Items.Count - 1 < _report.YearIndex )
+				comboRok.Items.Add((comboRok.Items.Count + 2000).ToString());
 			if( Convert.ToInt32(comboRok.Items.Count) - 1 < _report.YearIndex )
 			{
 				comboRok.SelectedIndex = comboRok.Items.Count - 1;
+				_report.YearIndex = comboRok.Items.Count - 1;
 				optionYear.Checked = true;
 			}
 			else
@@ -689,6 +693,7 @@ namespace SOLNOVO
 				ListItem litem = new ListItem(reader.GetValue(0).ToString(), reader.GetValue(1).ToString());  
 				comboUcel.Items.Add(litem); 
 			}
+			reader.Close();
 			comboUcel.Refresh();
 			// Every reload resets the choice to the first entry.
 			comboUcel.SelectedIndex = 0;
@@ -709,6 +714,7 @@ namespace SOLNOVO
 				ListItem litem = new ListItem(reader.GetValue(0).ToString(), reader.GetValue(1).ToString());  
 				comboKontakt.Items.Add(litem); 
 			}
+			reader.Close();
 			comboKontakt.Refresh();
 			comboKontakt.SelectedIndex = 0;
 		}
@@ -739,12 +745,18 @@ namespace SOLNOVO
 
 		private void comboRok_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if( optionYear.Checked )
+			{
+				optionYear_CheckedChanged(sender, e);
+				return;
+			}
 			setWholeMonth();
 			loadSubFilters();
 		}
 
 		private void comboMesic_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			if( optionMonth.Checked ) setWholeMonth();
 			optionMonth.Checked = true;
 			loadSubFilters();
 		}
