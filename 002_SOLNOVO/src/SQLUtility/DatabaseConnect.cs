@@ -540,13 +540,15 @@ public class DatabaseConnect : System.Windows.Forms.Form
 		string connData = "";
 		bool bEnd = false;
 
+		if (!this.groupSQLAction.Enabled) return;
+
 		// A child's Enabled reads false while its group is disabled, so this branch runs only
 		// after a successful test.
 		if (this.radioPripojeniKDB.Enabled && this.radioPripojeniKDB.Checked)
 		{
 			if (this.comboDatabaze.Text != "")	
 			{
-				SestaveniPripojeni(this.comboDatabaze.Text);
+				if (!SestaveniPripojeni(this.comboDatabaze.Text)) return;
 				bEnd = true;
 			}
 			else 
@@ -560,7 +562,7 @@ public class DatabaseConnect : System.Windows.Forms.Form
 		{
 			// Runs with an empty database name, so the connection string below holds no target
 			// database yet.
-			SestaveniPripojeni("");
+			if (!SestaveniPripojeni("")) return;
 			bEnd = false;
 		}
 
@@ -592,10 +594,21 @@ public class DatabaseConnect : System.Windows.Forms.Form
 		// Bracketing the name and doubling "]" keeps it one delimited identifier, so a name like
 		// "a]b" becomes [a]]b].
 		System.Data.SqlClient.SqlCommand SqlCmd = new System.Data.SqlClient.SqlCommand("create database [" + this.txtNovaDatabaze.Text.Replace("]", "]]") + "]",conn);
-		conn.Open();
-		SqlCmd.ExecuteNonQuery();
-		SqlCmd.Dispose();
-		conn.Close();
+		try
+		{
+			conn.Open();
+			SqlCmd.ExecuteNonQuery();
+		}
+		catch(Exception ex)
+		{
+			System.Windows.Forms.MessageBox.Show("Při vytváření databáze došlo k chybě:\r" + ex.Message);
+			return;
+		}
+		finally
+		{
+			SqlCmd.Dispose();
+			conn.Close();
+		}
 
 			connData = connData.Replace("Initial Catalog=", "Initial Catalog=" + this.txtNovaDatabaze.Text);
 			sqlConn.Database = this.txtNovaDatabaze.Text;
