@@ -38,8 +38,8 @@ namespace SQLUtility
 		/// </returns>
 		private string GenerateConnectionString()
 		{
-			// Placeholders are filled by plain text replacement on every call, so the string
-			// always reflects the current property values.
+			// The string is rebuilt from the template on every call, so it always reflects the
+			// current property values.
 			if(mTrustedConnection)
 			{
 				mConnectionString = mConnectionStringInitWin;
@@ -50,11 +50,12 @@ namespace SQLUtility
 			{
 				// SQL login is the default because TrustedConnection starts false; only this
 				// branch uses UserName and Password.
-				mConnectionString = mConnectionStringInitSQL;
-				mConnectionString = mConnectionString.Replace("@server", mServer);
-				mConnectionString = mConnectionString.Replace("@database", mDatabase);
-				mConnectionString = mConnectionString.Replace("@username", mUserName);
-				mConnectionString = mConnectionString.Replace("@password", mPassword);
+				SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(mConnectionStringInitSQL);
+				builder.DataSource = mServer ?? "";
+				builder.InitialCatalog = mDatabase ?? "";
+				builder.UserID = mUserName ?? "";
+				builder.Password = mPassword ?? "";
+				mConnectionString = builder.ConnectionString;
 			}
 
 			return mConnectionString;
