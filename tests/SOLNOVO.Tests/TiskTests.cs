@@ -47,12 +47,16 @@ namespace SOLNOVO.Tests
 		/// Works in the print form of the Kniha jízd menu's item given, then closes it; returns the
 		/// pages of each print preview it showed.
 		/// </summary>
-		private static List<List<string>> Tisk(int polozka, Action<Form> steps)
+		private static List<List<string>> Tisk(int polozka, Action<Form> steps, int rok = 2024)
 		{
 			List<List<string>> nahledy = new List<List<string>>();
 			// clicked on a copy of the item, as the main window's menu merged with the maximized log
 			// book raises it
-			KnihaJizd((main, jizdy, grid) => main.Menu.MenuItems[1].MenuItems[polozka].CloneMenu().PerformClick(), form =>
+			KnihaJizd((main, jizdy, grid) =>
+			{
+				Find<AlbeLio.CymeTix>(main, "cymeTix").VybratRok(rok);
+				main.Menu.MenuItems[1].MenuItems[polozka].CloneMenu().PerformClick();
+			}, form =>
 			{
 				if (form is PrintPreviewDialog)
 					nahledy.Add(Stranky(form));
@@ -103,6 +107,9 @@ namespace SOLNOVO.Tests
 			Assert.StartsWith("Kniha jízd únor 2024|", nahledy[1][0]);
 			Assert.Contains("|29.02.2024|08:00 - 10:00|Služební jízda|Praha, Kolín|60|10000|10060|", nahledy[1][0]);
 			Assert.Equal(brezen, Assert.Single(nahledy[2]));
+			// a year after those the print form lists
+			Jizda("2026-03-05", 2, "Praha, Brno", 200, "null, null", "null");
+			Assert.StartsWith("Kniha jízd březen 2026|", Assert.Single(Assert.Single(Tisk(12, form => Click(form, "fcmdNahled"), 2026))));
 		}
 
 		[Fact]

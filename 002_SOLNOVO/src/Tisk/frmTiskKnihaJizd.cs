@@ -600,6 +600,7 @@ namespace SOLNOVO.Tisk
 			if (dt.Rows.Count == 0)
 			{
 				dt.Dispose();
+				dr.Close();
 				return;
 			}
 
@@ -650,6 +651,7 @@ namespace SOLNOVO.Tisk
 				else
 					z.setXML("rpt.knihajizd.s.xml");
 			}
+			dr.Close();
 
 			// The same preview dialog is reused for every month. Only its document changes.
 			printPreviewDialog1.Document     = z;
@@ -678,8 +680,10 @@ namespace SOLNOVO.Tisk
 			radioProCelyRok.Text = radioProCelyRok.Text + _rok.ToString();
 			radioProMesic.Text   = radioProMesic.Text + _mesicnazev + " " + _rok.ToString();
 
-			// cmbRok is a drop-down list, so this selects an item only when _rok is one of the
-			// listed years from 1995 to 2025.
+			// cmbRok is a drop-down list, so _rok is added to the listed years when missing
+			// before it is selected.
+			if (!cmbRok.Items.Contains(_rok.ToString()))
+				cmbRok.Items.Add(_rok.ToString());
 			cmbRok.Text = _rok.ToString();					
 
 			// The month boxes stay locked until "vlastní výběr" is chosen.
