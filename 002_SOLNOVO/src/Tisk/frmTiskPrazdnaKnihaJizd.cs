@@ -725,6 +725,8 @@ namespace SOLNOVO.Tisk {
                 }
             }
 
+            dataZakl.Close();
+
             printPreviewDialog1.Document=report;
             printPreviewDialog1.PrintPreviewControl.Zoom=1.0;
             printPreviewDialog1.WindowState=FormWindowState.Maximized;
@@ -818,6 +820,9 @@ namespace SOLNOVO.Tisk {
             radioProCelyRok.Text=radioProCelyRok.Text+_rok.ToString();  
             radioProMesic.Text=radioProMesic.Text+_mesicnazev+" "+_rok.ToString();
 
+            if (!cmbRok.Items.Contains(_rok.ToString())) {
+                cmbRok.Items.Add(_rok.ToString());
+            }
             cmbRok.Text=_rok.ToString();
 
             panelMesice.Enabled=false;
