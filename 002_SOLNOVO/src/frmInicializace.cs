@@ -117,15 +117,15 @@ namespace SOLNOVO
                 label1.Text = "Probíhá kontrola základních mapových objektů...";
                 // DoEvents lets the label repaint before the file checks block the UI thread.
                 Application.DoEvents();
-                // The replace collapses a doubled backslash when Execution.Path ends with one. For
-                // example "C:\App\" + "\mapy\..." becomes "C:\App\mapy\...".
-                string _fileName = (Execution.Path + @"\mapy\Cesko-autoatlas.maplib").Replace(@"\\", @"\");
+                // TrimEnd drops a trailing backslash of Execution.Path, so a doubled backslash is avoided
+                // and a leading one is kept. For example "C:\App\" + "\mapy\..." becomes "C:\App\mapy\...".
+                string _fileName = Execution.Path.TrimEnd('\\') + @"\mapy\Cesko-autoatlas.maplib";
                 string _fileNameMaps = Execution.Path + @"\mapy\maps.bpl";
-                string _fileNamePath = _fileName.Replace(@"\\", @"\");
+                string _fileNamePath = _fileName;
                 string _fileNameObjects = Execution.Path + @"\mapy\objects.bpl";
  
                 // MapMissing stays false only when all three map files exist.
-                if (System.IO.File.Exists(_fileNamePath.Replace(@"\\", @"\")) && System.IO.File.Exists(_fileNameMaps) && System.IO.File.Exists(_fileNameObjects))
+                if (System.IO.File.Exists(_fileNamePath) && System.IO.File.Exists(_fileNameMaps) && System.IO.File.Exists(_fileNameObjects))
                 {
                     MainForm._limity.MapMissing = false;
                 }
