@@ -350,7 +350,7 @@ namespace XmlServer.Providers
 					string keyToFind = "";
 					foreach(DictionaryEntry entry in _connection)
 					{
-						if(name.Equals(entry.Key))
+						if(name.ToLower().Equals(entry.Key))
 							break;
 						keyToFind = entry.Key.ToString();
 					}
@@ -425,8 +425,14 @@ namespace XmlServer.Providers
 				
 				conn.Open();
 				reader = icom.ExecuteXmlReader();
+				XPathDocument doc = new XPathDocument(reader, XmlSpace.Preserve);
+				reader.Close();
+				reader = doc.CreateNavigator().ReadSubtree();
 			} catch {
 				throw;
+			} finally {
+				if(conn != null)
+					conn.Close();
 			}
 
 			return reader;
