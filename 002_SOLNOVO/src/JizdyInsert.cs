@@ -118,7 +118,7 @@ namespace SOLNOVO
 			this.kalendar.FirstDayOfWeek = System.Windows.Forms.Day.Monday;
 			this.kalendar.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(0)), ((System.Byte)(0)));
 			this.kalendar.Location = new System.Drawing.Point(0, 144);
-			this.kalendar.MaxDate = new System.DateTime(2025, 12, 31, 0, 0, 0, 0);
+			this.kalendar.MaxDate = new System.DateTime(System.DateTime.Now.Year, 12, 31, 0, 0, 0, 0);
 			this.kalendar.MaxSelectionCount = 1;
 			this.kalendar.MinDate = new System.DateTime(1995, 1, 1, 0, 0, 0, 0);
 			this.kalendar.Name = "kalendar";
