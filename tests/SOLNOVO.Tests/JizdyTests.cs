@@ -225,6 +225,15 @@ namespace SOLNOVO.Tests
 				GridTests.Edit(grid, 8, 5, "2:45");
 				Assert.Equal(1200, grid[8, 7].Value);
 				Assert.Equal(1203, grid[9, 7].Value);
+				// counted back from a later state: from 1210:45 the month starts at 1208:00, a whole hour, and from 1210:15 at 1207:30
+				Sql("update auta_tacho set datum = '2024-03-20 00:00:00.000', stav = 1210.75");
+				Find<AlbeLio.CymeTix>(main, "cymeTix").VybratMesic(3);
+				Assert.Equal(1208, grid[8, 7].Value);
+				Assert.Equal(1211, grid[9, 7].Value);
+				Sql("update auta_tacho set stav = 1210.25");
+				Find<AlbeLio.CymeTix>(main, "cymeTix").VybratMesic(3);
+				Assert.Equal(1207, grid[8, 7].Value);
+				Assert.Equal(1210, grid[9, 7].Value);
 			});
 		}
 
