@@ -275,10 +275,9 @@ namespace SOLNOVO
           this.PMapa.RoutingShowRouteHTMLItinerary(false);
           break;
         case NavigationType.NovaVlastniKategorie:
-          string icon = this.filePath;
+          // TrimEnd drops the backslash that filePath ends with, and keeps the leading ones of a network path.
+          string icon = this.filePath.TrimEnd('\\');
           icon += "\\usrcat.ico";
-          // Handles a filePath that already ends in a backslash.
-          icon = icon.Replace(@"\\", @"\");
 					
           Color barva = Color.Empty;
           barva = Color.FromArgb(0,0,255);
@@ -350,15 +349,13 @@ namespace SOLNOVO
 
     private void LoadSaveUserObjects( LoadSaveObj LoadSave )
     {
-      string usersCats = this.filePath;
-      string usersObject = this.filePath;	
+      // TrimEnd drops the backslash that filePath ends with, and keeps the leading ones of a network path.
+      string usersCats = this.filePath.TrimEnd('\\');
+      string usersObject = this.filePath.TrimEnd('\\');	
 		
       usersCats += "\\usrcts.ctf";
-      // Collapses the doubled separator that appears when filePath already ends with a backslash.
-      usersCats = usersCats.Replace(@"\\", @"\");
 		
       usersObject += "\\usrobj.obf";
-      usersObject = usersObject.Replace(@"\\", @"\");		
 
       if (LoadSave == LoadSaveObj.Save)
       {
