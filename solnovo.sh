@@ -39,7 +39,7 @@ standin() {
 # its databases in folder $1; the application database is created from the schema when missing.
 sqlserver() {
   standin "$1" stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --port 1433 --data "$1" --login solnovo:solnovo \
-    --init jizdy=002_SOLNOVO/sql/jizdy.sql
+    --init jizdy=SOLNOVO/sql/jizdy.sql
 }
 # The stand-in for the update server on port 8080, as the HTTP proxy that UpdateApp's Proxy tab
 # points to, serving the version files of folder $1.
@@ -60,6 +60,6 @@ case "${1:-start}" in
   start)
     sqlserver sqldata
     updateserver updates
-    cd 002_SOLNOVO/bin/Debug/net48
+    cd SOLNOVO/bin/Debug/net48
     mono SOLNOVO.exe ;;
 esac
