@@ -175,8 +175,8 @@ public class Pracovnici : WF2005.Content
 							// A podnikatel value of 1 picks the faPic icon and any other value
 							// picks saPic; Convert.ToInt32 throws if the attribute is missing or
 							// not a number.
-							int vitaPrijel = Convert.ToInt32(kontaktIter.Current.GetAttribute("podnikatel", ""));
-							if (vitaPrijel==1) {
+							int podnikatel = Convert.ToInt32(kontaktIter.Current.GetAttribute("podnikatel", ""));
+							if (podnikatel==1) {
 								firmaIndex=faPic;
 							}
 							else {
@@ -184,7 +184,7 @@ public class Pracovnici : WF2005.Content
 							}
 
 							kontaktNode = new TreeNode(jmeno, firmaIndex, firmaIndex);
-							var info = new KontaktInfo (nazev, firmaID, jmeno, kontaktID, vitaPrijel);
+							var info = new KontaktInfo (nazev, firmaID, jmeno, kontaktID, podnikatel);
 							
 							// The first contact built becomes the fallback selection, so a tree
 							// with any contact always ends with something selected.
@@ -215,9 +215,9 @@ public class Pracovnici : WF2005.Content
 					jmeno = kontaktIter.Current.GetAttribute("prijmeni", "") + " " + kontaktIter.Current.GetAttribute("jmeno", "");
 
 					int kontaktID = Convert.ToInt32(kontaktIter.Current.GetAttribute("kontakt_id", ""));
-					int vitaPrijel = Convert.ToInt32(kontaktIter.Current.GetAttribute("podnikatel", ""));
+					int podnikatel = Convert.ToInt32(kontaktIter.Current.GetAttribute("podnikatel", ""));
 					int firmaIndex2;
-					if (vitaPrijel==1) {
+					if (podnikatel==1) {
 						firmaIndex2=faPic;
 					}
 					else {
@@ -225,7 +225,7 @@ public class Pracovnici : WF2005.Content
 					}
 
 					kontaktNode = new TreeNode(jmeno, firmaIndex2, firmaIndex2);
-					var info = new KontaktInfo (nazev, firmaID, jmeno, kontaktID, vitaPrijel);
+					var info = new KontaktInfo (nazev, firmaID, jmeno, kontaktID, podnikatel);
 					if (selectedNode==null) 
 						selectedNode=kontaktNode;
 
