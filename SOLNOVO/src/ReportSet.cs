@@ -452,7 +452,7 @@ namespace SOLNOVO
 			// The listed years end at 2025, so the years up to the report's year are added after them.
 			while( comboRok.Items.Count - 1 < _report.YearIndex )
 				comboRok.Items.Add((comboRok.Items.Count + 2000).ToString());
-			if( Convert.ToInt32(comboRok.Items.Count) - 1 < _report.YearIndex )
+			if( comboRok.Items.Count - 1 < _report.YearIndex )
 			{
 				comboRok.SelectedIndex = comboRok.Items.Count - 1;
 				_report.YearIndex = comboRok.Items.Count - 1;
@@ -773,7 +773,7 @@ namespace SOLNOVO
 			int rok = int.Parse(comboRok.SelectedItem.ToString());
 			// No month selected gives index -1, which becomes 0 and falls back to the current
 			// month. For 2024 with index 1, the range is 1 Feb to 29 Feb (1 Mar minus one day).
-			int mesic = int.Parse(comboMesic.SelectedIndex.ToString())+1;
+			int mesic = comboMesic.SelectedIndex+1;
 			if(mesic == 0) mesic = System.DateTime.Now.Month;
 			datumOd.Value = new DateTime(rok, mesic, 1);
 			datumDo.Value = datumOd.Value.AddMonths(1).AddDays(-1);

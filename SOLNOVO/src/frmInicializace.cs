@@ -121,11 +121,10 @@ namespace SOLNOVO
                 // and a leading one is kept. For example "C:\App\" + "\mapy\..." becomes "C:\App\mapy\...".
                 string _fileName = Execution.Path.TrimEnd('\\') + @"\mapy\Cesko-autoatlas.maplib";
                 string _fileNameMaps = Execution.Path + @"\mapy\maps.bpl";
-                string _fileNamePath = _fileName;
                 string _fileNameObjects = Execution.Path + @"\mapy\objects.bpl";
  
                 // MapMissing stays false only when all three map files exist.
-                if (System.IO.File.Exists(_fileNamePath) && System.IO.File.Exists(_fileNameMaps) && System.IO.File.Exists(_fileNameObjects))
+                if (System.IO.File.Exists(_fileName) && System.IO.File.Exists(_fileNameMaps) && System.IO.File.Exists(_fileNameObjects))
                 {
                     MainForm._limity.MapMissing = false;
                 }
