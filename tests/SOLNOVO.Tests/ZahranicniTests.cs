@@ -130,9 +130,16 @@ namespace SOLNOVO.Tests
 			int prikaz = Objednavka(true);
 			Execution.Sql.ExecToValue("cpz_vyuctovani", prikaz);
 			string prepocet = null;
+			bool zavreno = false;
 			Dialogs dialogs = new Dialogs(typeof(Form), form =>
 			{
-				if (form is SOLNOVO.CP.Zaloha && Find<TextBox>(form, "castka").Text == "")
+				if (form is SOLNOVO.CP.Zaloha && !zavreno)
+				{
+					// the first new advance closed by the window's close button leaves no row
+					zavreno = true;
+					form.Close();
+				}
+				else if (form is SOLNOVO.CP.Zaloha && Find<TextBox>(form, "castka").Text == "")
 				{
 					ComboBox meny = Find<ComboBox>(form, "comboMeny");
 					for (int i = 0; i < meny.Items.Count; i++)
@@ -155,6 +162,7 @@ namespace SOLNOVO.Tests
 				else if (form is SOLNOVO.CP.Prikaz)
 				{
 					Find<TabControl>(form, "tabPrikaz").SelectedTab = Find<TabPage>(form, "tabZalohy");
+					Click(form, "buttonZalohaAdd");
 					Click(form, "buttonZalohaAdd");
 					Grid zalohy = Find<Grid>(form, "gridZalohy");
 					Assert.Equal("8,04|EUR|25,2|202,61", zalohy[2, 0].Value + "|" + zalohy[2, 1].Value + "|" + zalohy[2, 2].Value + "|" + zalohy[2, 3].Value);

@@ -419,6 +419,7 @@ namespace SOLNOVO.CP {
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Záloha";
 			this.Load += new System.EventHandler(this.Zaloha_Load);
+			this.Closed += new System.EventHandler(this.Zaloha_Closed);
 			this.groupBox1.ResumeLayout(false);
 			this.panel1.ResumeLayout(false);
 			this.ResumeLayout(false);
@@ -427,8 +428,8 @@ namespace SOLNOVO.CP {
 		#endregion
 
 		/// <summary>
-		/// Insert mode: the row is created in Load and deleted again on Storno, so cancelling
-		/// leaves no record. Returns true only after OK.
+		/// Insert mode: the row is created in Load and deleted again when the dialog closes without
+		/// OK, so cancelling leaves no record. Returns true only after OK.
 		/// </summary>
 		public bool ShowForm(int prikaz, DateTime datum) {
 			_prikaz = prikaz;
@@ -491,11 +492,13 @@ namespace SOLNOVO.CP {
 		}
 
 		private void buttonStorno_Click(object sender, EventArgs e) {
-			if( _insert ) {
+			Close();
+		}
+
+		private void Zaloha_Closed(object sender, EventArgs e) {
+			if( _insert && !_status ) {
 				Execution.Sql.Execute( "cp_zaloha_del", new object[] { _id } );
 			}
-
-			Close();
 		}
 
 		private void rHotove_CheckedChanged(object sender, EventArgs e) {
